@@ -1,0 +1,457 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using Reexpediciones.Models;
+using Oware.Util;
+using System.Security.Cryptography;
+using System.Security.Cryptography.Xml;
+using Newtonsoft.Json;
+
+namespace Reexpediciones.Controllers
+{
+    public partial class CedulaController : Controller
+    {
+        public List<csp_Obtener_Usuario_Result> ObtenerUsuario(int id)
+        {
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            List<csp_Obtener_Usuario_Result> data;
+            data = context.csp_Obtener_Usuario(id).ToList();
+            return data;
+        }
+        public Rol_seguridad ObtenerRol(int id)
+        {
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            Rol_seguridad data;
+            data = (from u in context.Usuarios
+                    join rol in context.Rol_seguridad on u.idRol equals rol.id
+                    where u.id == id
+                    select rol).FirstOrDefault();
+            return data;
+        }
+        public ActionResult ActualizarContrasena(string Contrasena, int idUsuario)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                Usuarios usuario;
+                usuario = context.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
+                if (usuario == null)
+                {
+                    resultado.Correcto = false;
+                    resultado.Mensaje = "No se pudo realizar la actualización de la contraseña";
+                }
+                else
+                {
+                    string contra;
+                    contra = Seguridad.Security.Encriptar(Contrasena, "ENCRYPTION_KEY_PLACEHOLDER");
+                    usuario.Contrasena = contra;
+                    context.SaveChanges();
+                    resultado.Correcto = true;
+                }
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+                resultado.Mensaje = "No se pudo realizar la actualización de la contraseña";
+            }
+            ActionResult data;
+            data = Json(resultado, JsonRequestBehavior.AllowGet);
+            return data;
+        }
+        public string GetSplit(string respuesta)
+        {
+            return "";
+        }
+        public ActionResult Lista_Amparo_Area(int idSala)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaAmparos_Ins_sala_new_Result> data;
+                data = context.csp_ListaAmparos_Ins_sala_new(idSala).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Amparo_Resueltos()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaAmparos_general_res_new_Result> data;
+                data = context.csp_ListaAmparos_general_res_new().ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Amparo_Pendientes()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaAmparos_general_pend_new_Result> data;
+                data = context.csp_ListaAmparos_general_pend_new().ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Amparo(string idProy)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaAmparos_Ins_new_Result> data;
+                data = context.csp_ListaAmparos_Ins_new(int.Parse(idProy)).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Segunda_pendientes()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaSegundaIns_general_pendientes_new_Result> data;
+                data = context.csp_ListaSegundaIns_general_pendientes_new().ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Segunda_Cerrados()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaSegundaIns_general_cerrados_new_Result> data;
+                data = context.csp_ListaSegundaIns_general_cerrados_new().ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Segunda_General()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaSegundaIns_general_Result> data;
+                data = context.csp_ListaSegundaIns_general().ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Segunda_area(int idArea)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaSegunda_Ins_area_new_Result> data;
+                data = context.csp_ListaSegunda_Ins_area_new(idArea).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Segunda(string idProy)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<csp_ListaSegunda_Ins_new_Result> data;
+                data = context.csp_ListaSegunda_Ins_new(int.Parse(idProy)).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Primera_area(int idArea)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+
+            try
+            {
+                List<csp_ListaPrimeraIns_area_new_Result2> data;
+                data = context.csp_ListaPrimeraIns_area_new(idArea).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Primera(string idProy)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+
+            try
+            {
+                List<csp_ListaPrimera_Ins_new_Result> data;
+                data = context.csp_ListaPrimera_Ins_new(int.Parse(idProy)).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = data;
+            }
+            catch (System.Exception obj)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = obj;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Lista_Tocas(int idExpediente)
+        {
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            Resultado resultado;
+            resultado = new Resultado();
+            List<csp_Lista_TOCAS_Result> tocas;
+            tocas = context.csp_Lista_TOCAS(idExpediente).ToList();
+            resultado.Objeto = tocas;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Cat_MagistradosPonente(int idSala)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<Magistrados> lista;
+                lista = context.Magistrados.Where(m => m.idArea != idSala).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = lista;
+            }
+            catch (System.Exception e)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = e;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Cat_Magistrados(int idSala)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<Magistrados> lista;
+                lista = context.Magistrados.Where(m => m.idArea == idSala).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = lista;
+            }
+            catch (System.Exception e)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = e;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Cat_Proyectistas(int idSala = 0)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                if (idSala == 0)
+                {
+                    List<Usuarios> proyectistas;
+                    proyectistas = context.Usuarios.Where(p => p.idRol == 2).ToList();
+                    resultado.Objeto = proyectistas;
+                }
+                else
+                {
+                    List<Usuarios> proyectistas;
+                    proyectistas = context.Usuarios.Where(p => p.idArea == idSala && p.idRol == 2).ToList();
+                    resultado.Objeto = proyectistas;
+                }
+                resultado.Correcto = true;
+            }
+            catch (System.Exception e)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = e;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Cat_TipoDoc()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<Tipo_Documento> documentos;
+                documentos = (from d in context.Tipo_Documento
+                              select d).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = documentos;
+            }
+            catch (System.Exception ex)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = ex;
+                return Json(resultado, JsonRequestBehavior.AllowGet);
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Cat_Sala_Area(int idSala)
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<Areas> salas;
+                salas = context.Areas.Where(a => a.id == idSala).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = salas;
+            }
+            catch (System.Exception e)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = e;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Cat_Sala()
+        {
+            Resultado resultado;
+            resultado = new Resultado();
+            SentenciasEntities context;
+            context = new SentenciasEntities();
+            context.Configuration.ProxyCreationEnabled = false;
+            try
+            {
+                List<Areas> salas;
+                salas = (from a in context.Areas
+                         select a).ToList();
+                resultado.Correcto = true;
+                resultado.Objeto = salas;
+            }
+            catch (System.Exception e)
+            {
+                resultado.Correcto = false;
+                resultado.Excepcion = e;
+            }
+            return Json(resultado, JsonRequestBehavior.AllowGet);
+        }
+    }
+}

@@ -1,0 +1,122 @@
+using Accesos;
+using Reexpediciones.Models;
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+namespace Reexpediciones.Controllers
+{
+    public partial class OficialiaController : Controller
+    {
+        public ActionResult DetallesExpediente()
+        {
+            return PartialView();
+        }
+
+
+        public ActionResult Correspondencia(string token)
+        {
+            if (string.IsNullOrEmpty(token))
+                return RedirectToAction("Index", "Sentencias");
+
+            string url = Seguridad.Security.DesEncriptar(token, "CLAVE_CIFRADO_PLACEHOLDER");
+            string[] vectorUsuario = url.Split(';');
+
+            if (vectorUsuario.Length == 0)
+                return RedirectToAction("Index", "Sentencias");
+
+            string[] auxUsuario = vectorUsuario[0].Split(',');
+            ViewBag.Logeado = true;
+            ViewBag.token = token;
+            ViewBag.idUsuario = auxUsuario[0].Split(':')[1];
+
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(Int32.Parse(auxUsuario[0].Split(':')[1]));
+            if (usuario.Count == 0)
+                return RedirectToAction("Index", "Sentencias");
+
+            ViewBag.Usuario = usuario[0].Nombre;
+            ViewBag.Sala = auxUsuario[3].Split(':')[1];
+            ViewBag.idSala = auxUsuario[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(Int32.Parse(auxUsuario[0].Split(':')[1])).Nombre;
+
+            if (vectorUsuario.Length > 1)
+            {
+                String[] permisos = vectorUsuario[1].Split(',');
+                this.AsignarPermisos(permisos);
+            }
+
+            return View();
+        }
+
+
+        public ActionResult Exhorto(string token)
+        {
+            if (string.IsNullOrEmpty(token))
+                return RedirectToAction("Index", "Sentencias");
+
+            string url = Seguridad.Security.DesEncriptar(token, "CLAVE_CIFRADO_PLACEHOLDER");
+            string[] vectorUsuario = url.Split(';');
+
+            if (vectorUsuario.Length == 0)
+                return RedirectToAction("Index", "Sentencias");
+
+            string[] auxUsuario = vectorUsuario[0].Split(',');
+            ViewBag.Logeado = true;
+            ViewBag.token = token;
+            ViewBag.idUsuario = auxUsuario[0].Split(':')[1];
+
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(Int32.Parse(auxUsuario[0].Split(':')[1]));
+            if (usuario.Count == 0)
+                return RedirectToAction("Index", "Sentencias");
+
+            ViewBag.Usuario = usuario[0].Nombre;
+            ViewBag.Sala = auxUsuario[3].Split(':')[1];
+            ViewBag.idSala = auxUsuario[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(Int32.Parse(auxUsuario[0].Split(':')[1])).Nombre;
+
+            if (vectorUsuario.Length > 1)
+            {
+                String[] permisos = vectorUsuario[1].Split(',');
+                this.AsignarPermisos(permisos);
+            }
+
+            return View();
+        }
+
+
+        public ActionResult ListaExpediente(string token)
+        {
+
+            if (string.IsNullOrEmpty(token))
+                return RedirectToAction("Index", "Sentencias");
+
+            string url = Seguridad.Security.DesEncriptar(token, "CLAVE_CIFRADO_PLACEHOLDER");
+            string[] vectorUsuario = url.Split(';');
+
+            if (vectorUsuario.Length == 0)
+                return RedirectToAction("Index", "Sentencias");
+
+            string[] auxUsuario = vectorUsuario[0].Split(',');
+            ViewBag.Logeado = true;
+            ViewBag.token = token;
+            ViewBag.idUsuario = auxUsuario[0].Split(':')[1];
+
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(Int32.Parse(auxUsuario[0].Split(':')[1]));
+            if (usuario.Count == 0)
+                return RedirectToAction("Index", "Sentencias");
+
+            ViewBag.Usuario = usuario[0].Nombre;
+            ViewBag.Sala = auxUsuario[3].Split(':')[1];
+            ViewBag.idSala = auxUsuario[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(Int32.Parse(auxUsuario[0].Split(':')[1])).Nombre;
+
+            if (vectorUsuario.Length > 1)
+            {
+                String[] permisos = vectorUsuario[1].Split(',');
+                this.AsignarPermisos(permisos);
+            }
+
+            return View();
+        }
+    }
+}

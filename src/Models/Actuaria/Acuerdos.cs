@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace Reexpediciones.Models.Actuaria
+{
+    public class Acuerdos
+    {
+    }
+}
