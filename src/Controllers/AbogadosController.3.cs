@@ -10,7 +10,6 @@ using System.Text;
 using System.Web.Mvc;
 using Reexpediciones.Models;
 using Oware.Util;
-using Reexpediciones.Models.Email;
 using Newtonsoft.Json;
 using System.Configuration;
 using Reexpediciones.Models.API;
@@ -625,7 +624,7 @@ namespace Reexpediciones.Controllers
                 {
                     var readTask = request.Content.ReadAsStringAsync().Result;
 
-                    Usuario user = JsonConvert.DeserializeObject<Usuario>(readTask);
+                    Reexpediciones.Models.API.Usuario user = JsonConvert.DeserializeObject<Reexpediciones.Models.API.Usuario>(readTask);
 
                     tokenDatos = user.Token;
                 }

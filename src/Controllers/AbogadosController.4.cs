@@ -19,7 +19,7 @@ namespace Reexpediciones.Controllers
             var rs = new Oware.Util.Resultado();
             String url = "";
             var datos = db.csp_Delegado_ObtenerPorID(id).FirstOrDefault();
-            Document document = new Document(PageSize.LETTER, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
+            Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
             string dir = "~/Temporal/";
             try
             {
@@ -47,7 +47,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.FontFamily.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -67,9 +67,9 @@ namespace Reexpediciones.Controllers
                     Paragraph texto = new Paragraph("SUBDIRECCIÓN DE INNOVACIÓN TECNOLÓGICA", font);
                     texto.Alignment = Element.ALIGN_LEFT;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
-                    document.Add(Chunk.NEWLINE);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
+                    document.Add(Chunk.Newline);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph(datos.NombreCompleto, font);
                     texto.Alignment = Element.ALIGN_LEFT;
@@ -78,12 +78,12 @@ namespace Reexpediciones.Controllers
                     texto = new Paragraph("PRESENTE", font2);
                     texto.Alignment = Element.ALIGN_LEFT;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("En seguimiento a su solicitud para realizar la consulta de expediente(s) vía electrónica, le informo que se ha generado su acceso con los siguientes datos: ", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     PdfPTable tablaFacRemis = new PdfPTable(2);
                     tablaFacRemis.WidthPercentage = 80;
@@ -117,17 +117,17 @@ namespace Reexpediciones.Controllers
                     tablaFacRemis.AddCell(celda2);
 
                     document.Add(tablaFacRemis);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Asimismo, hacemos de su conocimiento que la consulta de expediente(s) la puede realizar en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios – consulta de expedientes o en la aplicación para dispositivos móviles disponible en las tiendas de google play y App Store.", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Es importante mencionar y hacer la recomendación para el cambio de contraseña de acceso, la cual se realiza ingresando al sistema de consulta de expediente(s) dentro de la página oficial, en el apartado Cambiar Contraseña ubicada en la esquina superior derecha de su pantalla.", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Soporte técnico:    soporte@tribunal.example", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
@@ -136,7 +136,7 @@ namespace Reexpediciones.Controllers
                     texto = new Paragraph("Teléfono: 000 0000000 ext. 000", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     if (y == 0)
                     {
@@ -144,7 +144,7 @@ namespace Reexpediciones.Controllers
                         texto.Alignment = Element.ALIGN_JUSTIFIED;
 
                         document.Add(texto);
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
                         document.NewPage();
                     }
 
@@ -154,7 +154,7 @@ namespace Reexpediciones.Controllers
                         texto.Alignment = Element.ALIGN_JUSTIFIED;
 
                         document.Add(texto);
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
 
                     }
 
@@ -180,7 +180,7 @@ namespace Reexpediciones.Controllers
             var rs = new Oware.Util.Resultado();
             String url = "";
             var datos = db.csp_Abogado_ObtenerPorID(id).FirstOrDefault();
-            Document document = new Document(PageSize.LETTER, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
+            Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
             string dir = "~/Temporal/";
             try
             {
@@ -208,7 +208,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.FontFamily.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -228,9 +228,9 @@ namespace Reexpediciones.Controllers
                     Paragraph texto = new Paragraph("SUBDIRECCIÓN DE INNOVACIÓN TECNOLÓGICA", font);
                     texto.Alignment = Element.ALIGN_LEFT;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
-                    document.Add(Chunk.NEWLINE);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
+                    document.Add(Chunk.Newline);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph(datos.NombreCompleto, font);
                     texto.Alignment = Element.ALIGN_LEFT;
@@ -239,12 +239,12 @@ namespace Reexpediciones.Controllers
                     texto = new Paragraph("PRESENTE", font2);
                     texto.Alignment = Element.ALIGN_LEFT;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("En seguimiento a su solicitud para utilizar los servicios del Tribunal Digital (Juicio en Línea/Consulta de expediente/Notificación electrónica), le informo que se ha generado su acceso con los siguientes datos: ", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     PdfPTable tablaFacRemis = new PdfPTable(2);
                     tablaFacRemis.WidthPercentage = 80;
@@ -278,12 +278,12 @@ namespace Reexpediciones.Controllers
                     tablaFacRemis.AddCell(celda2);
 
                     document.Add(tablaFacRemis);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Así mismo, hacemos de su conocimiento que el ingreso a las aplicaciones se encuentra en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios. Finalmente le recordamos que la consulta de expediente está disponible a través de aplicación móvil de éste Tribunal.", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Soporte técnico:    soporte@tribunal.example", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
@@ -292,7 +292,7 @@ namespace Reexpediciones.Controllers
                     texto = new Paragraph("Teléfono: 000 0000000 ext. 000", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     if (y == 0)
                     {
@@ -300,7 +300,7 @@ namespace Reexpediciones.Controllers
                         texto.Alignment = Element.ALIGN_JUSTIFIED;
 
                         document.Add(texto);
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
                         document.NewPage();
                     }
 
@@ -310,7 +310,7 @@ namespace Reexpediciones.Controllers
                         texto.Alignment = Element.ALIGN_JUSTIFIED;
 
                         document.Add(texto);
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
 
                     }
 
@@ -336,7 +336,7 @@ namespace Reexpediciones.Controllers
             var rs = new Oware.Util.Resultado();
             String url = "";
             var datos = db.csp_ActorJL_ObtenerPorID(id).FirstOrDefault();
-            Document document = new Document(PageSize.LETTER, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
+            Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
             string dir = "~/Temporal/";
             try
             {
@@ -364,7 +364,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.FontFamily.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -384,9 +384,9 @@ namespace Reexpediciones.Controllers
                     Paragraph texto = new Paragraph("SUBDIRECCIÓN DE INNOVACIÓN TECNOLÓGICA", font);
                     texto.Alignment = Element.ALIGN_LEFT;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
-                    document.Add(Chunk.NEWLINE);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
+                    document.Add(Chunk.Newline);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph(datos.NombreCompleto, font);
                     texto.Alignment = Element.ALIGN_LEFT;
@@ -395,12 +395,12 @@ namespace Reexpediciones.Controllers
                     texto = new Paragraph("PRESENTE", font2);
                     texto.Alignment = Element.ALIGN_LEFT;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("En seguimiento a su solicitud para utilizar los servicios del Tribunal Digital (Juicio en Línea/Consulta de expediente/Notificación electrónica), le informo que se ha generado su acceso con los siguientes datos: ", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     PdfPTable tablaFacRemis = new PdfPTable(2);
                     tablaFacRemis.WidthPercentage = 80;
@@ -434,12 +434,12 @@ namespace Reexpediciones.Controllers
                     tablaFacRemis.AddCell(celda2);
 
                     document.Add(tablaFacRemis);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Así mismo, hacemos de su conocimiento que el ingreso a las aplicaciones se encuentra en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios. Finalmente le recordamos que la consulta de expediente está disponible a través de aplicación móvil de éste Tribunal.", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Soporte técnico:    soporte@tribunal.example", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
@@ -448,7 +448,7 @@ namespace Reexpediciones.Controllers
                     texto = new Paragraph("Teléfono: 000 0000000 ext. 000", font2);
                     texto.Alignment = Element.ALIGN_JUSTIFIED;
                     document.Add(texto);
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     if (y == 0)
                     {
@@ -456,7 +456,7 @@ namespace Reexpediciones.Controllers
                         texto.Alignment = Element.ALIGN_JUSTIFIED;
 
                         document.Add(texto);
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
                         document.NewPage();
                     }
 
@@ -466,7 +466,7 @@ namespace Reexpediciones.Controllers
                         texto.Alignment = Element.ALIGN_JUSTIFIED;
 
                         document.Add(texto);
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
 
                     }
 

@@ -4,33 +4,15 @@ using System.Web.Mvc;
 using Reexpediciones.Models;
 using System.Data.Entity;
 using Newtonsoft.Json;
-using RestSharp;
 
-using ZXing;
-using ZXing.QrCode;
-using Ionic.Zip;
 using System.ServiceModel;
-using Nornevel.Biometrico;
-using Nornevel.Firma;
-using Nornevel.File.OpenXml;
-using Nornevel.File.Word;
-using Reexpediciones.App_Classes;
 using System.Web.Security;
 using Nornevel.Util;
 using System.Security.Cryptography;
-using Seguridad.Negociador;
-using Microsoft.Rest;
-using Microsoft.Rest.TransientFaultHandling;
 using System.Net.Http;
 
 using System.Net.Http.Headers;
-using Seguridad.Entidad;
 using DocumentFormat.OpenXml;
-using System.Net.Http.Formatting;
-using Reexpediciones.App_Classes.BatchProcessing;
-using SignService.Models;
-using Reexpediciones.Utilerias.Biometrico;
-using ZXing.Common;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Transactions;
@@ -38,9 +20,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
 using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 using DocumentFormat.OpenXml.Bibliography;
-using Ionic.Crc;
-using System.Web.Http;
-using System.Web.Http.Description;
 using Org.BouncyCastle.Security;
 
 

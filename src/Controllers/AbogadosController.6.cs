@@ -6,11 +6,9 @@ using Reexpediciones.Models;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Data.Entity.Validation;
-using Reexpediciones.Controllers.Utils;
 using System.Data.Entity.Infrastructure;
 using System.Web.SessionState;
 using Microsoft.Reporting.WebForms;
-using Reexpediciones.Clases.Reportes;
 using Newtonsoft.Json;
 
 namespace Reexpediciones.Controllers

@@ -1,6 +1,5 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Reexpediciones.Controllers.ManualesDescargaUsuario;
 using Reexpediciones.Models;
 using Seguridad;
 using System;

@@ -347,7 +347,7 @@ namespace Reexpediciones.Controllers
             string direccion = "";
             var cita = dbCitas.csp_InfoCitaExpediente(id).FirstOrDefault();
 
-            var generarPDF = new Document(PageSize.LETTER);
+            var generarPDF = new Document(PageSize.Letter);
             direccion = "~/Temporal/" + cita.Fecha?.ToString("yyyyMMdd")+ cita.Hora.Replace(":", "_").Replace(" ",  "") + "_CitaExpediente.pdf";
             var escritor = PdfWriter.GetInstance(generarPDF, new FileStream(Server.MapPath(direccion), FileMode.Create));
             generarPDF.AddTitle("Cita Electrónica");
@@ -362,18 +362,18 @@ namespace Reexpediciones.Controllers
             imagen.ScalePercent(tamañoImagen * 100);
             generarPDF.Add(imagen);
             generarPDF.Add(new Chunk("\n"));
-            iTextSharp.text.Font info = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font info = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
 
-            var encabezadoFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN);
+            var encabezadoFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
             encabezadoFont.Size = 22;
             encabezadoFont.SetStyle("bold");
-            var tituloFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN);
+            var tituloFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
             tituloFont.Size = 12;
 
             
-            var subTitulFont = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN);
+            var subTitulFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
             subTitulFont.Size = 8;
-            var nombreText = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN);
+            var nombreText = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
             nombreText.Size = 10;
             nombreText.SetStyle("bold");
             

@@ -6,29 +6,20 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Data.Entity;
 using Oware.Util;
-using Reexpediciones.Clases;
 using Reexpediciones.Models;
-using Reexpediciones.Utiles;
 using Newtonsoft.Json;
 using System.Web.Mvc;
-using Seguridad.Entidades;
 using System.Data.SqlClient;
-using MvcApplication1.Controllers;
-using Seguridad.Entidades.AccesoDatos.Sentencias;
 using System.Configuration;
-using Reexpediciones.Controllers.Sentencias;
 using System.ServiceModel.Description;
 using System.IO.Compression;
 using System.Security.Cryptography;
-using Reexpediciones.Models.Querys;
-using Reexpediciones.Oficialia.Controllers;
 using Reexpediciones.Models.Oficialia;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
 
 
-using Reexpediciones.ControllersCustom;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

@@ -3,23 +3,11 @@ using System.Web.Mvc;
 using System.Security.Principal;
 using System.Web;
 using System.Security.Cryptography;
-using Reexpediciones.Filters;
 using Reexpediciones.Models;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Common.Logging;
-using Reexpediciones.Models.Utilerias;
 using Reexpediciones.Models.Reportes;
-using Reexpediciones.Models.Oficio;
-using oep2.wsDeniega.svcSSP.operaciones;
-using oep2.wsDeniega.svcSSP.modelo;
 using Org.BouncyCastle.Crypto.Engines;
-using oep2.uaa.serCatalogosUAA;
-using Reexpediciones.Models.MensajesSignalR;
-using Reexpediciones.Models.Cita;
-using Reexpediciones.Models.Reporte;
-using Oware.Utilerias;
-using Reexpediciones.Models.GestionDeAmparos;
 
 
 namespace Reexpediciones.Controllers

@@ -6,7 +6,6 @@ using Oware.Util;
 using QRCoder;
 using Reexpediciones.Models;
 using Spire.Doc;
-using Spire.Doc.Documents;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,8 +17,6 @@ using System.Transactions;
 using System.Web;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using static Classes.Funciones;
-using static Classes.Utils;
 
 namespace Reexpediciones.Controllers {
     public partial class CedulaController : Controller {

@@ -15,7 +15,7 @@ using System.Web.Mvc;
 
 namespace Reexpediciones.Controllers
 {
-    public class CedulaController : Controller
+    public partial class CedulaController : Controller
     {
         #region COnsulta Público
         public ActionResult ConsultaExpediente(String Cadena, Int32 idSala = 0, Int32 idUsuario = 0)

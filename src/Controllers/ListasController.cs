@@ -2,7 +2,6 @@ using DocumentFormat.OpenXml.Packaging;
 using Oware.Util;
 using Reexpediciones.Models;
 using Spire.Doc;
-using Spire.Doc.Documents;
 using System;
 using System.Collections.Generic;
 using System.IO;

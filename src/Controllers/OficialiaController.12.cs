@@ -11,7 +11,6 @@ using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using QRCoder;
 using Microsoft.Reporting.WebForms;
-using Search = Reexpediciones.Models.Search;
 using Classes;
 using Newtonsoft.Json.Linq;
 using System.ServiceModel.Security.Tokens;

@@ -329,7 +329,7 @@ namespace Reexpediciones.Controllers
             iTextSharp.text.pdf.PdfContentByte cb = writer.DirectContent;
 
             iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(iTextSharp.text.pdf.BaseFont.HELVETICA_BOLD, iTextSharp.text.pdf.BaseFont.CP1252, iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
-            cb.SetColorFill(iTextSharp.text.BaseColor.BLACK);
+            cb.SetColorFill(iTextSharp.text.BaseColor.Black);
             cb.SetFontAndSize(bf, 8);
             cb.BeginText();
             string validacion = "https://apps.tribunal.example/FirmaE/Validar?token=" + Seguridad.Security.Encriptar("2," + idAcuerdo.ToString(), "ENCRYPTION_KEY_PLACEHOLDER");

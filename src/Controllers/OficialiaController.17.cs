@@ -8,7 +8,6 @@ using Reexpediciones.Models;
 using Classes;
 using System.Data.SqlClient;
 using System.Web.Configuration;
-using org.docx4j.openpackaging.packages;
 using Oware.Util;
 using System.Configuration;
 

@@ -6,7 +6,6 @@ using Reexpediciones.Models;
 using System.Drawing.Printing;
 using System.Net.Http;
 using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 using Newtonsoft.Json;
 using Seguridad;
 using System.IO.Compression;

@@ -607,7 +607,7 @@ namespace Reexpediciones.Controllers
                 CertificateResponse CerResponse = new CertificateResponse();
                 using (GenerarEvidenciaRestClient cliente = new GenerarEvidenciaRestClient())
                 {
-                    CertificateRequest CerRequest = new CertificateRequest();
+                    Reexpediciones.WSGenerarEvidencia.CertificateRequest CerRequest = new Reexpediciones.WSGenerarEvidencia.CertificateRequest();
                     CerRequest.FileName = nombreArchivo;
                     CerRequest.Pkcs7Original = Pkcs7Response;
                     CerRequest.CertificateType = CerticateType.Multiple;

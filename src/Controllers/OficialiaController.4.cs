@@ -1,4 +1,3 @@
-using Reexpediciones.Classes;
 using Reexpediciones.Models;
 using Seguridad;
 using System;

@@ -7,7 +7,6 @@ using Reexpediciones.Models;
 using Oware.Util;
 using Microsoft.Reporting.WebForms;
 using System.IO;
-using Reexpediciones.Mails;
 
 namespace Reexpediciones.Controllers
 {

@@ -1,4 +1,3 @@
-using Accesos;
 using Reexpediciones.Models;
 using System;
 using System.Collections.Generic;

@@ -4,16 +4,11 @@ using System.Web;
 using System.Web.Mvc;
 
 using Reexpediciones.Models;
-using Reexpediciones.ServiceReference1;
 using Oware.Util;
 using Reexpediciones.Models.Reportes;
 
-using Reexpediciones.Models.Utils;
 using System.Security.Cryptography;
 using Spire.Doc;
-using Spire.Doc.Documents;
-using Spire.Doc.Collections;
-using Spire.Doc.Fields;
 using System.Web.UI.WebControls;
 using Microsoft.Reporting.WebForms;
 using Newtonsoft.Json;

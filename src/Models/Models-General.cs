@@ -1,4 +1,3 @@
-using Reexpediciones.Reports;
 using System;
 
 namespace Reexpediciones.Models
