@@ -100,7 +100,7 @@ namespace Reexpediciones.Controllers
 
                 byte[] reporte = null;
 
-                reporte = ReportViewer1.LocalReport.Render("PDF", null, out reportType, out mimeType, out encoding, out extension, out streams, out warnings);
+                reporte = ReportViewer1.LocalReport.Render("PDF", null, out mimeType, out encoding, out extension, out streams, out warnings);
 
 
                 // "/" in the expediente number becomes "_", so "123/2020" names the file
@@ -244,7 +244,7 @@ namespace Reexpediciones.Controllers
 
                     byte[] reporte = null;
 
-                    reporte = ReportViewer2.LocalReport.Render("PDF", null, out reportType, out mimeType, out encoding, out extension, out streams, out warnings);
+                    reporte = ReportViewer2.LocalReport.Render("PDF", null, out mimeType, out encoding, out extension, out streams, out warnings);
 
 
                     // The receipt file is named after the stage, for example
@@ -289,7 +289,7 @@ namespace Reexpediciones.Controllers
                 ReportViewer1.LocalReport.DataSources.Add(rdCuaderno);
                 ReportViewer1.LocalReport.Refresh();
                 byte[] reporte = null;
-                reporte = ReportViewer1.LocalReport.Render("PDF", null, out reportType, out mimeType, out encoding, out extension, out streams, out warnings);
+                reporte = ReportViewer1.LocalReport.Render("PDF", null, out mimeType, out encoding, out extension, out streams, out warnings);
 
                 // The prefix is joined to the number with no separator, for example
                 // "Caratula_CuadernoAmparoDireto123_2020.pdf".
@@ -328,7 +328,7 @@ namespace Reexpediciones.Controllers
                 ReportViewer1.LocalReport.DataSources.Add(rdCuaderno);
                 ReportViewer1.LocalReport.Refresh();
                 byte[] reporte = null;
-                reporte = ReportViewer1.LocalReport.Render("PDF", null, out reportType, out mimeType, out encoding, out extension, out streams, out warnings);
+                reporte = ReportViewer1.LocalReport.Render("PDF", null, out mimeType, out encoding, out extension, out streams, out warnings);
 
                 string filesavepath = pathAcuse + "Caratula_CuadernoAmparoIndireto" + listaCuaderno[0].numExpediente.Replace("/", "_") + ".pdf";
                 System.IO.File.WriteAllBytes(MapearRutaEnCarpeta(pathAcuse, filesavepath), reporte);

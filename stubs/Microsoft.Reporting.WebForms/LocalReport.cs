@@ -51,13 +51,6 @@ namespace Microsoft.Reporting.WebForms
             return Render(format);
         }
 
-        /// <summary>The form that OficialiaController.12.cs calls: the report type comes before the mime type.</summary>
-        public byte[] Render(string format, string deviceInfo, out string reportType, out string mimeType, out string encoding, out string fileNameExtension, out string[] streams, out Warning[] warnings)
-        {
-            reportType = format;
-            return Render(format, deviceInfo, out mimeType, out encoding, out fileNameExtension, out streams, out warnings);
-        }
-
         public byte[] Render(string format)
         {
             if (!string.Equals(format, "PDF", StringComparison.OrdinalIgnoreCase))
