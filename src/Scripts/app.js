@@ -1,0 +1,46 @@
+// Posts each form marked data-json with fetch and shows the JSON reply under it; a file input
+// marked data-base64="name" fills the hidden fields name.base64/filename/filetype/filesize.
+document.addEventListener('change', function (e) {
+    var input = e.target, prefix = input.getAttribute && input.getAttribute('data-base64');
+    if (!prefix || !input.files.length) return;
+    var file = input.files[0], reader = new FileReader();
+    reader.onload = function () {
+        var values = { base64: reader.result.split(',')[1], filename: file.name, filetype: file.type, filesize: file.size };
+        Object.keys(values).forEach(function (key) {
+            var name = prefix + '.' + key, field = input.form.querySelector('[name="' + name + '"]');
+            if (!field) {
+                field = document.createElement('input');
+                field.type = 'hidden';
+                field.name = name;
+                input.form.appendChild(field);
+            }
+            field.value = values[key];
+        });
+    };
+    reader.readAsDataURL(file);
+});
+
+document.addEventListener('submit', function (e) {
+    var form = e.target;
+    if (!form.hasAttribute('data-json')) return;
+    e.preventDefault();
+    var data = new FormData(form);
+    form.querySelectorAll('input[type=file][data-base64]').forEach(function (input) { data.delete(input.name); });
+    var out = form.nextElementSibling && form.nextElementSibling.classList.contains('respuesta')
+        ? form.nextElementSibling : form.insertAdjacentElement('afterend', document.createElement('pre'));
+    out.className = 'respuesta';
+    fetch(form.action, { method: form.method || 'post', body: data })
+        .then(function (r) { return r.text(); })
+        .then(function (text) {
+            out.textContent = text;
+            var reply;
+            try { reply = JSON.parse(text); } catch (err) { return; }
+            if (reply && typeof reply.Objeto === 'string' && /^[\w~\/.\-]+\.\w+$/.test(reply.Objeto) && !/^\w+:/.test(reply.Objeto)) {
+                var link = document.createElement('a');
+                link.href = reply.Objeto.replace(/^~?\/?/, '/');
+                link.textContent = reply.Objeto;
+                out.appendChild(document.createElement('br'));
+                out.appendChild(link);
+            }
+        });
+});
