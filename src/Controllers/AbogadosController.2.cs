@@ -17,7 +17,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            string destoken = Seguridad.Security.DesEncriptar(token, "VELVARA");
+            string destoken = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] arrToken = destoken.Split(';');
 
             if (arrToken.Length == 0)
@@ -60,7 +60,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            string destoken = Seguridad.Security.DesEncriptar(token, "VELVARA");
+            string destoken = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] arrToken = destoken.Split(';');
 
             if (arrToken.Length == 0)
@@ -103,7 +103,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            string destoken = Seguridad.Security.DesEncriptar(token, "VELVARA");
+            string destoken = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] arrToken = destoken.Split(';');
 
             if (arrToken.Length == 0)

@@ -86,7 +86,7 @@ namespace Reexpediciones.Controllers
                 }
                     
                 string contrasena = GenerarContrasena(actor.nombre, "Actor");
-                string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "CLAVE_CIFRADO");
+                string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "<ENCRYPTION_KEY>");
 
                 usuario.Activo = true;
                 usuario.Contrasena = contrasenaEncripta;
@@ -139,7 +139,7 @@ namespace Reexpediciones.Controllers
 
                 string nombre = delegado.Dependencia;
                 string contrasena = GenerarContrasena(delegado.Dependencia, "Delegados");
-                string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "CLAVE_CIFRADO");
+                string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "<ENCRYPTION_KEY>");
 
                 usuario.Activo = true;
                 usuario.Contrasena = contrasenaEncripta;
@@ -200,7 +200,7 @@ namespace Reexpediciones.Controllers
 
                 string nombre = abogado.Nombre + " " + abogado.ApellidoPaterno + " " + abogado.ApellidoMaterno;
                 string contrasena = GenerarContrasena(abogado.Nombre, abogado.ApellidoPaterno);
-                string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "CLAVE_CIFRADO");
+                string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "<ENCRYPTION_KEY>");
 
                 usuario.Activo = true;
                 usuario.Contrasena = contrasenaEncripta;

@@ -18,7 +18,7 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string TokenDes = Security.DesEncriptar(token, "<TOKEN_KEY>");
+            string TokenDes = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
 
             string[] DatosToken = TokenDes.Split(';');
 
@@ -54,7 +54,7 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string TokenDes = Security.DesEncriptar(token, "<TOKEN_KEY>");
+            string TokenDes = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
 
             string[] DatosToken = TokenDes.Split(';');
 
@@ -89,7 +89,7 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string TokenDes = Security.DesEncriptar(token, "<TOKEN_KEY>");
+            string TokenDes = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
 
             string[] DatosToken = TokenDes.Split(';');
 

@@ -23,7 +23,7 @@ namespace Reexpediciones.Controllers
             else
             {
                 #region Trata el token.
-                string param = Seguridad.Security.DesEncriptar(token, "CLAVE_SECRETA");
+                string param = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 string[] parametros = param.Split(';');
                 if (parametros.Length == 0)
                 {

@@ -55,7 +55,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
             
-            string desencriptado = Security.DesEncriptar(token, "CLAVE_TOKEN_PLACEHOLDER");
+            string desencriptado = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var parametros = desencriptado.Split(';');
             if (parametros.Length == 0)
             {

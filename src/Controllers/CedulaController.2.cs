@@ -20,7 +20,7 @@ namespace Reexpediciones.Controllers
             else
             {
                 //desencriptamos la url
-                string tokenD = Security.DesEncriptar(token, "CLAVE_TOKEN");
+                string tokenD = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 //Separamos las secciones del token
                 string[] tokenSplit = tokenD.Split(';');
                 if (tokenSplit.Length == 0)
@@ -77,7 +77,7 @@ namespace Reexpediciones.Controllers
             else
             {
                 //desencriptamos la url
-                string tokenD = Security.DesEncriptar(token, "CLAVE_TOKEN");
+                string tokenD = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 //Separamos las secciones del token
                 string[] tokenSplit = tokenD.Split(';');
                 if (tokenSplit.Length == 0)
@@ -136,7 +136,7 @@ namespace Reexpediciones.Controllers
             else
             {
                 //desencriptamos la url
-                string tokenD = Security.DesEncriptar(token, "CLAVE_TOKEN");
+                string tokenD = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 //Separamos las secciones del token
                 string[] tokenSplit = tokenD.Split(';');
                 if (tokenSplit.Length == 0)

@@ -17,7 +17,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var passwordTemp = Security.DesEncriptar(token, "TOKEN_KEY_PLACEHOLDER");
+            var passwordTemp = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var _request = passwordTemp.Split(';');
 
             if (_request.Length == 0)
@@ -59,7 +59,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var passwordTemp = Security.DesEncriptar(token, "TOKEN_KEY_PLACEHOLDER");
+            var passwordTemp = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var _request = passwordTemp.Split(';');
 
             if (_request.Length == 0)
@@ -101,7 +101,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var passwordTemp = Security.DesEncriptar(token, "TOKEN_KEY_PLACEHOLDER");
+            var passwordTemp = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var _request = passwordTemp.Split(';');
 
             if (_request.Length == 0)

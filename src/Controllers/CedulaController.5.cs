@@ -52,7 +52,7 @@ namespace Reexpediciones.Controllers
                 else
                 {
                     string contra;
-                    contra = Seguridad.Security.Encriptar(Contrasena, "ENCRYPTION_KEY_PLACEHOLDER");
+                    contra = Seguridad.Security.Encriptar(Contrasena, "<ENCRYPTION_KEY>");
                     usuario.Contrasena = contra;
                     context.SaveChanges();
                     resultado.Correcto = true;

@@ -193,7 +193,7 @@ namespace Reexpediciones.Controllers
                     return Json(result, JsonRequestBehavior.AllowGet);
                 }
                 //CIFRAR CONTRASEÑA
-                var contraCif = Seguridad.Security.Encriptar(Contrasena, "CLAVE_CIFRADO");
+                var contraCif = Seguridad.Security.Encriptar(Contrasena, "<ENCRYPTION_KEY>");
                 // OBTENER DATOS DE USUARIO
                 user.Activo = true;
                 user.Contrasena = contraCif;

@@ -63,7 +63,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var tokencito = Seguridad.Security.DesEncriptar(token, "TOKEN_KEY_PLACEHOLDER");
+            var tokencito = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var pares = tokencito.Split(';');
 
             if (pares.Length == 0)
@@ -110,7 +110,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var tokencito = Seguridad.Security.DesEncriptar(token, "TOKEN_KEY_PLACEHOLDER");
+            var tokencito = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var pares = tokencito.Split(';');
 
 
@@ -157,7 +157,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var tokencito = Seguridad.Security.DesEncriptar(token, "TOKEN_KEY_PLACEHOLDER");
+            var tokencito = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var pares = tokencito.Split(';');
 
 

@@ -31,7 +31,7 @@ namespace Reexpediciones.Controllers
             } else
             {
                
-                string Des = Security.DesEncriptar(token, "VELVARA");
+                string Des = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 string[] DesDatos = Des.Split(';');
                 
                 if (DesDatos.Length == 0)
@@ -86,7 +86,7 @@ namespace Reexpediciones.Controllers
             else
             {
 
-                string Des = Security.DesEncriptar(token, "VELVARA");
+                string Des = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 string[] DesDatos = Des.Split(';');
 
                 if (DesDatos.Length == 0)
@@ -133,7 +133,7 @@ namespace Reexpediciones.Controllers
             else
             {
 
-                string Des = Security.DesEncriptar(token, "VELVARA");
+                string Des = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
                 string[] DesDatos = Des.Split(';');
 
                 if (DesDatos.Length == 0)

@@ -45,7 +45,7 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var Desencryptarstring = Seguridad.Security.DesEncriptar(token, "CLAVE_DESENCRIPTAR_PLACEHOLDER");
+            var Desencryptarstring = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
 
 
             string[] ArregloCadenaLogeo = Desencryptarstring.Split(';');

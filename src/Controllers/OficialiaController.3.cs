@@ -18,7 +18,7 @@ namespace Reexpediciones.Controllers
                 ViewBag.idNumExp = 0;
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
-            string viewToken = Security.DesEncriptar(token, "CLAVE_SECRETA");
+            string viewToken = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] args = viewToken.Split(';');
             if (args.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -47,7 +47,7 @@ namespace Reexpediciones.Controllers
         {
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
-            string viewToken = Security.DesEncriptar(token, "CLAVE_SECRETA");
+            string viewToken = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] args = viewToken.Split(';');
             if (args.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -76,7 +76,7 @@ namespace Reexpediciones.Controllers
         {
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
-            string viewToken = Security.DesEncriptar(token, "CLAVE_SECRETA");
+            string viewToken = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] args = viewToken.Split(';');
             if (args.Length == 0)
                 return RedirectToAction("Index", "Sentencias");

@@ -13,7 +13,7 @@ namespace Reexpediciones.Controllers
         {
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
-            string tokenDesencriptado = Security.DesEncriptar(token, "<TOKEN_KEY>");
+            string tokenDesencriptado = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var explode = tokenDesencriptado.Split(';');
             if (explode.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -40,7 +40,7 @@ namespace Reexpediciones.Controllers
         {
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
-            string tokenDesencriptado = Security.DesEncriptar(token, "<TOKEN_KEY>");
+            string tokenDesencriptado = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var explode = tokenDesencriptado.Split(';');
             if (explode.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -67,7 +67,7 @@ namespace Reexpediciones.Controllers
         {
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
-            string tokenDesencriptado = Security.DesEncriptar(token, "<TOKEN_KEY>");
+            string tokenDesencriptado = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             var explode = tokenDesencriptado.Split(';');
             if (explode.Length == 0)
                 return RedirectToAction("Index", "Sentencias");

@@ -17,7 +17,7 @@ namespace Reexpediciones.Controllers
             if(String.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            String toke = Security.DesEncriptar(token, "CLAVE_TOKEN_PLACEHOLDER");
+            String toke = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             String[] datosPrincipales = toke.Split(';');
             if (datosPrincipales.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -48,7 +48,7 @@ namespace Reexpediciones.Controllers
             if(String.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            String toke = Security.DesEncriptar(token, "CLAVE_TOKEN_PLACEHOLDER");
+            String toke = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             String[] datosPrincipales = toke.Split(';');
             if (datosPrincipales.Length == 0)
                 return RedirectToAction("Index", "Sentencias");

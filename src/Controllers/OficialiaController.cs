@@ -18,7 +18,7 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string url = Seguridad.Security.DesEncriptar(token, "CLAVE_CIFRADO_PLACEHOLDER");
+            string url = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] vectorUsuario = url.Split(';');
 
             if (vectorUsuario.Length == 0)
@@ -53,7 +53,7 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string url = Seguridad.Security.DesEncriptar(token, "CLAVE_CIFRADO_PLACEHOLDER");
+            string url = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] vectorUsuario = url.Split(';');
 
             if (vectorUsuario.Length == 0)
@@ -89,7 +89,7 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string url = Seguridad.Security.DesEncriptar(token, "CLAVE_CIFRADO_PLACEHOLDER");
+            string url = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] vectorUsuario = url.Split(';');
 
             if (vectorUsuario.Length == 0)

@@ -12,7 +12,7 @@ namespace Reexpediciones.Controllers
         public ActionResult Lista_AmparoIndirecto(string token, int idTipo = 0)
         {
             if (string.IsNullOrEmpty(token)) return RedirectToAction("Index", "Sentencias");
-            string text = Security.DesEncriptar(token, "YOUR_TOKEN_KEY");
+            string text = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] array = text.Split(new char[]
             {
                 ';'
@@ -62,7 +62,7 @@ namespace Reexpediciones.Controllers
         public ActionResult Lista_AmparoIndirectoRes(string token, int idTipo = 0)
         {
             if (string.IsNullOrEmpty(token)) return RedirectToAction("Index", "Sentencias");
-            string text = Security.DesEncriptar(token, "YOUR_TOKEN_KEY");
+            string text = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] array = text.Split(new char[]
             {
                 ';'
@@ -111,7 +111,7 @@ namespace Reexpediciones.Controllers
         public ActionResult SentenciasSS(string token)
         {
             if (string.IsNullOrEmpty(token)) return RedirectToAction("Index", "Sentencias");
-            string text = Security.DesEncriptar(token, "YOUR_TOKEN_KEY");
+            string text = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] array = text.Split(new char[]
             {
                 ';'

@@ -23,6 +23,11 @@ using DocumentFormat.OpenXml.Drawing;
 namespace Reexpediciones.Controllers {
     public partial class SentenciasController : Controller
     {
+        public ActionResult Index()
+        {
+            return View();
+        }
+
         [HttpPost]
         public ActionResult Login(string usuario, string contrasena)
         {
@@ -169,16 +174,16 @@ namespace Reexpediciones.Controllers {
 
                     switch (int.Parse(usu[0].idRol.ToString()))
                     {
-                        case 1: return RedirectToAction("DashBoardMesa", "Cedula", new { clave = clave });
+                        case 1: return RedirectToAction("DashBoardMesa", "Cedula", new { token = clave });
 
                         case 7: //Director de Ponencia
-                            return  RedirectToAction("IndicadorJurisdiccional", "Sentencias", new { clave = clave });
+                            return  RedirectToAction("IndicadorJurisdiccional", "Sentencias", new { token = clave });
 
                         //Oficialía
-                        case 10: return RedirectToAction("IndicadorOficialia", "Sentencias", new { clave = clave });
-                        case 12: return RedirectToAction("Index", "Actuaria", new { clave = clave }); //Actuario
+                        case 10: return RedirectToAction("IndicadorOficialia", "Sentencias", new { token = clave });
+                        case 12: return RedirectToAction("Index", "Actuaria", new { token = clave }); //Actuario
 
-                        default: return RedirectToAction("DashBoard", "Cedula", new { clave = clave });
+                        default: return RedirectToAction("DashBoard", "Cedula", new { token = clave });
 
                     }
                 }

@@ -26,7 +26,7 @@ namespace Reexpediciones.Controllers
             {
                 return RedirectToAction("Index", "Sentencias");
             }
-            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "VELVARA");
+            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] paramUrls = cadenaSegura.Split(';');
             if (paramUrls.Length == 0)
             {
@@ -67,7 +67,7 @@ namespace Reexpediciones.Controllers
             {
                 return RedirectToAction("Index", "Sentencias");
             }
-            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "VELVARA");
+            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] paramUrls = cadenaSegura.Split(';');
             if (paramUrls.Length == 0)
             {
@@ -108,7 +108,7 @@ namespace Reexpediciones.Controllers
             {
                 return RedirectToAction("Index", "Sentencias");
             }
-            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "VELVARA");
+            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
             string[] paramUrls = cadenaSegura.Split(';');
             if (paramUrls.Length == 0)
             {
