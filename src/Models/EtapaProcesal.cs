@@ -1,0 +1,10 @@
+namespace Reexpediciones.Models
+{
+    using System;
+    
+    public partial class EtapaProcesal
+    {
+        public int id { get; set; }
+        public string Descripcion { get; set; }
+    }
+}

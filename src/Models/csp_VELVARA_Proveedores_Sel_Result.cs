@@ -1,0 +1,9 @@
+namespace Reexpediciones.Models
+{
+    using System;
+    
+    public partial class csp_VELVARA_Proveedores_Sel_Result
+    {
+        public string RFC { get; set; }
+    }
+}
