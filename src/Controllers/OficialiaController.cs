@@ -7,6 +7,8 @@ namespace Reexpediciones.Controllers
 {
     public partial class OficialiaController : Controller
     {
+        private SentenciasEntities db = new SentenciasEntities();
+
         public ActionResult DetallesExpediente()
         {
             return PartialView();

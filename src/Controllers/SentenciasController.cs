@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using DocumentFormat.OpenXml.Wordprocessing;
-using Spire.Doc;
 using System.Dynamic;
 using System.Data.Entity;
 using DocumentFormat.OpenXml.InkML;
