@@ -13,6 +13,7 @@ using Oware.Util;
 using Newtonsoft.Json;
 using System.Configuration;
 using Reexpediciones.Models.API;
+using Spire.Doc;
 
 namespace Reexpediciones.Controllers
 {

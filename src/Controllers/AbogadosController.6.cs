@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using System.Data.Entity.Validation;
 using System.Data.Entity.Infrastructure;
 using System.Web.SessionState;
+using Microsoft.Reporting.WebForms;
 using Newtonsoft.Json;
 
 namespace Reexpediciones.Controllers

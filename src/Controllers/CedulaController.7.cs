@@ -1,9 +1,11 @@
+using Microsoft.Reporting.WebForms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using Oware.Util;
 using QRCoder;
 using Reexpediciones.Models;
+using Spire.Doc;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,7 @@
 using DocumentFormat.OpenXml.Packaging;
 using Oware.Util;
 using Reexpediciones.Models;
+using Spire.Doc;
 using System;
 using System.Collections.Generic;
 using System.IO;

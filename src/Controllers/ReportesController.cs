@@ -8,7 +8,9 @@ using Oware.Util;
 using Reexpediciones.Models.Reportes;
 
 using System.Security.Cryptography;
+using Spire.Doc;
 using System.Web.UI.WebControls;
+using Microsoft.Reporting.WebForms;
 using Newtonsoft.Json;
 
 namespace Reexpediciones.Controllers

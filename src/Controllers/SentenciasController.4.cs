@@ -10,6 +10,8 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Microsoft.Reporting.WebForms;
+using Spire.Doc;
 using System.Data.Entity;
 using QRCoder;
 using System.Data.SqlClient;

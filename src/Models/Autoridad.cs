@@ -14,5 +14,7 @@ namespace Reexpediciones.Models
         public int IdUsuarioAlta { get; set; }
         public Nullable<int> IdUsuarioModificacion { get; set; }
         public Nullable<int> IdUsuarioEliminacion { get; set; }
+    
+        public virtual Dependencia Dependencia { get; set; }
     }
 }

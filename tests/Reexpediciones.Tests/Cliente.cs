@@ -22,10 +22,27 @@ namespace Reexpediciones.Tests
             return http.GetAsync(Base + path).Result;
         }
 
+        /// <summary>The page's text, with HTML's character references decoded.</summary>
         public string GetText(string path)
         {
-            return Get(path).Content.ReadAsStringAsync().Result;
+            return WebUtility.HtmlDecode(Get(path).Content.ReadAsStringAsync().Result);
         }
+
+        /// <summary>Logs in through the login form (every seeded user's password is Reex2026) and
+        /// returns the page it lands on; the screen's token is then in <see cref="Token"/>.</summary>
+        public string Entrar(string usuario, string contrasena = "Reex2026")
+        {
+            var respuesta = Post("/Sentencias/Login", new Dictionary<string, string> { { "usuario", usuario }, { "contrasena", contrasena } });
+            Pagina = respuesta.RequestMessage.RequestUri;
+            string query = Pagina.Query;
+            Token = query.StartsWith("?token=") ? query.Substring("?token=".Length) : null;
+            return WebUtility.HtmlDecode(respuesta.Content.ReadAsStringAsync().Result);
+        }
+
+        public string Token { get; private set; }
+
+        /// <summary>The address of the page the last login landed on.</summary>
+        public System.Uri Pagina { get; private set; }
 
         public HttpResponseMessage Post(string path, IEnumerable<KeyValuePair<string, string>> form)
         {

@@ -13,5 +13,46 @@ namespace Reexpediciones.Tests
             Assert.Contains("name=\"usuario\"", html);
             Assert.Contains("name=\"contrasena\"", html);
         }
+
+        [Theory]
+        [InlineData("oficialia", "/Sentencias/IndicadorOficialia", "Olga Oficialía", "Nueva demanda")]
+        [InlineData("mesa", "/Cedula/DashBoardMesa", "María Mesa Primera", "Expediente digital")]
+        [InlineData("director", "/Sentencias/IndicadorJurisdiccional", "Diego Director", "Indicadores")]
+        [InlineData("actuario", "/Actuaria", "Arturo Actuario", "Almacén")]
+        [InlineData("proyectista", "/Cedula/DashBoard", "Pedro Proyectista", "Primera instancia")]
+        public void CadaRolEntraASuPantallaConSuNombreYSuMenu(string usuario, string pantalla, string nombre, string enlace)
+        {
+            var cliente = new Cliente();
+            string html = cliente.Entrar(usuario);
+
+            Assert.Equal(pantalla, cliente.Pagina.AbsolutePath);
+            Assert.Contains(nombre, html);
+            Assert.Contains(">" + enlace + "<", html);
+        }
+
+        [Fact]
+        public void UnaContrasenaIncorrectaSeRechaza()
+        {
+            string html = new Cliente().Entrar("oficialia", "otra");
+
+            Assert.Contains("Nombre de usuario o contraseña incorrectos", html);
+        }
+
+        [Fact]
+        public void ElAreaDeUsuariosExternosNoEntra()
+        {
+            string html = new Cliente().Entrar("externo");
+
+            Assert.Contains("Nombre de usuario o contraseña incorrectos", html);
+        }
+
+        [Fact]
+        public void UnaPantallaSinTokenVuelveAlInicioDeSesion()
+        {
+            var respuesta = new Cliente().Get("/Oficialia/Index");
+
+            Assert.Equal("/", respuesta.RequestMessage.RequestUri.AbsolutePath);
+            Assert.Contains("name=\"contrasena\"", respuesta.Content.ReadAsStringAsync().Result);
+        }
     }
 }
