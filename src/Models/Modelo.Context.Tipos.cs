@@ -81,8 +81,6 @@ namespace Reexpediciones.Models
     public partial class csp_Login_Result { }
     public partial class csp_Login_new_Result { }
     public partial class csp_Login_velvara_Result { }
-    public partial class csp_Proveedores_Buscar_Result { }
-    public partial class csp_Proveedores_List_Result { }
     public partial class csp_bit_ExpedienteUbicacion_Result { }
     public partial class csp_bit_Expediente_Result { }
     public partial class csp_rptAcuseActores1_Result { }
