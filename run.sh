@@ -124,6 +124,8 @@ EOF
 }
 
 mkdir -p "$RUN"
+# The folders the program writes its PDFs into (git ignores them).
+mkdir -p src/Temporal src/Acuses
 stop
 install_missing
 build

@@ -402,17 +402,13 @@ namespace Reexpediciones.Controllers
                 return HttpNotFound();
             }
 
-            Resultado resultado = new Resultado();
-
             ContentDisposition contentDisposition = new ContentDisposition
             {
                 FileName = RFC + "_g.pdf",
                 Inline = false
             };
             Response.AppendHeader("Content-Disposition", contentDisposition.ToString());
-            resultado.Objeto = File(System.IO.File.ReadAllBytes(rutaPDF), "application/octet-stream", RFC + "_g.pdf");
-            resultado.Mensaje = "/Temporal/" + RFC + "_g.pdf";
-            return Json(resultado, JsonRequestBehavior.AllowGet);
+            return File(System.IO.File.ReadAllBytes(rutaPDF), "application/octet-stream", RFC + "_g.pdf");
 
         }
 
@@ -423,7 +419,7 @@ namespace Reexpediciones.Controllers
             var rutaPDF = Server.MapPath("~/Temporal/") + RFC + "_g.pdf";
 
             resultado.Correcto = true;
-            resultado.Objeto = Url.Action("Descargar", rutaPDF);
+            resultado.Objeto = Url.Action("Descargar", new { RFC = RFC });
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
