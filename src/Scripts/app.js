@@ -26,6 +26,11 @@ document.addEventListener('submit', function (e) {
     e.preventDefault();
     var data = new FormData(form);
     form.querySelectorAll('input[type=file][data-base64]').forEach(function (input) { data.delete(input.name); });
+    // A fieldset marked data-opcional whose fields are all empty is not posted (an unused row of a list).
+    form.querySelectorAll('fieldset[data-opcional]').forEach(function (set) {
+        var campos = Array.prototype.slice.call(set.querySelectorAll('[name]'));
+        if (campos.every(function (campo) { return !campo.value; })) campos.forEach(function (campo) { data.delete(campo.name); });
+    });
     var out = form.nextElementSibling && form.nextElementSibling.classList.contains('respuesta')
         ? form.nextElementSibling : form.insertAdjacentElement('afterend', document.createElement('pre'));
     out.className = 'respuesta';
@@ -35,10 +40,12 @@ document.addEventListener('submit', function (e) {
             out.textContent = text;
             var reply;
             try { reply = JSON.parse(text); } catch (err) { return; }
-            if (reply && typeof reply.Objeto === 'string' && /^[\w~\/.\-]+\.\w+$/.test(reply.Objeto) && !/^\w+:/.test(reply.Objeto)) {
+            // data-carpeta="Folder/" names the folder of a reply that gives a bare file name.
+            var ruta = reply && typeof reply.Objeto === 'string' ? (form.getAttribute('data-carpeta') || '') + reply.Objeto : '';
+            if (/^[\w~\/.\-]+\.\w+$/.test(ruta) && !/^\w+:/.test(ruta)) {
                 var link = document.createElement('a');
-                link.href = reply.Objeto.replace(/^~?\/?/, '/');
-                link.textContent = reply.Objeto;
+                link.href = ruta.replace(/^~?\/?/, '/');
+                link.textContent = ruta;
                 out.appendChild(document.createElement('br'));
                 out.appendChild(link);
             }

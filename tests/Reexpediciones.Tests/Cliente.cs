@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Web.Script.Serialization;
 
 namespace Reexpediciones.Tests
 {
@@ -48,5 +49,20 @@ namespace Reexpediciones.Tests
         {
             return http.PostAsync(Base + path, new FormUrlEncodedContent(form)).Result;
         }
+
+        /// <summary>Posts the form and reads the JSON reply: an object as a Dictionary&lt;string,
+        /// object&gt;, an array as object[].</summary>
+        public object PostJson(string path, IEnumerable<KeyValuePair<string, string>> form)
+        {
+            return new JavaScriptSerializer().DeserializeObject(Post(path, form).Content.ReadAsStringAsync().Result);
+        }
+    }
+
+    /// <summary>Reads what <see cref="Cliente.PostJson"/> returns: O an object, L an array.</summary>
+    public static class Json
+    {
+        public static Dictionary<string, object> O(object valor) { return (Dictionary<string, object>)valor; }
+
+        public static object[] L(object valor) { return (object[])valor; }
     }
 }
