@@ -111,3 +111,15 @@ CREATE TABLE dbo."TesisJurisprudencia" (
     "idUsuarioElim" integer,
     "FechaElim" timestamp
 );
+
+-- Read only by the procedures: the users and areas of the sentencias database, which SQL Server's
+-- procedures read there by three-part names; here through dblink (./run.sh installs it).
+CREATE VIEW dbo."Usuarios" AS
+    SELECT * FROM public.dblink('host=127.0.0.1 dbname=sentencias user=reexpediciones password=reexpediciones',
+                                'SELECT "id", "Nombre", "idArea" FROM dbo."Usuarios"')
+        AS u("id" bigint, "Nombre" text, "idArea" bigint);
+
+CREATE VIEW dbo."Areas" AS
+    SELECT * FROM public.dblink('host=127.0.0.1 dbname=sentencias user=reexpediciones password=reexpediciones',
+                                'SELECT "id", "Nombre" FROM dbo."Areas"')
+        AS a("id" bigint, "Nombre" text);

@@ -537,6 +537,7 @@ namespace Reexpediciones.Controllers
                 bytes = Visualizador.LocalReport.Render("PDF", null, out mimeType, out mimeType2, out nombreArchivo, out streams, out warnings);
 
                 string path = url + idCriterio.ToString() + "_Acuse_Criterio" + ".pdf";
+                ValidarRuta(Server.MapPath(url));
                 System.IO.File.WriteAllBytes(Server.MapPath(path), bytes);
                 resultado.Objeto = path.Replace("~/", "");
                 resultado.Correcto = true;
@@ -569,6 +570,11 @@ namespace Reexpediciones.Controllers
                 var criterios = dbCriterios.sp_ListaCriterios(null, null).ToList();
                 foreach(var cri in criterios)
                 {
+                    var update = dbCriterios.Criterio.Where(c1 => c1.id == cri.id).FirstOrDefault();
+                    if (update.Revisado)
+                    {
+                        continue;
+                    }
                    var sessioncriterio= new Sesiones_Criterios();
                     sessioncriterio.idCriterio = cri.id;
                     sessioncriterio.idSesion = id;
@@ -576,7 +582,6 @@ namespace Reexpediciones.Controllers
                     sessioncriterio.FechaAlta = DateTime.Now;
                     dbCriterios.Sesiones_Criterios.Add(sessioncriterio);
                     dbCriterios.SaveChanges();
-                    var update = dbCriterios.Criterio.Where(c1 => c1.id == cri.id).FirstOrDefault();
                     update.Revisado = true;
                     dbCriterios.SaveChanges();
                 }
