@@ -1,0 +1,16 @@
+-- The salas that publish lists, and a published list of agreements of the Primera Sala for March
+-- 2026 (with one agreement of April and one of the Segunda Sala beside it).
+INSERT INTO dbo."Salas" ("Id", "Nombre", "NombreMagistrado", "NombreSecretarioAcuerdos") VALUES
+    (1, 'Primera Sala', 'Magistrada Rosa Primera', 'Luis Secretario Primera'),
+    (2, 'Segunda Sala', 'Magistrado Jorge Segunda', 'Carmen Secretaria Segunda'),
+    (3, 'Tercera Sala', 'Magistrada Elena Tercera', 'Raúl Secretario Tercera'),
+    (4, 'Cuarta Sala', 'Magistrado Pablo Cuarta', 'Inés Secretaria Cuarta'),
+    (5, 'Sala Superior', 'Magistrada Sofía Superior', 'Tomás Secretario Superior');
+
+INSERT INTO dbo."ListaAcuerdos" ("Expediente", "Actor", "Autoridad", "Acuerdo", "FechaAcuerdo", "FechaRegistro",
+                                 "Sala", "Parte", "Notificado", "Autorizado_Web") VALUES
+    ('101/2026/1ª-I', 'Juana Pérez López', 'Tesorería Municipal de Ejemplo', 'Se admite la demanda.', '2026-03-03', '2026-03-03', 1, 1, 'Lista', true),
+    ('102/2026/1ª-II', 'Comercial del Golfo, S.A. de C.V.', 'Secretaría de Finanzas del Estado', 'Se tiene por contestada la demanda.', '2026-03-17', '2026-03-17', 1, 2, 'Lista', true),
+    ('103/2026/1ª-I', 'Mario Gómez Ruiz', 'Dirección de Tránsito Municipal', 'Se cita a audiencia.', '2026-04-02', '2026-04-02', 1, 1, 'Lista', true),
+    ('201/2026/2ª-I', 'Laura Díaz Soto', 'Tesorería Municipal de Ejemplo', 'Se admite la demanda.', '2026-03-10', '2026-03-10', 2, 1, 'Lista', true);
+
