@@ -40,6 +40,62 @@ INSERT INTO dbo."Usuarios" ("id", "Usuario", "Contrasena", "Nombre", "idArea", "
     (6, 'actuario', 'ef5f06573189b2cf', 'Arturo Actuario', 1, true, now(), 12),
     (7, 'externo', 'ef5f06573189b2cf', 'Ernesto Externo', 9, true, now(), 18);
 
+-- Catalogues of the intake of a new lawsuit (Oficialía/Index). Materia.idTipo is the TipoDemanda
+-- it belongs to; TipoDemanda 4 is the PRA; EtapaProcesal 1, EstadoProcesal 1 and Ubicacion 1 are
+-- what a new lawsuit starts with; each sala has three mesas.
+INSERT INTO dbo."TipoPersona" ("IdTipoPersona", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Persona física', true, now(), 0),
+    (2, 'Persona moral', true, now(), 0);
+
+INSERT INTO dbo."TipoDemanda" ("id", "idTipo", "descripcion") VALUES
+    (1, 1, 'Juicio ordinario'),
+    (4, 4, 'Procedimiento de responsabilidad administrativa');
+
+INSERT INTO dbo."Materia" ("Id", "idTipo", "Descripcion") VALUES
+    (1, 1, 'Fiscal'),
+    (2, 1, 'Administrativa'),
+    (3, 4, 'Responsabilidad administrativa');
+
+INSERT INTO dbo."ActoImpugnado" ("Id", "IdMateria", "Descripcion", "Prefijo") VALUES
+    (1, 1, 'Crédito fiscal', NULL),
+    (2, 2, 'Multa', NULL),
+    (3, 2, 'Negativa ficta', 'NF'),
+    (4, 3, 'Falta administrativa grave', 'PRA');
+
+INSERT INTO dbo."Procedencia" ("Id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Estatal', true, now(), 0),
+    (2, 'Municipal', true, now(), 0);
+
+INSERT INTO dbo."TipoAnexo" ("Id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Original', true, now(), 0),
+    (2, 'Copia simple', true, now(), 0),
+    (3, 'Copia certificada', true, now(), 0);
+
+INSERT INTO dbo."AdministracionPublica" ("Id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Estatal', true, now(), 0),
+    (2, 'Municipal', true, now(), 0);
+
+INSERT INTO dbo."Dependencia" ("Id", "idAdministracion", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 1, 'Secretaría de Finanzas', true, now(), 0),
+    (2, 2, 'Ayuntamiento de la Capital', true, now(), 0);
+
+INSERT INTO dbo."Autoridad" ("Id", "Descripcion", "IdDependencia", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Director de Recaudación', 1, true, now(), 0),
+    (2, 'Tesorero Municipal', 2, true, now(), 0);
+
+INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES (1, 'Demanda');
+
+INSERT INTO dbo."Parte" ("id", "Descripcion") VALUES (1, 'Actor'), (2, 'Autoridad'), (3, 'Sala');
+
+INSERT INTO dbo."EstadoProcesal" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Radicación', true, now(), 0);
+
+INSERT INTO dbo."Ubicacion" ("id", "Lugar", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Oficialía de Partes', 'Recibido en la oficialía', true, now(), 0);
+
+INSERT INTO dbo."Mesa" ("idSala", "NumMesa", "Prefijo")
+    SELECT s, m, (ARRAY['I', 'II', 'III'])[m] FROM generate_series(1, 4) s, generate_series(1, 3) m;
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;

@@ -466,8 +466,9 @@ namespace Reexpediciones.Controllers
                 //Si las vueltas son iguales 
                 if (salas.Count() == arr.Count())
                 {
-                    //Si la última vuelta terminó, se comienza a asignar una nueva vuelta
+                    //Si la última vuelta terminó, se comienza a asignar una nueva vuelta, con todas las salas
                     max++;
+                    salas = new long[] { 1, 2, 3, 4 };
                     if (max % 2 == 0)
                     {
                         salas = salas.Where(sa => sa != salaPresidencia).ToArray();
