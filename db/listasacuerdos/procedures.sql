@@ -80,9 +80,7 @@ LANGUAGE sql STABLE AS $$
     LEFT JOIN dbo."Proveedores_Validacion" v ON v."idProveedor" = p."Id"
     WHERE upper(p."RFC") = upper($1) AND p."Id" = $2
     GROUP BY p."Id";
-
--- Procedures of the listasacuerdos database (ListasAcuerdosEntities' function imports), as
--- PostgreSQL functions: dbo."<name>"(<parameters>) RETURNS TABLE(<the result type's columns>).
+$$;
 
 -- The agreements of the lists of a sala (or all), between two dates, with any part of the actor, the
 -- authority or the case number, and the sala.
