@@ -23,3 +23,325 @@ RETURNS TABLE("Nombre" text, "idRol" bigint)
 LANGUAGE sql STABLE AS $$
     SELECT u."Nombre", u."idRol" FROM dbo."Usuarios" u WHERE u."id" = $1 AND u."Activo";
 $$;
+
+-- The sentencing desk (CedulaController): its lists, indicators and case lookups.
+-- A first-instance record with its case. Secretario_Edo holds the proyectista's user id (as
+-- Oficialía's ObtenerExpedienteProy compares it); the turned-over document is the one the desk
+-- attached to the case's promotion of stage 7 and the sentence is the document of type 7.
+CREATE VIEW dbo."vw_Escritorio_Primera" AS
+SELECT pi."id", pi."idExpediente", e."numExpediente" AS "NumExpediente", pi."Actor", pi."Autoridad", pi."Acto_Impugnado",
+       COALESCE(pi."idArea", e."idSala") AS "idSala", a."Nombre" AS "Area", pi."FechaTurno", pi."FechaTermino",
+       pi."Sentido_Resolucion", pi."Puntos_Resolutivos", pi."Criterios_Utilizados", pi."Otros_Criterios", pi."Sintesis",
+       pi."Fecha_Resolucion", pi."Magistrado", pi."Secretario_Edo", u."Nombre" AS "Proyectista", pi."multa",
+       pi."Impugnado", pi."Fecha_impugando", pi."FechaRecepcionSalaS", pi."Usuario_Ins", pi."Usuario_Modif",
+       pi."Fecha_Ins", pi."fecha_Modif",
+       (SELECT d."RutaRemota" FROM dbo."DocumentosSent" d JOIN dbo."Promociones" p ON p."id" = d."idPromocion"
+        WHERE p."idNumExpediente" = pi."idExpediente" AND p."idEtapaProcesal" = 7 AND d."idTipoDoc" <> 7
+        ORDER BY d."id" DESC LIMIT 1) AS "Expediente",
+       s."RutaRemota" AS "Sentencia_Primera", s."RutaRemotaPub" AS "Sentencia_Primera_Pub"
+FROM dbo."Primera_Instancia" pi
+JOIN dbo."Expediente" e ON e."id" = pi."idExpediente"
+LEFT JOIN dbo."Areas" a ON a."id" = COALESCE(pi."idArea", e."idSala")
+LEFT JOIN dbo."Usuarios" u ON u."id" = pi."Secretario_Edo"
+LEFT JOIN LATERAL (SELECT d."RutaRemota", d."RutaRemotaPub" FROM dbo."DocumentosSent" d
+                   JOIN dbo."Promociones" p ON p."id" = d."idPromocion"
+                   WHERE p."idNumExpediente" = pi."idExpediente" AND d."idTipoDoc" = 7
+                   ORDER BY d."id" DESC LIMIT 1) s ON true;
+
+-- A second instance (recurso de revisión, Segunda_Instancia.idNumExpediente = the first-instance
+-- id) with its TOCAs, its ponencia's area, its proyectista (a user id) and its sentence (type 22).
+CREATE VIEW dbo."vw_Escritorio_Segunda" AS
+SELECT s."id", v."NumExpediente",
+       COALESCE(s."TOCA", (SELECT string_agg(t."TOCA", ', ' ORDER BY t."id") FROM dbo."TOCAS" t WHERE t."idSegunda" = s."id")) AS "TOCA",
+       v."Actor", v."Acto_Impugnado", s."idAreaPonete" AS "id_Sala", a."Nombre" AS "Area", s."Fecha_Resolucion",
+       s."idProyectistaPronente" AS "id_Proyectista", u."Nombre" AS "Proyectista",
+       d."RutaRemota" AS "Segunda_Sentencia", d."RutaRemotaPub" AS "Segunda_Sentencia_Pub",
+       s."idSentidoResolucion2" AS "id_Resolucion2", s."FechaTurno", s."FechaTermino",
+       s."idSentidoResolucion2"::text AS "Sentido_Resolucion2", s."idNumExpediente"
+FROM dbo."Segunda_Instancia" s
+JOIN dbo."vw_Escritorio_Primera" v ON v."id" = s."idNumExpediente"
+LEFT JOIN dbo."Areas" a ON a."id" = s."idAreaPonete"
+LEFT JOIN dbo."Usuarios" u ON u."id" = s."idProyectistaPronente"
+LEFT JOIN LATERAL (SELECT d."RutaRemota", d."RutaRemotaPub" FROM dbo."DocumentosSent" d
+                   JOIN dbo."Promociones" p ON p."id" = d."idPromocion"
+                   WHERE p."idNumExpediente" = v."idExpediente" AND d."idTipoDoc" = 22
+                   ORDER BY d."id" DESC LIMIT 1) d ON true;
+
+-- An amparo against a sentence (Recurso_Amparo.idNumExpediente = the first-instance id), with the
+-- proyectista of its second instance and its sentence (type 23).
+CREATE VIEW dbo."vw_Escritorio_Amparo" AS
+SELECT r."id", r."idNumExpediente", v."NumExpediente", s."TOCA", r."Cuaderno_Amparo", v."Actor", v."Acto_Impugnado",
+       v."idSala" AS "id_Sala", v."Area", s."id_Proyectista", s."Proyectista", r."Fecha_Notificacion", r."Fecha_Termino",
+       r."Fecha_Sentencia", r."idOrgano",
+       (SELECT d."RutaRemota" FROM dbo."DocumentosSent" d JOIN dbo."Promociones" p ON p."id" = d."idPromocion"
+        WHERE p."idNumExpediente" = v."idExpediente" AND d."idTipoDoc" = 23 ORDER BY d."id" DESC LIMIT 1) AS "Sentencia_Amparo"
+FROM dbo."Recurso_Amparo" r
+JOIN dbo."vw_Escritorio_Primera" v ON v."id" = r."idNumExpediente"
+LEFT JOIN LATERAL (SELECT * FROM dbo."vw_Escritorio_Segunda" x WHERE x."idNumExpediente" = r."idNumExpediente"
+                   ORDER BY x."id" LIMIT 1) s ON true;
+
+-- What each active proyectista (role 2) has: cases turned over, resolved, pending and challenged,
+-- second instances and amparos.
+CREATE VIEW dbo."vw_Escritorio_Indicador" AS
+SELECT u."id", u."Nombre", u."idArea", p."Turnados", p."Resueltos", p."Turnados" - p."Resueltos" AS "Pendientes",
+       p."Impugnados",
+       (SELECT count(*) FROM dbo."Segunda_Instancia" s WHERE s."idProyectistaPronente" = u."id")::int AS "SegundaInstancia",
+       (SELECT count(*) FROM dbo."vw_Escritorio_Amparo" r WHERE r."id_Proyectista" = u."id")::int AS "Amparos"
+FROM dbo."Usuarios" u,
+     LATERAL (SELECT count(*)::int AS "Turnados", count(pi."Fecha_Resolucion")::int AS "Resueltos",
+                     count(*) FILTER (WHERE pi."Impugnado")::int AS "Impugnados"
+              FROM dbo."Primera_Instancia" pi WHERE pi."Secretario_Edo" = u."id") p
+WHERE u."idRol" = 2 AND u."Activo";
+
+-- First instance: the proyectista's (all of them for NULL) and a sala's. Impugnado and Fecha_impugando can't be null in the result (SQL Server's
+-- ISNULL(x, '') gave false and 1900-01-01).
+CREATE FUNCTION dbo."csp_ListaPrimera_Ins_new"("idUsuario" bigint)
+RETURNS TABLE("id" bigint, "NumExpediente" text, "Actor" text, "Autoridad" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text, "Expediente" text,
+              "Sentencia_Primera" text, "Sentencia_Primera_Pub" text, "id_Resolucion" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion" text, "Impugnado" boolean, "Fecha_impugando" timestamp,
+              "SentidoTOCA" text)
+LANGUAGE sql STABLE AS $$
+    SELECT v."id", v."NumExpediente", v."Actor", v."Autoridad", v."Acto_Impugnado", v."idSala", v."Area", v."Fecha_Resolucion",
+           v."Secretario_Edo", v."Proyectista", v."Expediente", v."Sentencia_Primera", v."Sentencia_Primera_Pub",
+           v."Sentido_Resolucion", v."FechaTurno", v."FechaTermino", v."Sentido_Resolucion"::text,
+           COALESCE(v."Impugnado", false), COALESCE(v."Fecha_impugando", '1900-01-01'),
+           (SELECT s."Sentido_Resolucion2" FROM dbo."vw_Escritorio_Segunda" s WHERE s."idNumExpediente" = v."id" LIMIT 1)
+    FROM dbo."vw_Escritorio_Primera" v
+    WHERE $1 IS NULL OR v."Secretario_Edo" = $1
+    ORDER BY v."id" DESC;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaPrimeraIns_area_new"("idArea" bigint)
+RETURNS TABLE("id" bigint, "NumExpediente" text, "Actor" text, "Autoridad" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text, "Expediente" text,
+              "Sentencia_Primera" text, "Sentencia_Primera_Pub" text, "id_Resolucion" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion" text, "Impugnado" boolean, "Fecha_impugando" timestamp,
+              "SentidoTOCA" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaPrimera_Ins_new"(NULL) WHERE "id_Sala" = $1;
+$$;
+
+-- Second instance: the proyectista's (all of them for NULL), a ponencia's, all of them, the pending and the resolved ones.
+CREATE FUNCTION dbo."csp_ListaSegunda_Ins_new"("idUsuario" bigint)
+RETURNS TABLE("id" bigint, "NumExpediente" text, "TOCA" text, "Actor" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text,
+              "Segunda_Sentencia" text, "Segunda_Sentencia_Pub" text, "id_Resolucion2" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion2" text)
+LANGUAGE sql STABLE AS $$
+    SELECT "id", "NumExpediente", "TOCA", "Actor", "Acto_Impugnado", "id_Sala", "Area", "Fecha_Resolucion", "id_Proyectista",
+           "Proyectista", "Segunda_Sentencia", "Segunda_Sentencia_Pub", "id_Resolucion2", "FechaTurno", "FechaTermino",
+           "Sentido_Resolucion2"
+    FROM dbo."vw_Escritorio_Segunda"
+    WHERE ($1 IS NULL OR "id_Proyectista" = $1) ORDER BY "id" DESC;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaSegunda_Ins_area_new"("idArea" bigint)
+RETURNS TABLE("id" bigint, "NumExpediente" text, "TOCA" text, "Actor" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text,
+              "Segunda_Sentencia" text, "Segunda_Sentencia_Pub" text, "id_Resolucion2" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion2" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaSegunda_Ins_new"(NULL) WHERE "id_Sala" = $1;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaSegundaIns_general"()
+RETURNS TABLE("id" bigint, "NumExpediente" text, "TOCA" text, "Actor" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text,
+              "Segunda_Sentencia" text, "Segunda_Sentencia_Pub" text, "id_Resolucion2" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion2" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaSegunda_Ins_new"(NULL);
+$$;
+
+CREATE FUNCTION dbo."csp_ListaSegundaIns_general_pendientes_new"()
+RETURNS TABLE("id" bigint, "NumExpediente" text, "TOCA" text, "Actor" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text,
+              "Segunda_Sentencia" text, "Segunda_Sentencia_Pub" text, "id_Resolucion2" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion2" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaSegunda_Ins_new"(NULL) WHERE "Fecha_Resolucion" IS NULL;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaSegundaIns_general_cerrados_new"()
+RETURNS TABLE("id" bigint, "NumExpediente" text, "TOCA" text, "Actor" text, "Acto_Impugnado" text, "id_Sala" bigint,
+              "Area" text, "Fecha_Resolucion" timestamp, "id_Proyectista" bigint, "Proyectista" text,
+              "Segunda_Sentencia" text, "Segunda_Sentencia_Pub" text, "id_Resolucion2" integer, "FechaTurno" timestamp,
+              "FechaTermino" timestamp, "Sentido_Resolucion2" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaSegunda_Ins_new"(NULL) WHERE "Fecha_Resolucion" IS NOT NULL;
+$$;
+
+-- Amparos: the proyectista's (all of them for NULL), a sala's, the pending and the resolved ones.
+CREATE FUNCTION dbo."csp_ListaAmparos_Ins_new"("idUsuario" bigint)
+RETURNS TABLE("id" integer, "idNumExpediente" bigint, "NumExpediente" text, "TOCA" text, "Cuaderno_Amparo" text, "Actor" text,
+              "Acto_Impugnado" text, "id_Sala" bigint, "Area" text, "id_Proyectista" bigint, "Proyectista" text,
+              "Fecha_Notificacion" timestamp, "Fecha_Termino" timestamp, "Fecha_Sentencia" timestamp, "idOrgano" integer,
+              "Sentencia_Amparo" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."vw_Escritorio_Amparo" WHERE ($1 IS NULL OR "id_Proyectista" = $1) ORDER BY "id" DESC;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaAmparos_Ins_sala_new"("idArea" bigint)
+RETURNS TABLE("id" integer, "idNumExpediente" bigint, "NumExpediente" text, "TOCA" text, "Cuaderno_Amparo" text, "Actor" text,
+              "Acto_Impugnado" text, "id_Sala" bigint, "Area" text, "id_Proyectista" bigint, "Proyectista" text,
+              "Fecha_Notificacion" timestamp, "Fecha_Termino" timestamp, "Fecha_Sentencia" timestamp, "idOrgano" integer,
+              "Sentencia_Amparo" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaAmparos_Ins_new"(NULL) WHERE "id_Sala" = $1;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaAmparos_general_pend_new"()
+RETURNS TABLE("id" integer, "idNumExpediente" bigint, "NumExpediente" text, "TOCA" text, "Cuaderno_Amparo" text, "Actor" text,
+              "Acto_Impugnado" text, "id_Sala" bigint, "Area" text, "id_Proyectista" bigint, "Proyectista" text,
+              "Fecha_Notificacion" timestamp, "Fecha_Termino" timestamp, "Fecha_Sentencia" timestamp, "idOrgano" integer,
+              "Sentencia_Amparo" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaAmparos_Ins_new"(NULL) WHERE "Fecha_Sentencia" IS NULL;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaAmparos_general_res_new"()
+RETURNS TABLE("id" integer, "idNumExpediente" bigint, "NumExpediente" text, "TOCA" text, "Cuaderno_Amparo" text, "Actor" text,
+              "Acto_Impugnado" text, "id_Sala" bigint, "Area" text, "id_Proyectista" bigint, "Proyectista" text,
+              "Fecha_Notificacion" timestamp, "Fecha_Termino" timestamp, "Fecha_Sentencia" timestamp, "idOrgano" integer,
+              "Sentencia_Amparo" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaAmparos_Ins_new"(NULL) WHERE "Fecha_Sentencia" IS NOT NULL;
+$$;
+
+-- Indicators: per sala (general), per proyectista of a sala, and the proyectista's own.
+CREATE FUNCTION dbo."csp_Indicadores_general"()
+RETURNS TABLE("id" bigint, "Nombre" text, "Turnados" integer, "Resueltos" integer, "Pendientes" integer, "Impugnados" integer,
+              "SegundaInstancia" integer, "Amparos" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT a."id", a."Nombre", sum(i."Turnados")::int, sum(i."Resueltos")::int, sum(i."Pendientes")::int,
+           sum(i."Impugnados")::int, sum(i."SegundaInstancia")::int, sum(i."Amparos")::int
+    FROM dbo."vw_Escritorio_Indicador" i JOIN dbo."Areas" a ON a."id" = i."idArea"
+    GROUP BY a."id", a."Nombre" ORDER BY a."id";
+$$;
+
+CREATE FUNCTION dbo."csp_Indicadores_proy_area"("idArea" integer)
+RETURNS TABLE("id" bigint, "Nombre" text, "Turnados" integer, "Resueltos" integer, "Pendientes" integer, "Impugnados" integer,
+              "SegundaInstancia" integer, "Amparos" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT "id", "Nombre", "Turnados", "Resueltos", "Pendientes", "Impugnados", "SegundaInstancia", "Amparos"
+    FROM dbo."vw_Escritorio_Indicador" WHERE "idArea" = $1 ORDER BY "Nombre";
+$$;
+
+CREATE FUNCTION dbo."csp_Indicadores_proy_am"("idUsuario" integer)
+RETURNS TABLE("id" bigint, "Nombre" text, "Turnados" integer, "Resueltos" integer, "Pendientes" integer, "Impugnados" integer,
+              "SegundaInstancia" integer, "Amparos" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT "id", "Nombre", "Turnados", "Resueltos", "Pendientes", "Impugnados", "SegundaInstancia", "Amparos"
+    FROM dbo."vw_Escritorio_Indicador" WHERE "id" = $1;
+$$;
+
+-- The TOCAs of a case (idExpediente = Expediente.id), with the party that filed each.
+CREATE FUNCTION dbo."csp_Lista_TOCAS"("idExpediente" integer)
+RETURNS TABLE("idExpediente" integer, "numExpediente" text, "idParte" integer, "Parte" text, "TOCA" text,
+              "fechaTOCA" timestamp, "NombreParte" text)
+LANGUAGE sql STABLE AS $$
+    SELECT v."idExpediente", v."NumExpediente", t."idParte", pa."Descripcion", t."TOCA", t."FechaAlta",
+           COALESCE(NULLIF(concat_ws(' ', ac."Nombre", ac."ApellidoPaterno", ac."ApellidoMaterno"), ''), au."Descripcion", pa."Descripcion")
+    FROM dbo."TOCAS" t
+    JOIN dbo."Segunda_Instancia" s ON s."id" = t."idSegunda"
+    JOIN dbo."vw_Escritorio_Primera" v ON v."id" = s."idNumExpediente"
+    LEFT JOIN dbo."Parte" pa ON pa."id" = t."idParte"
+    LEFT JOIN dbo."Actor" ac ON ac."Id" = t."idActor"
+    LEFT JOIN dbo."Autoridad" au ON au."Id" = t."idAutoridad"
+    WHERE v."idExpediente" = $1 AND t."Activo"
+    ORDER BY t."id";
+$$;
+
+-- Case lookups by number (a prefix of numExpediente), newest first; an idUsuario or idSala of 0
+-- or NULL doesn't filter.
+CREATE FUNCTION dbo."csp_Buscar_Expediente_proy_new"("cadena" text, "idUsuario" integer)
+RETURNS TABLE("id" bigint, "idExpediente" integer, "NumExpediente" text, "Actor" text, "Autoridad" text, "Acto_Impugnado" text,
+              "idArea" bigint, "FechaTurno" timestamp, "FechaTermino" timestamp, "Sentido_Resolucion" integer,
+              "Puntos_Resolutivos" text, "Criterios_Utilizados" text, "Otros_Criterios" text, "Sintesis" text,
+              "Fecha_Resolucion" timestamp, "Magistrado" bigint, "Secretario_Edo" bigint, "multa" numeric,
+              "Usuario_Ins" bigint, "Usuario_Modif" bigint, "Fecha_Ins" timestamp, "fecha_Modif" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT "id", "idExpediente", "NumExpediente", "Actor", "Autoridad", "Acto_Impugnado", "idSala", "FechaTurno", "FechaTermino",
+           "Sentido_Resolucion", "Puntos_Resolutivos", "Criterios_Utilizados", "Otros_Criterios", "Sintesis",
+           "Fecha_Resolucion", "Magistrado", "Secretario_Edo", "multa", "Usuario_Ins", "Usuario_Modif", "Fecha_Ins", "fecha_Modif"
+    FROM dbo."vw_Escritorio_Primera"
+    WHERE "NumExpediente" ILIKE $1 || '%' AND (COALESCE($2, 0) = 0 OR "Secretario_Edo" = $2)
+    ORDER BY "id" DESC;
+$$;
+
+CREATE FUNCTION dbo."csp_Buscar_Expediente_sala_new"("cadena" text, "idSala" integer)
+RETURNS TABLE("id" bigint, "idExpediente" integer, "NumExpediente" text, "Actor" text, "Autoridad" text, "Acto_Impugnado" text,
+              "idArea" bigint, "FechaTurno" timestamp, "FechaTermino" timestamp, "Sentido_Resolucion" integer,
+              "Puntos_Resolutivos" text, "Criterios_Utilizados" text, "Otros_Criterios" text, "Sintesis" text,
+              "Fecha_Resolucion" timestamp, "Magistrado" bigint, "Secretario_Edo" bigint, "multa" numeric,
+              "Usuario_Ins" bigint, "Usuario_Modif" bigint, "Fecha_Ins" timestamp, "fecha_Modif" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_Buscar_Expediente_proy_new"($1, 0) WHERE COALESCE($2, 0) = 0 OR "idArea" = $2;
+$$;
+
+-- Second-instance lookups: every case (Magistrado can't be null in their results), the challenged
+-- cases of a second-instance proyectista, and those with a second instance, for amparos.
+CREATE FUNCTION dbo."csp_Buscar_Expediente_new"("cadena" text)
+RETURNS TABLE("id" bigint, "idExpediente" integer, "Actor" text, "Autoridad" text, "Acto_Impugnado" text, "idSala" integer,
+              "FechaTurno" timestamp, "FechaTermino" timestamp, "Sentido_Resolucion" integer, "Puntos_Resolutivos" text,
+              "Criterios_Utilizados" text, "Otros_Criterios" text, "Sintesis" text, "Fecha_Resolucion" timestamp,
+              "Magistrado" bigint, "Secretario_Edo" bigint, "Impugnado" boolean, "Fecha_impugando" timestamp,
+              "FechaRecepcionSalaS" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT "id", "idExpediente", "Actor", "Autoridad", "Acto_Impugnado", "idSala", "FechaTurno", "FechaTermino",
+           "Sentido_Resolucion", "Puntos_Resolutivos", "Criterios_Utilizados", "Otros_Criterios", "Sintesis",
+           "Fecha_Resolucion", COALESCE("Magistrado", 0), "Secretario_Edo", "Impugnado", "Fecha_impugando", "FechaRecepcionSalaS"
+    FROM dbo."vw_Escritorio_Primera" WHERE "NumExpediente" ILIKE $1 || '%' ORDER BY "id" DESC;
+$$;
+
+CREATE FUNCTION dbo."csp_Buscar_Expediente_Seg_proy_new"("cadena" text, "idUsuario" integer)
+RETURNS TABLE("id" bigint, "idExpediente" integer, "Actor" text, "Autoridad" text, "Acto_Impugnado" text, "idSala" integer,
+              "FechaTurno" timestamp, "FechaTermino" timestamp, "Sentido_Resolucion" integer, "Puntos_Resolutivos" text,
+              "Criterios_Utilizados" text, "Otros_Criterios" text, "Sintesis" text, "Fecha_Resolucion" timestamp,
+              "Magistrado" bigint, "Secretario_Edo" bigint, "Impugnado" boolean, "Fecha_impugando" timestamp,
+              "FechaRecepcionSalaS" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT b.* FROM dbo."csp_Buscar_Expediente_new"($1) b
+    WHERE EXISTS (SELECT 1 FROM dbo."Segunda_Instancia" s WHERE s."idNumExpediente" = b."id"
+                  AND (COALESCE($2, 0) = 0 OR s."idProyectistaPronente" = $2));
+$$;
+
+CREATE FUNCTION dbo."csp_Buscar_Expediente_seg_recAmp_proy_new"("cadena" text, "idUsuario" integer)
+RETURNS TABLE("id" bigint, "idExpediente" integer, "NumExpediente" text, "Actor" text, "Autoridad" text, "Acto_Impugnado" text,
+              "idArea" integer, "FechaTurno" timestamp, "FechaTermino" timestamp, "Sentido_Resolucion" integer,
+              "Puntos_Resolutivos" text, "Criterios_Utilizados" text, "Otros_Criterios" text, "Sintesis" text,
+              "Fecha_Resolucion" timestamp, "Magistrado" bigint, "Secretario_Edo" bigint, "Impugnado" boolean,
+              "Fecha_impugando" timestamp, "FechaRecepcionSalaS" timestamp, "multa" numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT b."id", b."idExpediente", v."NumExpediente", b."Actor", b."Autoridad", b."Acto_Impugnado", b."idSala", b."FechaTurno",
+           b."FechaTermino", b."Sentido_Resolucion", b."Puntos_Resolutivos", b."Criterios_Utilizados", b."Otros_Criterios",
+           b."Sintesis", b."Fecha_Resolucion", b."Magistrado", b."Secretario_Edo", b."Impugnado", b."Fecha_impugando",
+           b."FechaRecepcionSalaS", v."multa"
+    FROM dbo."csp_Buscar_Expediente_Seg_proy_new"($1, $2) b JOIN dbo."vw_Escritorio_Primera" v ON v."id" = b."id";
+$$;
+
+CREATE FUNCTION dbo."csp_Buscar_Expediente_seg_recAmp_new"("cadena" text)
+RETURNS TABLE("id" bigint, "idExpediente" integer, "Actor" text, "Autoridad" text, "Acto_Impugnado" text, "idArea" integer,
+              "FechaTurno" timestamp, "FechaTermino" timestamp, "Sentido_Resolucion" integer, "Puntos_Resolutivos" text,
+              "Criterios_Utilizados" text, "Otros_Criterios" text, "Sintesis" text, "Fecha_Resolucion" timestamp,
+              "Secretario_Edo" bigint, "NumExpediente" text, "Impugnado" boolean, "Fecha_impugando" timestamp,
+              "FechaRecepcionSalaS" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT "id", "idExpediente", "Actor", "Autoridad", "Acto_Impugnado", "idArea", "FechaTurno", "FechaTermino",
+           "Sentido_Resolucion", "Puntos_Resolutivos", "Criterios_Utilizados", "Otros_Criterios", "Sintesis",
+           "Fecha_Resolucion", "Secretario_Edo", "NumExpediente", "Impugnado", "Fecha_impugando", "FechaRecepcionSalaS"
+    FROM dbo."csp_Buscar_Expediente_seg_recAmp_proy_new"($1, 0);
+$$;
+
+-- The documents of a case (idExpediente = Expediente.id), in the order they were added.
+CREATE FUNCTION dbo."csp_ListaDocumentosExpediente"("idExpediente" integer)
+RETURNS TABLE("idTipoDoc" integer, "idNumExpediente" integer, "RutaRemota" text, "FechaAregado" timestamp, "Descripcion" text)
+LANGUAGE sql STABLE AS $$
+    SELECT d."idTipoDoc", p."idNumExpediente", d."RutaRemota", d."FechaAregado", t."Descrpcion"
+    FROM dbo."DocumentosSent" d
+    JOIN dbo."Promociones" p ON p."id" = d."idPromocion"
+    LEFT JOIN dbo."Tipo_Documento" t ON t."id" = d."idTipoDoc"
+    WHERE p."idNumExpediente" = $1
+    ORDER BY d."id";
+$$;

@@ -40,6 +40,49 @@ INSERT INTO dbo."Usuarios" ("id", "Usuario", "Contrasena", "Nombre", "idArea", "
     (6, 'actuario', 'ef5f06573189b2cf', 'Arturo Actuario', 1, true, now(), 12),
     (7, 'externo', 'ef5f06573189b2cf', 'Ernesto Externo', 9, true, now(), 18);
 
+-- The sentencing desk: the seeded proyectista's proyectista rows, the magistrates, the document
+-- types whose ids the code names (2-5 name the files it writes; 7, 22, 23 and 29 are the types of
+-- the sentences and amparos it stores), and first-sala cases of 2024 that Oficialía turned over
+-- for sentencing (a promotion of stage 7): 905 is already challenged, with its second instance,
+-- TOCA and the notice of an amparo (stage 20); 908 has a first instance that nobody challenged;
+-- 909 has a second instance with its TOCA.
+INSERT INTO dbo."Proyectistas" ("id", "Nombre", "descripcion", "idArea", "Activo") VALUES
+    (1, 'Pedro Proyectista', 'Pedro Proyectista', 1, true) ON CONFLICT DO NOTHING;
+INSERT INTO dbo."Re_us_proy" ("id", "idProy", "idUsuario") VALUES (1, 1, 2) ON CONFLICT DO NOTHING;
+INSERT INTO dbo."Magistrados" ("id", "idArea", "Nombre", "Activo") VALUES
+    (1, 1, 'Magistrada de la Primera Sala', true),
+    (2, 2, 'Magistrado de la Segunda Sala', true),
+    (3, 5, 'Magistrada de la Sala Superior', true) ON CONFLICT DO NOTHING;
+INSERT INTO dbo."Tipo_Documento" ("id", "Nombre", "Descrpcion", "Activo") VALUES
+    (1, 'Expediente', 'Expediente', true),
+    (2, 'Sentencia de primera instancia', 'Sentencia', true),
+    (3, 'Sentencia de segunda instancia', 'SentenciaRevision', true),
+    (4, 'Demanda de amparo', 'DemandaAmparo', true),
+    (5, 'Sentencia de amparo', 'SentenciaAmparo', true),
+    (7, 'Sentencia de primera instancia', 'Sentencia', true),
+    (22, 'Sentencia de segunda instancia', 'SentenciaRevision', true),
+    (23, 'Sentencia de amparo', 'SentenciaAmparo', true),
+    (29, 'Demanda de amparo', 'DemandaAmparo', true) ON CONFLICT DO NOTHING;
+INSERT INTO dbo."Expediente" ("id", "idSala", "idMesa", "Consecutivo", "numExpediente", "FechaRadicacion", "PAcumulado", "FechaAlta", "idUsuarioAlta")
+    SELECT 9100 + n, 1, 1, 900 + n, (900 + n) || '/2024/1a-I', '2024-03-01'::timestamp + n * interval '1 day', false, now(), 5
+    FROM unnest(ARRAY[1, 2, 3, 4, 5, 6, 8, 9]) n;
+INSERT INTO dbo."Promociones" ("id", "idNumExpediente", "idEtapaProcesal", "idParte", "FechaRecepcion", "PersonaEntrego", "Activo", "FechaAlta", "IdUsuarioAlta")
+    SELECT 9100 + n, 9100 + n, 7, 3, '2024-10-01'::timestamp, 'Oficialía de Partes', true, now(), 5 FROM generate_series(1, 6) n
+    UNION ALL SELECT 9120, 9105, 20, 2, '2025-02-03', 'Juzgado de Distrito', true, now(), 5;
+INSERT INTO dbo."Primera_Instancia" ("id", "idExpediente", "Actor", "Autoridad", "Acto_Impugnado", "idArea", "FechaTurno", "FechaTermino",
+                                     "Sentido_Resolucion", "Fecha_Resolucion", "Secretario_Edo", "Impugnado", "Fecha_impugando",
+                                     "Usuario_Ins", "Fecha_Ins") VALUES
+    (9105, 9105, 'Rosa Amparada', 'Dirección de Tránsito', 'Multa de tránsito', 1, '2024-06-03', '2024-07-03', 1, '2024-07-01', 2, true, '2024-07-20', 1, now()),
+    (9108, 9108, 'Tomás Conforme', 'Tesorería Municipal', 'Cobro de predial', 1, '2024-06-10', '2024-07-10', 2, '2024-07-05', 2, NULL, NULL, 1, now()),
+    (9109, 9109, 'Inés Recurrente', 'Catastro Municipal', 'Avalúo catastral', 1, '2024-06-12', '2024-07-12', 1, '2024-07-08', 2, true, '2024-07-25', 1, now());
+INSERT INTO dbo."Segunda_Instancia" ("id", "idNumExpediente", "idAreaPonete", "idProyectistaPronente", "FechaTurno", "FechaTermino",
+                                     "MesaSalaSuperior", "idSentidoResolucion2", "Fecha_Resolucion", "idUsuario_Asigno", "Fecha_Asigno") VALUES
+    (9105, 9105, 5, 2, '2024-08-01', '2024-09-01', 1, 1, '2024-12-02', 1, now()),
+    (9109, 9109, 5, 2, '2024-08-05', '2024-09-05', 1, NULL, NULL, 1, now());
+INSERT INTO dbo."TOCAS" ("id", "idSegunda", "TOCA", "idParte", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (9105, 9105, 'TOCA-905/2024', 1, true, now(), 1),
+    (9109, 9109, 'TOCA-909/2024', 1, true, now(), 1);
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;
