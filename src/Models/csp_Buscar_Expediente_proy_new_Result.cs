@@ -9,6 +9,7 @@ namespace Reexpediciones.Models
         /// result plus FechaTurno and FechaTermino, and these two must never be NULL.
         /// </summary>
         public long id { get; set; }
+        public int idExpediente { get; set; }
         public string NumExpediente { get; set; }
         public string Actor { get; set; }
         public string Autoridad { get; set; }

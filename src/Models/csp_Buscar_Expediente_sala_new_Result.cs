@@ -9,6 +9,7 @@ namespace Reexpediciones.Models
         /// FechaTurno and FechaTermino, and both of these must be non-NULL in every returned row.
         /// </summary>
         public long id { get; set; }
+        public int idExpediente { get; set; }
         public string NumExpediente { get; set; }
         public string Actor { get; set; }
         public string Autoridad { get; set; }
