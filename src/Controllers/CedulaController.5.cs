@@ -369,13 +369,13 @@ namespace Reexpediciones.Controllers
                 if (idSala == 0)
                 {
                     List<Usuarios> proyectistas;
-                    proyectistas = context.Usuarios.Where(p => p.idRol == 2).ToList();
+                    proyectistas = context.Usuarios.Where(p => p.idRol == 2 && p.Activo).ToList();
                     resultado.Objeto = proyectistas;
                 }
                 else
                 {
                     List<Usuarios> proyectistas;
-                    proyectistas = context.Usuarios.Where(p => p.idArea == idSala && p.idRol == 2).ToList();
+                    proyectistas = context.Usuarios.Where(p => p.idArea == idSala && p.idRol == 2 && p.Activo).ToList();
                     resultado.Objeto = proyectistas;
                 }
                 resultado.Correcto = true;

@@ -411,7 +411,7 @@ namespace Reexpediciones.Controllers
 
                     doc = db.DocumentosSent
                      .Join(db.Promociones, d => d.idPromocion, p => p.id, (d, p) => new { d, p })
-                     .Where(h => h.p.idNumExpediente == idNumExpediente && h.d.idTipoDoc == idT)
+                     .Where(h => h.p.idNumExpediente == pri.idExpediente && h.d.idTipoDoc == idT)
                      .Select(h => h.d).FirstOrDefault();
 
                     string dir = Server.MapPath("~/Expedientes/") + pri.id.ToString().Replace("/", "_");

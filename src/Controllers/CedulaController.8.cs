@@ -142,12 +142,12 @@ namespace Reexpediciones.Controllers
                 res.Correcto = true;
                 a.Add(result);
                 long idaux = result[0].id;
-               
+                int idExpediente = result[0].idExpediente;
                 List<DocumentosSent> documentos;
                 var qry =
           from doc in db.DocumentosSent
           join p in db.Promociones on doc.idPromocion equals p.id
-          where p.idNumExpediente == idaux
+          where p.idNumExpediente == idExpediente
           orderby doc.idTipoDoc
           select doc;
 

@@ -32,11 +32,12 @@ namespace Reexpediciones.Controllers
                 ListaFinal.Add(sentencia);
                 //Obtenemos Documentos
                 var idaux = sentencia[0].id;
+                var idExpediente = sentencia[0].idExpediente;
                 var documentos = (from doc in EntityS.DocumentosSent
                                   join p in EntityS.Promociones
                                   on doc.idPromocion equals p.id
                                   where
-                                  p.idNumExpediente == idaux
+                                  p.idNumExpediente == idExpediente
                                   orderby doc.idTipoDoc
                                   select doc).ToList();
                 var idauxd = sentencia[0].idArea;
