@@ -94,7 +94,7 @@ LANGUAGE sql STABLE AS $$
     SELECT l."idLista", l."Expediente", l."Actor", l."Autoridad", l."Acuerdo", l."FechaAcuerdo", l."FechaRegistro",
            l."Sala", l."Parte", l."Notificado", l."Autorizado_Web", s."Id", s."Nombre", s."NombreMagistrado",
            s."NombreSecretarioAcuerdos"
-    FROM dbo."ListaAcuerdos" l
+    FROM dbo."ListaAcuerdo2014" l
     JOIN dbo."Salas" s ON s."Id" = l."Sala"
     WHERE ($1 IS NULL OR l."Sala" = $1)
       AND ($2 IS NULL OR l."FechaAcuerdo"::date >= $2::date) AND ($3 IS NULL OR l."FechaAcuerdo"::date <= $3::date)
@@ -113,4 +113,16 @@ RETURNS TABLE("idLista" integer, "Expediente" text, "Actor" text, "Autoridad" te
               "NombreSecretarioAcuerdos" text)
 LANGUAGE sql STABLE AS $$
     SELECT * FROM dbo."sp_buscaLista"($1, $2, $3, NULL, NULL, NULL) WHERE $1 IS NOT NULL;
+$$;
+-- The published agreements of a case (a prefix of its number), in a sala (0 or NULL: every sala),
+-- newest first.
+CREATE FUNCTION dbo."csp_Buscar_Lista_sala"("Cadena" text, "idSala" integer)
+RETURNS TABLE("idLista" integer, "Expediente" text, "Actor" text, "Autoridad" text, "Acuerdo" text, "FechaAcuerdo" timestamp,
+              "FechaRegistro" timestamp, "Sala" integer, "Parte" integer, "Notificado" text, "Autorizado_Web" boolean)
+LANGUAGE sql STABLE AS $$
+    SELECT l."idLista", l."Expediente", l."Actor", l."Autoridad", l."Acuerdo", l."FechaAcuerdo", l."FechaRegistro", l."Sala",
+           l."Parte", l."Notificado", l."Autorizado_Web"
+    FROM dbo."ListaAcuerdo2014" l
+    WHERE l."Expediente" ILIKE $1 || '%' AND (COALESCE($2, 0) = 0 OR l."Sala" = $2)
+    ORDER BY l."FechaAcuerdo" DESC, l."idLista" DESC;
 $$;

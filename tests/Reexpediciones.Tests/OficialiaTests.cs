@@ -153,7 +153,7 @@ namespace Reexpediciones.Tests
 
         private Dictionary<string, object> Buscar(string fecha, string actor)
         {
-            return Lista(Json("/Oficialia/ObtenerExpedientes", "Fecha", fecha)).Single(e => ((string)e["Actores"]).Contains(actor + " Lopez"));
+            return Lista(Json("/Oficialia/ObtenerExpedientes", "Fecha", fecha)).Single(e => ((string)e["Actores"] ?? "").Contains(actor + " Lopez"));
         }
 
         private Dictionary<string, object> Json(string ruta, params object[] campos)
