@@ -7,6 +7,7 @@ namespace Reexpediciones.Models
         public Nullable<long> numero { get; set; }
         public System.DateTime FechaAnexo { get; set; }
         public int Cantidad { get; set; }
+        public int Copias { get; set; }
         public string Observaciones { get; set; }
         public string Anexo { get; set; }
     }
