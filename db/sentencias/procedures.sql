@@ -203,3 +203,145 @@ LANGUAGE sql STABLE AS $$
     WHERE p."Activo" AND p."FechaRecepcion"::date = $2::date AND ($1 IS NULL OR e."idSala" = $1)
     ORDER BY e."idSala", p."id";
 $$;
+
+-- Correspondence, exhortos, the day's list of the Sala Superior and the cases started, hearings
+-- and agreements (Oficialía/Correspondencia, Exhorto, ListaExpediente(s), ConsultarExpediente).
+
+-- The names of a case's active actors, and of its active authorities, joined by commas.
+CREATE FUNCTION dbo."ActoresExpedienteTexto"("idExpediente" integer)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(dbo."NombreParte"(x."RazonSocial", x."Nombre", x."ApellidoPaterno", x."ApellidoMaterno"), ', ' ORDER BY x."Id")
+    FROM dbo."Actor" x WHERE x."idExpediente" = $1 AND x."Activo";
+$$;
+
+CREATE FUNCTION dbo."AutoridadesExpedienteTexto"("idExpediente" integer)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(au."Descripcion", ', ' ORDER BY ea."id") FROM dbo."ExpedienteAutoridad" ea
+    JOIN dbo."Autoridad" au ON au."Id" = ea."idAutoridad" WHERE ea."idExpediente" = $1 AND ea."Activo";
+$$;
+
+-- The acuse of a correspondence item: its date is the day it was registered; "Nombre" is the area
+-- it is addressed to, "Descripcion" its type of document.
+CREATE FUNCTION dbo."csp_rpt_AcuseCorrespondencia"("idCorrespondencia" integer)
+RETURNS TABLE("id" integer, "fecha" timestamp, "remitente" text, "Nombre" text, "destinatario" text, "concepto" text,
+              "Descripcion" text, "Observaciones" text, "NumOficio" text)
+LANGUAGE sql STABLE AS $$
+    SELECT c."id", c."FechaAlta", c."Remitente", a."Nombre", c."Destinatario", c."Concepto", t."Descripcion", c."Observaciones", c."NumOficio"
+    FROM dbo."Correspondencia" c
+    LEFT JOIN dbo."Areas" a ON a."id" = c."idArea"
+    LEFT JOIN dbo."TipoDocumentoCorrespondencia" t ON t."id" = c."idTipoDocumento"
+    WHERE c."id" = $1;
+$$;
+
+CREATE FUNCTION dbo."csp_rpt_AcuseExhorto"("idNumExhorto" integer)
+RETURNS TABLE("idExhorto" integer, "Consecutivo" integer, "NoJuicio" text, "CopiasOriginal" integer, "LugarProcedencia" text,
+              "Observaciones" text, "Fecha" timestamp, "Actor" text, "Procedencia" text, "dirigido" text)
+LANGUAGE sql STABLE AS $$
+    SELECT x."id", x."Consecutivo", x."NoJuicio", x."CopiasOriginal", x."LugarProcedencia", x."Observaciones", x."FechaAlta",
+           x."Actor", p."Descripcion", x."Dirigido"
+    FROM dbo."Exhorto" x LEFT JOIN dbo."ProcedenciaExhorto" p ON p."id" = x."idProcedencia"
+    WHERE x."id" = $1;
+$$;
+
+CREATE FUNCTION dbo."csp_rpt_AcuseAnexos_Exhorto"("idNumExhrto" integer)
+RETURNS TABLE("numero" bigint, "FechaAnexo" timestamp, "Cantidad" integer, "Copias" integer, "Observaciones" text, "Anexo" text)
+LANGUAGE sql STABLE AS $$
+    SELECT row_number() OVER (ORDER BY a."Consecutivo", a."id"), a."FechaAnexo", a."Cantidad", a."Copias", a."Observaciones", t."Descripcion"
+    FROM dbo."AnexoExhorto" a LEFT JOIN dbo."TipoAnexo" t ON t."Id" = a."idTipoAnexo"
+    WHERE a."idNumExhorto" = $1 AND a."Activo"
+    ORDER BY a."Consecutivo", a."id";
+$$;
+
+-- The Sala Superior's filings received on the day of "Fecha": the day's list's recursos de revisión
+-- (stage 12, as RecursoRevision reads it) of the cases of every sala, or of "idArea".
+CREATE FUNCTION dbo."csp_Lista_ExpedienteSuperior"("idArea" integer, "Fecha" timestamp)
+RETURNS TABLE("id" integer, "numExpediente" text, "Consecutivo" integer, "sala" text, "idSala" bigint, "idParte" integer,
+              "idEtapaProcesal" integer, "TipoDemanda" text, "mesa" text, "ActoImpugnado" text, "PAcumulado" boolean,
+              "TotalAnexos" integer, "Actores" text, "Autoridades" text, "FechaRecepcion" timestamp, "EtapaProcesal" text,
+              "FechaEnvioSala" timestamp, "FechaSolicitud" timestamp, "Fecha_impugando" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT v."id", v."numExpediente", v."Consecutivo", v."sala", v."idSala",
+           (SELECT p."idParte" FROM dbo."Promociones" p WHERE p."idNumExpediente" = v."id" AND p."Activo"
+            AND p."idEtapaProcesal" = v."idEtapaProcesal" AND p."FechaRecepcion" = v."FechaRecepcion" ORDER BY p."id" LIMIT 1),
+           v."idEtapaProcesal", v."TipoDemanda", v."mesa", v."ActoImpugnado", e."PAcumulado", v."TotalAnexos", v."Actores", v."Autoridades",
+           v."FechaRecepcion", v."EtapaProcesal", v."FechaEnvioSala", v."FechaSolicitud",
+           (SELECT max(pi."Fecha_impugando") FROM dbo."Primera_Instancia" pi WHERE pi."idExpediente" = v."id")
+    FROM dbo."csp_Lista_Expedienteversion2"($1, $2) v
+    JOIN dbo."Expediente" e ON e."id" = v."id"
+    WHERE v."idEtapaProcesal" = 12
+    ORDER BY v."idSala", v."FechaRecepcion";
+$$;
+
+-- The cases started (by their filing date) of every sala or of "idArea", the latest first.
+CREATE FUNCTION dbo."csp_Lista_Expediente"("idArea" integer)
+RETURNS TABLE("id" integer, "numExpediente" text, "Consecutivo" integer, "sala" text, "idSala" integer, "TipoDemanda" text,
+              "mesa" text, "ActoImpugnado" text, "Actores" text, "Autoridades" text, "FechaRadicacion" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", e."Consecutivo", ar."Nombre", e."idSala", td."descripcion",
+           (SELECT m."Prefijo" FROM dbo."Mesa" m WHERE m."idSala" = e."idSala" AND m."NumMesa" = e."idMesa" LIMIT 1),
+           ac."Descripcion", dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"), e."FechaRadicacion"
+    FROM dbo."Expediente" e
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."TipoDemanda" td ON td."id" = e."idTipoDemanda"
+    LEFT JOIN dbo."ActoImpugnado" ac ON ac."Id" = e."idActoImpugnado"
+    WHERE $1 IS NULL OR e."idSala" = $1
+    ORDER BY e."FechaRadicacion" DESC, e."id" DESC;
+$$;
+
+-- The cases filed between "FechaI" and "FechaF", of every sala or of "idArea"; "TotalAnexos" and
+-- "Demanda" are the annexes and the stage of the case's first filing.
+CREATE FUNCTION dbo."csp_Lista_Expediente_Fecha"("FechaI" timestamp, "FechaF" timestamp, "idArea" integer)
+RETURNS TABLE("id" integer, "numExpediente" text, "Consecutivo" integer, "sala" text, "TipoDemanda" text, "mesa" text,
+              "Procedencia" text, "TotalAnexos" integer, "Actores" text, "Autoridades" text, "idTipoDemanda" integer,
+              "FechaRadicacion" timestamp, "Demanda" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", e."Consecutivo", ar."Nombre", td."descripcion",
+           (SELECT m."Prefijo" FROM dbo."Mesa" m WHERE m."idSala" = e."idSala" AND m."NumMesa" = e."idMesa" LIMIT 1),
+           pr."Descripcion",
+           (SELECT COALESCE(sum(a."Cantidad"), 0)::integer FROM dbo."Anexo" a WHERE a."idPromocion" = primera."id" AND a."Activo"),
+           dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"), e."idTipoDemanda", e."FechaRadicacion",
+           (SELECT ep."Descripcion" FROM dbo."EtapaProcesal" ep WHERE ep."id" = primera."idEtapaProcesal")
+    FROM dbo."Expediente" e
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."TipoDemanda" td ON td."id" = e."idTipoDemanda"
+    LEFT JOIN dbo."Procedencia" pr ON pr."Id" = e."idProcedencia"
+    LEFT JOIN LATERAL (SELECT p."id", p."idEtapaProcesal" FROM dbo."Promociones" p
+                       WHERE p."idNumExpediente" = e."id" ORDER BY p."id" LIMIT 1) primera ON true
+    WHERE e."FechaRadicacion" BETWEEN $1 AND $2 AND ($3 IS NULL OR e."idSala" = $3)
+    ORDER BY e."FechaRadicacion", e."id";
+$$;
+
+-- Every hearing set for a filing, the postponed ones (inactive) included, with who set it.
+CREATE FUNCTION dbo."csp_Audiencias"("idAnexo" integer)
+RETURNS TABLE("id" integer, "idAnexo" integer, "FechaAudiencia" timestamp, "Observaciones" text, "Activo" boolean,
+              "FechaAlta" timestamp, "Usuario" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a."id", a."idAnexo", a."FechaAudiencia", a."Observaciones", a."Activo", a."FechaAlta", u."Nombre"
+    FROM dbo."Audiencia" a LEFT JOIN dbo."Usuarios" u ON u."id" = a."idUsuarioAgrego"
+    WHERE a."idAnexo" = $1
+    ORDER BY a."id";
+$$;
+
+-- The agreements of a filing with their latest document; the date of an agreement is the day it
+-- was recorded.
+CREATE FUNCTION dbo."csp_ListaAcuerdos"("idAnexo" integer)
+RETURNS TABLE("id" integer, "idPromocion" integer, "FechaAcuerdo" timestamp, "NotifSalaS" boolean, "FechaEnvioActuario" timestamp,
+              "RutaRemota" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a."id", a."idPromocion", a."FechaAlta", a."NotifSalaS", a."FechaEnvioActuario",
+           (SELECT d."RutaRemota" FROM dbo."DocumentoAcuerdo" d WHERE d."idAcuerdo" = a."id" AND d."Activo" ORDER BY d."id" DESC LIMIT 1)
+    FROM dbo."Acuerdo" a
+    WHERE a."idPromocion" = $1 AND a."Activo"
+    ORDER BY a."id";
+$$;
+
+CREATE FUNCTION dbo."csp_AcuerdoCertificacion"("idAcuerdo" integer)
+RETURNS TABLE("numExpediente" text, "Actores" text, "Autoridades" text, "FechaAcuerdo" timestamp, "Sala" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."numExpediente", dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"), a."FechaAlta", ar."Nombre"
+    FROM dbo."Acuerdo" a
+    JOIN dbo."Promociones" p ON p."id" = a."idPromocion"
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    WHERE a."id" = $1;
+$$;

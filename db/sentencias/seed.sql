@@ -96,6 +96,46 @@ INSERT INTO dbo."Ubicacion" ("id", "Lugar", "Descripcion", "Activo", "FechaAlta"
 INSERT INTO dbo."Mesa" ("idSala", "NumMesa", "Prefijo")
     SELECT s, m, (ARRAY['I', 'II', 'III'])[m] FROM generate_series(1, 4) s, generate_series(1, 3) m;
 
+-- Correspondence, exhortos, hearings and agreements: the catalogues of types of document, of the
+-- exhortos' origins and of notifications, and the stages of a hearing (6, as ActualizarEstado files
+-- it) and of a recurso de revisión (12). Agreements are written by the salas' desks, which no
+-- screen here is: the case 900 (2024, Primera Sala) has the filing 900 with the agreement 900, whose
+-- document is recorded, and the agreement 901, with none.
+INSERT INTO dbo."TipoDocumentoCorrespondencia" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Oficio', true, now(), 0),
+    (2, 'Circular', true, now(), 0),
+    (3, 'Escrito', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."ProcedenciaExhorto" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Juzgado de Distrito', true, now(), 0),
+    (2, 'Tribunal de otra entidad', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."TipoNotificacion" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (1, 'Personal', true, now(), 0),
+    (2, 'Por oficio', true, now(), 0),
+    (3, 'Por lista', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES (6, 'Audiencia'), (12, 'Recurso de revisión')
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."Expediente" ("id", "idSala", "idMesa", "Consecutivo", "numExpediente", "FechaRadicacion", "idTipoDemanda",
+                              "idActoImpugnado", "PAcumulado", "idProcedencia", "FechaAlta", "idUsuarioAlta")
+    VALUES (900, 1, 1, 900, '900/2024/1a-I', '2024-05-06 10:00', 1, 2, false, 1, '2024-05-06 10:00', 5);
+INSERT INTO dbo."Actor" ("Id", "idExpediente", "Nombre", "ApellidoPaterno", "IdTipoPersona", "Activo", "FechaAlta", "IdUsuarioAlta")
+    VALUES (900, 900, 'Lucía', 'Acuerdos', 1, true, '2024-05-06 10:00', 5);
+INSERT INTO dbo."ExpedienteAutoridad" ("id", "idExpediente", "idAutoridad", "Activo") VALUES (900, 900, 1, true);
+INSERT INTO dbo."Promociones" ("id", "idNumExpediente", "idEtapaProcesal", "idParte", "FechaRecepcion", "PersonaEntrego",
+                               "FechaEnvioSala", "Activo", "FechaAlta", "IdUsuarioAlta")
+    VALUES (900, 900, 1, 1, '2024-05-06 10:00', 'Lucía Acuerdos', '2024-05-06 14:00', true, '2024-05-06 10:00', 5);
+INSERT INTO dbo."Acuerdo" ("id", "idPromocion", "NotifSalaS", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (900, 900, false, true, '2024-05-09 12:00', 1),
+    (901, 900, false, true, '2024-05-20 12:00', 1);
+INSERT INTO dbo."DocumentoAcuerdo" ("id", "idAcuerdo", "RutaRemota", "Activo", "FechaAlta", "IdUsuarioAlta")
+    VALUES (900, 900, 'Acuerdos/ACUERDO900.pdf', true, '2024-05-09 12:00', 1);
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;
