@@ -347,57 +347,19 @@ namespace Reexpediciones.Controllers
         }
 
         /// <summary>
-        /// Certificación de un acuerdo: escribe en ~/Acuses/ un PDF con los datos del acuerdo que da
-        /// csp_AcuerdoCertificacion, la fecha de certificación y el nombre del usuario que certifica,
-        /// y devuelve su ruta relativa en Objeto.
+        /// Texto de la certificación de un acuerdo, con los datos que da csp_AcuerdoCertificacion, la fecha
+        /// de certificación y el nombre del usuario que certifica; null si el acuerdo no existe.
         /// </summary>
-        public Resultado Certificacion(int idAcuerdo, DateTime FechaCertificacion, int idUsuario)
+        public string Certificacion(int idAcuerdo, DateTime FechaCertificacion, int idUsuario)
         {
-            Resultado resultado = new Resultado();
-            try
-            {
-                csp_AcuerdoCertificacion_Result acuerdo = db.csp_AcuerdoCertificacion(idAcuerdo).FirstOrDefault();
-                if (acuerdo == null)
-                {
-                    resultado.Correcto = false;
-                    resultado.Mensaje = "El acuerdo no existe";
-                    return resultado;
-                }
-                Usuarios usuario = db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
-                string ruta = "~/Acuses/Certificacion_" + idAcuerdo.ToString() + ".pdf";
-                ValidarRuta(Server.MapPath("~/Acuses/"));
-
-                iTextSharp.text.Document documento = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter);
-                iTextSharp.text.pdf.PdfWriter.GetInstance(documento, new System.IO.FileStream(Server.MapPath(ruta), System.IO.FileMode.Create));
-                documento.Open();
-                iTextSharp.text.Font titulo = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 14, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
-                iTextSharp.text.Font fuente = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
-                iTextSharp.text.Paragraph encabezado = new iTextSharp.text.Paragraph("CERTIFICACIÓN", titulo);
-                encabezado.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
-                documento.Add(encabezado);
-                documento.Add(iTextSharp.text.Chunk.Newline);
-                documento.Add(new iTextSharp.text.Paragraph("Expediente: " + acuerdo.numExpediente, fuente));
-                documento.Add(new iTextSharp.text.Paragraph("Actor(es): " + acuerdo.Actores, fuente));
-                documento.Add(new iTextSharp.text.Paragraph("Autoridad(es): " + acuerdo.Autoridades, fuente));
-                documento.Add(new iTextSharp.text.Paragraph("Sala: " + acuerdo.Sala, fuente));
-                documento.Add(iTextSharp.text.Chunk.Newline);
-                iTextSharp.text.Paragraph texto = new iTextSharp.text.Paragraph("Se certifica que el acuerdo de fecha " + acuerdo.FechaAcuerdo.ToString("dd/MM/yyyy") + ", dictado en el expediente " + acuerdo.numExpediente + ", obra en los autos del mismo. Fecha de certificación: " + FechaCertificacion.ToString("dd/MM/yyyy") + ".", fuente);
-                texto.Alignment = iTextSharp.text.Element.ALIGN_JUSTIFIED;
-                documento.Add(texto);
-                documento.Add(iTextSharp.text.Chunk.Newline);
-                documento.Add(new iTextSharp.text.Paragraph(usuario == null ? "" : usuario.Nombre, fuente));
-                documento.Close();
-
-                resultado.Objeto = ruta.Replace("~/", "");
-                resultado.Correcto = true;
-            }
-            catch (Exception ex)
-            {
-                resultado.Correcto = false;
-                resultado.Mensaje = ex.Message;
-                resultado.Excepcion = ex;
-            }
-            return resultado;
+            csp_AcuerdoCertificacion_Result acuerdo = db.csp_AcuerdoCertificacion(idAcuerdo).FirstOrDefault();
+            if (acuerdo == null)
+                return null;
+            Usuarios usuario = db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
+            return "CERTIFICACIÓN. " + FechaCertificacion.ToString("dd/MM/yyyy") + ". " + (usuario == null ? "" : usuario.Nombre + " ")
+                + "certifica que el acuerdo de fecha " + acuerdo.FechaAcuerdo.ToString("dd/MM/yyyy") + ", dictado por la " + acuerdo.Sala
+                + " en el expediente " + acuerdo.numExpediente + ", promovido por " + acuerdo.Actores + " en contra de " + acuerdo.Autoridades
+                + ", obra en los autos del mismo.";
         }
 
         public bool ValidarRuta(string Ruta)
@@ -599,13 +561,13 @@ namespace Reexpediciones.Controllers
             Resultado resultado = new Resultado();
             if(idSala==0 && idExpediente > 0)
             {
-                EnviarSalaAnexo(idExpediente, fecha, Etapa);
+                resultado.Correcto = EnviarSalaAnexo(idExpediente, fecha, Etapa);
             }
             else
             {
                 if (idSala == 0 && idExpediente == 0)
                 {
-                    EnviarSalaAnexosTodos(fecha);
+                    resultado.Correcto = EnviarSalaAnexosTodos(fecha);
                 }
             }
 

@@ -108,6 +108,7 @@ namespace Reexpediciones.Controllers
             }
 
             db.SaveChanges();
+            respuesta = true;
             return respuesta;
         }
 
@@ -140,6 +141,7 @@ namespace Reexpediciones.Controllers
             }
 
             db.SaveChanges();
+            respuesta = true;
             return respuesta;
         }
 

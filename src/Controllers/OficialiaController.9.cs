@@ -305,7 +305,7 @@ namespace Reexpediciones.Controllers
             {
                 res.Anexo = core.Anexo;
                 res.Cantidad = core.Cantidad;
-                res.Copias = core.Cantidad;
+                res.Copias = core.Copias;
                 res.FechaAnexo = core.FechaAnexo;
                 res.numero = core.numero;
                 res.Observaciones = core.Observaciones;
