@@ -129,7 +129,7 @@ EOF
 
 mkdir -p "$RUN"
 # The folders the program writes its PDFs into (git ignores them).
-mkdir -p src/Temporal src/Acuses
+mkdir -p src/Temporal src/Acuses src/Listas
 stop
 install_missing
 build
