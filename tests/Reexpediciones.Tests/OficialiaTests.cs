@@ -19,7 +19,7 @@ namespace Reexpediciones.Tests
     }
 
     [Collection("Rotación de salas")]
-    public class OficialiaTests
+    public partial class OficialiaTests
     {
         private const int SalaPresidencia = 1; // Web.config's appSetting SalaPresidencia
 
