@@ -75,7 +75,8 @@ start_database() {
 
 start_mail() {
     mkdir -p "$RUN/mail/tmp" "$RUN/mail/new" "$RUN/mail/cur"
-    python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
+    # Debian's python3 (the one python3-aiosmtpd installs into), whatever python3 PATH finds first.
+    /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
     echo $! >"$RUN/smtp.pid"
 }
 
@@ -124,6 +125,8 @@ EOF
 }
 
 mkdir -p "$RUN"
+# The folder where the code writes the PDFs it makes (not kept in the repository).
+mkdir -p src/Temporal
 stop
 install_missing
 build

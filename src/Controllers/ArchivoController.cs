@@ -18,6 +18,7 @@ using iTextSharp.text.pdf;
 using iTextSharp.text;
 using QRCoder;
 using System.Net.Mail;
+using System.Configuration;
 
 namespace Reexpediciones.Controllers
 {
@@ -201,6 +202,7 @@ namespace Reexpediciones.Controllers
                     lstDias.Add(d);
                 }
                 res.Objeto = lstDias;
+                res.Correcto = true;
             }
             catch (Exception ex)
             {
@@ -348,8 +350,9 @@ namespace Reexpediciones.Controllers
             var cita = dbCitas.csp_InfoCitaExpediente(id).FirstOrDefault();
 
             var generarPDF = new Document(PageSize.Letter);
-            direccion = "~/Temporal/" + cita.Fecha?.ToString("yyyyMMdd")+ cita.Hora.Replace(":", "_").Replace(" ",  "") + "_CitaExpediente.pdf";
-            var escritor = PdfWriter.GetInstance(generarPDF, new FileStream(Server.MapPath(direccion), FileMode.Create));
+            direccion = "~/Temporal/" + cita.Fecha?.ToString("yyyyMMdd")+ cita.Hora.Replace(":", "_").Replace(" ",  "") + "_" + id + "_CitaExpediente.pdf";
+            var archivo = new FileStream(Server.MapPath(direccion), FileMode.Create);
+            var escritor = PdfWriter.GetInstance(generarPDF, archivo);
             generarPDF.AddTitle("Cita Electrónica");
             generarPDF.AddCreator("VELVARA");
             generarPDF.Open();
@@ -459,6 +462,7 @@ namespace Reexpediciones.Controllers
             generarPDF.Add(new Chunk("\n"));
             generarPDF.Close();
             escritor.Close();
+            archivo.Close();
 
             res.Correcto = true;
             res.Objeto = direccion;
@@ -492,10 +496,9 @@ namespace Reexpediciones.Controllers
 
                 email.Attachments.Add(data);
             }
-            SmtpClient clienteSmtp = new SmtpClient("smtp.gmail.com", 587);
+            SmtpClient clienteSmtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
             clienteSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-            clienteSmtp.UseDefaultCredentials = true;
-            clienteSmtp.EnableSsl = true;            
+            clienteSmtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);            
             
             Resultado r = new Resultado();
             clienteSmtp.Credentials = new NetworkCredential("citas@correo.example", "SMTP_PASSWORD_PLACEHOLDER");
@@ -510,6 +513,7 @@ namespace Reexpediciones.Controllers
                 r.Correcto = false;
                 r.Mensaje = ex.Message;
             }
+            email.Attachments.Dispose();
             return r;
         }
 

@@ -4,6 +4,7 @@ using Oware.Util;
 using Reexpediciones.Models;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -169,9 +170,8 @@ namespace Reexpediciones.Controllers
             mail.IsBodyHtml = true;
             mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
 
-            SmtpClient cliente = new SmtpClient("mail.velvara.example", 26);
+            SmtpClient cliente = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
             cliente.DeliveryMethod = SmtpDeliveryMethod.Network;
-            cliente.UseDefaultCredentials = true;
             cliente.Credentials = new NetworkCredential("defensoria@velvara.example", "<DEFENSORIA_SMTP_PASSWORD>");
             Resultado resultado = new Resultado();
             try
@@ -429,9 +429,8 @@ namespace Reexpediciones.Controllers
             
             mail.Attachments.Add(attachment);
 
-            SmtpClient cliente = new SmtpClient("mail.velvara.example", 26);
+            SmtpClient cliente = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
             cliente.DeliveryMethod = SmtpDeliveryMethod.Network;
-            cliente.UseDefaultCredentials = true;
             cliente.Credentials = new NetworkCredential("registro.cedulas@velvara.example", "<CEDULAS_SMTP_PASSWORD>");
             Resultado resultado = new Resultado();
             try
@@ -444,6 +443,7 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = false;
                 resultado.Mensaje = ex.Message;
             }
+            mail.Attachments.Dispose();
             return resultado;
         }
         #endregion

@@ -1,5 +1,6 @@
 using Oware.Util;
 using System;
+using System.Configuration;
 using System.Web.Mvc;
 
 using Reexpediciones.Models;
@@ -22,7 +23,7 @@ namespace Reexpediciones.Controllers
         {
             return View();
         }
-        public Resultado GuardarConsulta(string nombre, string email, string descripcion, string direccion, string telefono = null)
+        public ActionResult GuardarConsulta(string nombre, string email, string descripcion, string direccion, string telefono = null)
         {
             Resultado t_resultado = new Resultado();
             Reexpediciones.Models.CedulasProfEntities db = new Reexpediciones.Models.CedulasProfEntities();
@@ -44,7 +45,7 @@ namespace Reexpediciones.Controllers
             {
                 t_resultado.Correcto = false;
                 t_resultado.Excepcion = ex;
-                return t_resultado;
+                return Json(t_resultado, JsonRequestBehavior.AllowGet);
             }
 
 
@@ -57,15 +58,16 @@ namespace Reexpediciones.Controllers
                 txt_Mensaje = txt_Mensaje + "<h3>Asunto: " + WebUtility.HtmlEncode(descripcion) + "</h3>";
                 txt_Mensaje += "</body></html>";
                 EnviarEmail(email, "Consulta en línea", txt_Mensaje);
+                t_resultado.Correcto = true;
             }
             catch (Exception ex)
             {
                 t_resultado.Correcto = false;
                 t_resultado.Excepcion = ex;
-                return t_resultado;
+                return Json(t_resultado, JsonRequestBehavior.AllowGet);
             }
 
-            return t_resultado;
+            return Json(t_resultado, JsonRequestBehavior.AllowGet);
         }
 
         public Resultado EnviarEmail(string destinos, string asunto, string mensaje)
@@ -74,9 +76,8 @@ namespace Reexpediciones.Controllers
             email.BodyEncoding = System.Text.Encoding.UTF8;
             email.IsBodyHtml = true;
             email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
-            SmtpClient smtpClient = new SmtpClient("mail.correo.example", 26);
+            SmtpClient smtpClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
             smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
-            smtpClient.UseDefaultCredentials = true;
             smtpClient.Credentials = new NetworkCredential("usuario@correo.example", "<SMTP_PASSWORD>");
 
             Resultado t_resultado = new Resultado();
