@@ -17,6 +17,7 @@ CREATE TABLE dbo."tb_Cedula_Profesional" (
     "Cedula_F" text,
     "Cedulo_T" text,
     "Fecha_Registro" timestamp NOT NULL,
+    "Fecha_Validación" timestamp,
     "Estatus" integer
 );
 

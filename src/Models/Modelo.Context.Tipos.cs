@@ -25,8 +25,6 @@ namespace Reexpediciones.Models
     public partial class csp_AcuerdosExpActuaria_Result { }
     public partial class csp_Audiencias_Result { }
     public partial class csp_AutoridadSubstanciadoraExpediente_Result { }
-    public partial class csp_BuscarCitasExpedienteFechaSala_Result { }
-    public partial class csp_BuscarCitasExpedienteFecha_Result { }
     public partial class csp_BuscarExpediente_Result { }
     public partial class csp_Estadistica_Periodo_S_Result { }
     public partial class csp_Estadistica_Periodo_Superior_Exi_Result { }
