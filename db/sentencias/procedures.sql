@@ -203,3 +203,136 @@ LANGUAGE sql STABLE AS $$
     WHERE p."Activo" AND p."FechaRecepcion"::date = $2::date AND ($1 IS NULL OR e."idSala" = $1)
     ORDER BY e."idSala", p."id";
 $$;
+
+-- The case-file work of the intake desk (PRA cases, back-capture, editing, promotions, lookup,
+-- reassignment, accumulation): the case's data, its parties and annexes, its logs and its
+-- reassignments.
+
+-- The case with its sala and mesa, its parties, its latest state and location, and the TOCAs of
+-- its second instance (Segunda_Instancia.idNumExpediente is the Primera_Instancia's id).
+CREATE FUNCTION dbo."csp_InformacionExpediente"("idNumExpediente" integer)
+RETURNS TABLE("id" integer, "numExpediente" text, "Consecutivo" integer, "FechaRadicacion" timestamp, "idSala" integer,
+              "Sala" text, "idMesa" integer, "Mesa" text, "idTipoDemanda" integer, "TipoDemanda" text,
+              "idActoImpugnado" integer, "ActoImpugnado" text, "Actores" text, "Autoridades" text,
+              "EstadoProcesal" text, "Ubicacion" text, "idExpedientePrincipal" integer, "TOCA" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", e."Consecutivo", e."FechaRadicacion", e."idSala", ar."Nombre", e."idMesa",
+           (SELECT m."Prefijo" FROM dbo."Mesa" m WHERE m."idSala" = e."idSala" AND m."NumMesa" = e."idMesa" LIMIT 1),
+           e."idTipoDemanda", td."descripcion", e."idActoImpugnado", ac."Descripcion",
+           (SELECT string_agg(dbo."NombreParte"(x."RazonSocial", x."Nombre", x."ApellidoPaterno", x."ApellidoMaterno"), ', ' ORDER BY x."Id")
+            FROM dbo."Actor" x WHERE x."idExpediente" = e."id" AND x."Activo"),
+           (SELECT string_agg(au."Descripcion", ', ' ORDER BY ea."id") FROM dbo."ExpedienteAutoridad" ea
+            JOIN dbo."Autoridad" au ON au."Id" = ea."idAutoridad" WHERE ea."idExpediente" = e."id" AND ea."Activo"),
+           (SELECT ep."Descripcion" FROM dbo."Bit_ExpedienteEdoProcesal" b JOIN dbo."EstadoProcesal" ep ON ep."id" = b."idEstadoProcesal"
+            WHERE b."idExpediente" = e."id" AND b."Activo" ORDER BY b."id" DESC LIMIT 1),
+           (SELECT u."Lugar" FROM dbo."ExpedienteUbicacion" eu JOIN dbo."Ubicacion" u ON u."id" = eu."idUbicacion"
+            WHERE eu."idExpediente" = e."id" AND eu."Activo" ORDER BY eu."id" DESC LIMIT 1),
+           e."idExpedientePrincipal",
+           (SELECT string_agg(t."TOCA", ', ' ORDER BY t."id") FROM dbo."Primera_Instancia" pi
+            JOIN dbo."Segunda_Instancia" s ON s."idNumExpediente" = pi."id"
+            JOIN dbo."TOCAS" t ON t."idSegunda" = s."id" AND t."Activo"
+            WHERE pi."idExpediente" = e."id")
+    FROM dbo."Expediente" e
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."TipoDemanda" td ON td."id" = e."idTipoDemanda"
+    LEFT JOIN dbo."ActoImpugnado" ac ON ac."Id" = e."idActoImpugnado"
+    WHERE e."id" = $1;
+$$;
+
+-- The PRA case's presuntos responsables and autoridades substanciadoras, each with its latest address.
+CREATE FUNCTION dbo."csp_PresuntosresposablesExpediente"("idNumExp" integer)
+RETURNS TABLE("id" integer, "idExpediente" integer, "Nombre" text, "Activo" boolean, "FechaAlta" timestamp,
+              "FechaModificacion" timestamp, "FechaEliminacion" timestamp, "IdUsuarioAlta" integer,
+              "IdUsuarioModificacion" integer, "IdUsuarioEliminacion" integer, "DomicilioActual" text, "CorreoActual" text)
+LANGUAGE sql STABLE AS $$
+    SELECT p."id", p."idExpediente", p."Nombre", p."Activo", p."FechaAlta", p."FechaModificacion", p."FechaEliminacion",
+           p."IdUsuarioAlta", p."IdUsuarioModificacion", p."IdUsuarioEliminacion", d."Domicilio", d."Correo"
+    FROM dbo."PresuntoResponsable" p
+    LEFT JOIN LATERAL (SELECT x."Domicilio", x."Correo" FROM dbo."PresuntoResponsableDomicilio" x
+                       WHERE x."idPresuntoResponsable" = p."id" AND x."Activo" ORDER BY x."id" DESC LIMIT 1) d ON true
+    WHERE p."idExpediente" = $1 AND p."Activo"
+    ORDER BY p."id";
+$$;
+
+CREATE FUNCTION dbo."csp_AutoridadSubstanciadoraExpediente"("idNumExp" integer)
+RETURNS TABLE("id" integer, "idExpediente" integer, "Nombre" text, "FechaAlta" timestamp, "IdUsuarioAlta" integer,
+              "DomicilioActual" text, "CorreoActual" text)
+LANGUAGE sql STABLE AS $$
+    SELECT s."id", s."idExpediente", s."Nombre", s."FechaAlta", s."IdUsuarioAlta", d."Domicilio", d."Correo"
+    FROM dbo."AutoridadSustanciadora" s
+    LEFT JOIN LATERAL (SELECT x."Domicilio", x."Correo" FROM dbo."AutoridadSubstanciadoraDomicilio" x
+                       WHERE x."idAutoridadSubstanciadora" = s."id" AND x."Activo" ORDER BY x."id" DESC LIMIT 1) d ON true
+    WHERE s."idExpediente" = $1 AND s."Activo"
+    ORDER BY s."id";
+$$;
+
+-- Every annex of the case's filings.
+CREATE FUNCTION dbo."csp_AnexosExpedientes"("idNumexpediente" integer)
+RETURNS TABLE("Id" integer, "Cantidad" integer, "TipoA" text, "Observaciones" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a."id", a."Cantidad", ta."Descripcion", a."Observaciones"
+    FROM dbo."Anexo" a
+    JOIN dbo."Promociones" p ON p."id" = a."idPromocion"
+    LEFT JOIN dbo."TipoAnexo" ta ON ta."Id" = a."idTipoAnexo"
+    WHERE p."idNumExpediente" = $1 AND p."Activo" AND a."Activo"
+    ORDER BY a."id";
+$$;
+
+-- The case's filings by stage with their annexes: the rows of the acuse's annex list.
+CREATE FUNCTION dbo."csp_AnexosEtapa"("idNumExpediente" integer, "idParte" integer, "idEtapa" integer, "Consecutivo" integer)
+RETURNS TABLE("idAnexo" integer, "Etapa" text, "idEtapaP" integer, "Parte" text, "idParte" integer, "Presento" text,
+              "TipoAnexo" text, "Cantidad" integer, "Observaciones" text, "Fecha_impugando" timestamp, "FechaRecepcion" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT a."idAnexo", a."Etapa", a."idEtapaP", a."Parte", a."idParte", a."Presento", a."TipoAnexo", a."Cantidad",
+           a."Observaciones", a."Fecha_impugando", a."FechaRecepcion"
+    FROM dbo."csp_rpt_AcuseAnexos_Etapa"($1, $2, $3, $4) a;
+$$;
+
+-- The case's log of procedural states and of physical locations, oldest first.
+CREATE FUNCTION dbo."csp_bit_Expediente"("idExpediente" integer)
+RETURNS TABLE("id" integer, "idExpediente" integer, "numExpediente" text, "idEstadoProcesal" integer,
+              "EstadoProcesal" text, "FechaAlta" timestamp, "Usuario" text)
+LANGUAGE sql STABLE AS $$
+    SELECT b."id", b."idExpediente", e."numExpediente", b."idEstadoProcesal", ep."Descripcion", b."FechaAlta", u."Nombre"
+    FROM dbo."Bit_ExpedienteEdoProcesal" b
+    JOIN dbo."Expediente" e ON e."id" = b."idExpediente"
+    LEFT JOIN dbo."EstadoProcesal" ep ON ep."id" = b."idEstadoProcesal"
+    LEFT JOIN dbo."Usuarios" u ON u."id" = b."IdUsuarioAlta"
+    WHERE b."idExpediente" = $1 AND b."Activo"
+    ORDER BY b."id";
+$$;
+
+CREATE FUNCTION dbo."csp_bit_ExpedienteUbicacion"("idExpediente" integer)
+RETURNS TABLE("id" integer, "idExpediente" integer, "numExpediente" text, "idUbicacion" integer, "Ubicacion" text,
+              "Descripcion" text, "FechaAlta" timestamp, "Usuario" text)
+LANGUAGE sql STABLE AS $$
+    SELECT eu."id", eu."idExpediente", e."numExpediente", eu."idUbicacion", ub."Lugar", ub."Descripcion", eu."FechaAlta", u."Nombre"
+    FROM dbo."ExpedienteUbicacion" eu
+    JOIN dbo."Expediente" e ON e."id" = eu."idExpediente"
+    LEFT JOIN dbo."Ubicacion" ub ON ub."id" = eu."idUbicacion"
+    LEFT JOIN dbo."Usuarios" u ON u."id" = eu."IdUsuarioAlta"
+    WHERE eu."idExpediente" = $1 AND eu."Activo"
+    ORDER BY eu."id";
+$$;
+
+-- The reassignments (of one case, or all), newest first. Reasignar keeps the original number and
+-- mesa but not the original sala, which is the number's "<n>a" part.
+CREATE FUNCTION dbo."csp_ListareasignacionExpediente"("idNumExpediente" integer)
+RETURNS TABLE("id" integer, "NumExpedienteActual" text, "idSalaActual" bigint, "SalaActual" text, "idMesaActual" integer,
+              "MesaActual" text, "NumExpedienteOriginal" text, "idSalaAnterior" bigint, "SalaAnterior" text,
+              "idMesaAnterior" integer, "MesaAnterior" text, "idUsuario" bigint, "UsuarioReasigno" text, "Observaciones" text)
+LANGUAGE sql STABLE AS $$
+    SELECT r."id", e."numExpediente", e."idSala", sa."Nombre", e."idMesa",
+           (SELECT m."Prefijo" FROM dbo."Mesa" m WHERE m."idSala" = e."idSala" AND m."NumMesa" = e."idMesa" LIMIT 1),
+           r."NumExpedienteOriginal", COALESCE(o."idSala", 0), so."Nombre", r."idMesaOrigen",
+           (SELECT m."Prefijo" FROM dbo."Mesa" m WHERE m."idSala" = o."idSala" AND m."NumMesa" = r."idMesaOrigen" LIMIT 1),
+           r."idUsuarioAlta", u."Nombre", NULL::text
+    FROM dbo."Reasignar" r
+    JOIN dbo."Expediente" e ON e."id" = r."idExpediente"
+    CROSS JOIN LATERAL (SELECT substring(r."NumExpedienteOriginal" FROM '/(\d+)a(?:-[^/]*)?$')::integer AS "idSala") o
+    LEFT JOIN dbo."Areas" sa ON sa."id" = e."idSala"
+    LEFT JOIN dbo."Areas" so ON so."id" = o."idSala"
+    LEFT JOIN dbo."Usuarios" u ON u."id" = r."idUsuarioAlta"
+    WHERE $1 IS NULL OR r."idExpediente" = $1
+    ORDER BY r."id" DESC;
+$$;

@@ -96,6 +96,32 @@ INSERT INTO dbo."Ubicacion" ("id", "Lugar", "Descripcion", "Activo", "FechaAlta"
 INSERT INTO dbo."Mesa" ("idSala", "NumMesa", "Prefijo")
     SELECT s, m, (ARRAY['I', 'II', 'III'])[m] FROM generate_series(1, 4) s, generate_series(1, 3) m;
 
+-- The case-file work of the intake desk: the stages of the filings it receives (7 and 22 are the
+-- sentences a back-captured revision brings), the states and locations a case moves through, and
+-- Tipo_Documento 3, whose description names a second-instance sentence's file. Catalogue rows that
+-- another job may also seed are left as they are.
+INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES
+    (2, 'Contestación de demanda'),
+    (4, 'Promoción'),
+    (7, 'Sentencia'),
+    (12, 'Recurso de revisión'),
+    (22, 'Sentencia de segunda instancia')
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."EstadoProcesal" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (2, 'En instrucción', true, now(), 0),
+    (4, 'Turnado a sentencia', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."Ubicacion" ("id", "Lugar", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (2, 'Sala', 'En la mesa de la sala', true, now(), 0),
+    (3, 'Archivo', 'En el archivo', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."Tipo_Documento" ("id", "Nombre", "Descrpcion", "Activo") VALUES
+    (3, 'Sentencia de segunda instancia', 'SentenciaSegundaInstancia', true)
+    ON CONFLICT ("id") DO NOTHING;
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;

@@ -402,7 +402,7 @@ namespace Reexpediciones.Controllers
             {
                 ultimo = l.Max(z => z.Consecutivo) + 1;
             }
-            var numexp = FormarNumExediente(idsala, mesa, idTipoActo, ultimo);
+            var numexp = FormarNumExediente(idsala, mesa, idTipoActo, ultimo, FechaRadicado.Year);
 
             exp.FechaRadicacion = FechaRadicado;
             exp.Consecutivo = ultimo;
@@ -419,9 +419,9 @@ namespace Reexpediciones.Controllers
 
             return id;
         }
-        public string FormarNumExediente(int idSala, int idMesa, int? idTipoActo, int mexp)
+        public string FormarNumExediente(int idSala, int idMesa, int? idTipoActo, int mexp, int anioRadicacion)
         {
-            string anio = DateTime.Now.Year.ToString();
+            string anio = anioRadicacion.ToString();
             var numex = obtenerPrefijoActo(idTipoActo) + mexp.ToString() + "/" + anio + "/" + idSala.ToString() + "a";
             return numex;
 
