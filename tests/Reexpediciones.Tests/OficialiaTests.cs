@@ -19,7 +19,7 @@ namespace Reexpediciones.Tests
     }
 
     [Collection("Rotación de salas")]
-    public class OficialiaTests
+    public partial class OficialiaTests
     {
         private const int SalaPresidencia = 1; // Web.config's appSetting SalaPresidencia
 
@@ -153,7 +153,8 @@ namespace Reexpediciones.Tests
 
         private Dictionary<string, object> Buscar(string fecha, string actor)
         {
-            return Lista(Json("/Oficialia/ObtenerExpedientes", "Fecha", fecha)).Single(e => ((string)e["Actores"]).Contains(actor + " Lopez"));
+            // A PRA case of the day (OficialiaExpedientesTests) lists no actors.
+            return Lista(Json("/Oficialia/ObtenerExpedientes", "Fecha", fecha)).Single(e => Convert.ToString(e["Actores"]).Contains(actor + " Lopez"));
         }
 
         private Dictionary<string, object> Json(string ruta, params object[] campos)
