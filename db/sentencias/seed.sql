@@ -179,6 +179,27 @@ INSERT INTO dbo."Acuerdo" ("id", "idPromocion", "NotifSalaS", "Activo", "FechaAl
 INSERT INTO dbo."DocumentoAcuerdo" ("id", "idAcuerdo", "RutaRemota", "Activo", "FechaAlta", "IdUsuarioAlta")
     VALUES (900, 900, 'Acuerdos/ACUERDO900.pdf', true, '2024-05-09 12:00', 1);
 
+-- The case-file work of the intake desk: the stages of the filings it receives (7 and 22 are the
+-- sentences a back-captured revision brings), and the states and locations a case moves through.
+-- Catalogue rows that another job may also seed are left as they are.
+INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES
+    (2, 'Contestación de demanda'),
+    (4, 'Promoción'),
+    (7, 'Sentencia'),
+    (12, 'Recurso de revisión'),
+    (22, 'Sentencia de segunda instancia')
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."EstadoProcesal" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (2, 'En instrucción', true, now(), 0),
+    (4, 'Turnado a sentencia', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
+INSERT INTO dbo."Ubicacion" ("id", "Lugar", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
+    (2, 'Sala', 'En la mesa de la sala', true, now(), 0),
+    (3, 'Archivo', 'En el archivo', true, now(), 0)
+    ON CONFLICT ("id") DO NOTHING;
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;
