@@ -667,3 +667,62 @@ LANGUAGE sql STABLE AS $$
     LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
     WHERE a."id" = $1;
 $$;
+
+-- Validation of a signed document (FirmaE/ObtenerInformacion): the case, parties and sala of an
+-- agreement, of a promotion (a row per annex) and of a notification. The date of an agreement is
+-- the day it was recorded; its actuary is the one it was sent to, a notification's the one who
+-- recorded it.
+CREATE FUNCTION dbo."csp_ListaAcuerdo"("idAcuerdo" integer)
+RETURNS TABLE("Num" bigint, "numExpediente" text, "Actores" text, "Autoridades" text, "FechaAcuerdo" timestamp, "Actuario" text,
+              "FechaAlta" timestamp, "Sala" text, "idAcuerdo" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT row_number() OVER (), e."numExpediente", dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"),
+           a."FechaAlta", u."Nombre", a."FechaAlta", ar."Nombre", a."id"
+    FROM dbo."Acuerdo" a
+    JOIN dbo."Promociones" p ON p."id" = a."idPromocion"
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."Usuarios" u ON u."id" = a."idUsuarioNotificacion"
+    WHERE a."id" = $1 AND a."Activo";
+$$;
+
+CREATE FUNCTION dbo."csp_ObtenerPromocion"("idPromocion" integer)
+RETURNS TABLE("numero" bigint, "TipoAnexo" text, "numExpediente" text, "Actor" text, "Autoridades" text, "Fecha" timestamp,
+              "idAnexo" integer, "Cantidad" integer, "Observaciones" text, "Etapa" text, "idEtapaP" integer, "Parte" text,
+              "idParte" integer, "Consecutivo" integer, "Presento" text, "FechaRecepcion" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT row_number() OVER (ORDER BY an."Consecutivo", an."id"), ta."Descripcion", e."numExpediente",
+           dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"), an."FechaAlta", an."id", an."Cantidad",
+           an."Observaciones", ep."Descripcion", p."idEtapaProcesal", pa."Descripcion", p."idParte", an."Consecutivo",
+           p."PersonaEntrego", p."FechaRecepcion"
+    FROM dbo."Promociones" p
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    JOIN dbo."Anexo" an ON an."idPromocion" = p."id" AND an."Activo"
+    LEFT JOIN dbo."TipoAnexo" ta ON ta."Id" = an."idTipoAnexo"
+    LEFT JOIN dbo."EtapaProcesal" ep ON ep."id" = p."idEtapaProcesal"
+    LEFT JOIN dbo."Parte" pa ON pa."id" = p."idParte"
+    WHERE p."id" = $1 AND p."Activo"
+    ORDER BY an."Consecutivo", an."id";
+$$;
+
+CREATE FUNCTION dbo."csp_ListaNotificacion"("idNotificacion" integer)
+RETURNS TABLE("Num" bigint, "numExpediente" text, "Actores" text, "Autoridades" text, "FechaAcuerdo" timestamp, "Actuario" text,
+              "FechaAlta" timestamp, "Sala" text, "idAcuerdo" integer, "Parte" text, "NombreParte" text, "FechaNotificacion" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT row_number() OVER (), e."numExpediente", dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"),
+           a."FechaAlta", u."Nombre", n."FechaAlta", ar."Nombre", a."id", pa."Descripcion",
+           COALESCE(dbo."NombreParte"(ac."RazonSocial", ac."Nombre", ac."ApellidoPaterno", ac."ApellidoMaterno"), au."Descripcion",
+                    dbo."NombreParte"(tp."RazonSocial", tp."Nombre", tp."ApellidoPaterno", tp."ApellidoMaterno")),
+           n."FechaNotificacion"
+    FROM dbo."Notificacion" n
+    JOIN dbo."Acuerdo" a ON a."id" = n."idAcuerdo"
+    JOIN dbo."Promociones" p ON p."id" = a."idPromocion"
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."Usuarios" u ON u."id" = n."IdUsuarioAlta"
+    LEFT JOIN dbo."Parte" pa ON pa."id" = n."idParte"
+    LEFT JOIN dbo."Actor" ac ON ac."Id" = n."idActor"
+    LEFT JOIN dbo."Autoridad" au ON au."Id" = n."idAutoridad"
+    LEFT JOIN dbo."TerceroPerjudicado" tp ON tp."id" = n."idTercero"
+    WHERE n."id" = $1 AND n."Activo";
+$$;

@@ -179,6 +179,14 @@ INSERT INTO dbo."Acuerdo" ("id", "idPromocion", "NotifSalaS", "Activo", "FechaAl
 INSERT INTO dbo."DocumentoAcuerdo" ("id", "idAcuerdo", "RutaRemota", "Activo", "FechaAlta", "IdUsuarioAlta")
     VALUES (900, 900, 'Acuerdos/ACUERDO900.pdf', true, '2024-05-09 12:00', 1);
 
+-- Signed documents to validate (FirmaE): the filing 900 has its written lawsuit as annex 900, and
+-- the agreement 900 was notified to the actor in person (notification 900) by the actuary. The
+-- agreement's document, Acuerdos/ACUERDO900.pdf, ships under src/.
+INSERT INTO dbo."Anexo" ("id", "idPromocion", "idTipoAnexo", "Consecutivo", "Cantidad", "Observaciones", "Activo", "FechaAlta", "IdUsuarioAlta")
+    VALUES (900, 900, 1, 1, 1, 'Escrito de demanda', true, '2024-05-06 10:00', 5);
+INSERT INTO dbo."Notificacion" ("id", "idAcuerdo", "idParte", "idActor", "idTipoNotificacion", "FechaNotificacion", "Activo", "FechaAlta", "IdUsuarioAlta")
+    VALUES (900, 900, 1, 900, 1, '2024-05-13 11:00', true, '2024-05-13 11:00', 6);
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;
