@@ -332,7 +332,7 @@ namespace Reexpediciones.Controllers
             cb.SetColorFill(iTextSharp.text.BaseColor.Black);
             cb.SetFontAndSize(bf, 8);
             cb.BeginText();
-            string validacion = "https://apps.tribunal.example/FirmaE/Validar?token=" + Seguridad.Security.Encriptar("2," + idAcuerdo.ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
+            string validacion = System.Configuration.ConfigurationManager.AppSettings["UrlValidacion"] + "/FirmaE/Validar?token=" + Seguridad.Security.Encriptar("token=2," + idAcuerdo.ToString(), "DECRYPTION_KEY_PLACEHOLDER");
             cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, validacion, 30, size.Height - 30, 0);
             cb.EndText();
 
