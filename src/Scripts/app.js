@@ -1,11 +1,14 @@
 // Posts each form marked data-json with fetch and shows the JSON reply under it; a file input
-// marked data-base64="name" fills the hidden fields name.base64/filename/filetype/filesize.
+// marked data-base64="name" fills the hidden fields name.base64/filename/filetype/filesize, or
+// the form's hidden field "name" with the bare base64 when there is one (a string parameter).
 document.addEventListener('change', function (e) {
     var input = e.target, prefix = input.getAttribute && input.getAttribute('data-base64');
     if (!prefix || !input.files.length) return;
     var file = input.files[0], reader = new FileReader();
     reader.onload = function () {
         var values = { base64: reader.result.split(',')[1], filename: file.name, filetype: file.type, filesize: file.size };
+        var bare = input.form.querySelector('input[type=hidden][name="' + prefix + '"]');
+        if (bare) { bare.value = values.base64; return; }
         Object.keys(values).forEach(function (key) {
             var name = prefix + '.' + key, field = input.form.querySelector('[name="' + name + '"]');
             if (!field) {
@@ -39,7 +42,8 @@ document.addEventListener('submit', function (e) {
         .then(function (text) {
             out.textContent = text;
             var reply;
-            try { reply = JSON.parse(text); } catch (err) { return; }
+            // A reply that is not JSON (an action returning a string) is read as the Objeto itself.
+            try { reply = JSON.parse(text); } catch (err) { reply = { Objeto: text }; }
             // data-carpeta="Folder/" names the folder of a reply that gives a bare file name.
             var ruta = reply && typeof reply.Objeto === 'string' ? (form.getAttribute('data-carpeta') || '') + reply.Objeto : '';
             if (/^[\w~\/.\-]+\.\w+$/.test(ruta) && !/^\w+:/.test(ruta)) {
@@ -48,6 +52,13 @@ document.addEventListener('submit', function (e) {
                 link.textContent = ruta;
                 out.appendChild(document.createElement('br'));
                 out.appendChild(link);
+            } else if (/^JVBERi0/.test(ruta)) { // a PDF in base64 (a signed document)
+                var pdf = document.createElement('a');
+                pdf.href = 'data:application/pdf;base64,' + ruta;
+                pdf.download = 'firmado.pdf';
+                pdf.textContent = 'PDF firmado';
+                out.appendChild(document.createElement('br'));
+                out.appendChild(pdf);
             }
         });
 });
