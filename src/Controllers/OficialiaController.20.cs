@@ -570,11 +570,11 @@ namespace Reexpediciones.Controllers
         public JsonResult FirmarSolicitud(Base64File pfx, String passFirel, Base64File pdfDocumento) {
             string res = "";
             byte[] bytes = Convert.FromBase64String(pfx.base64);
-            ValidarRuta(Server.MapPath("/temporal"));
+            ValidarRuta(Server.MapPath("/Temporal"));
             String fecha = DateTime.Now.ToString("hhssddMMyyyy");
-            String stringPath = Path.Combine(Server.MapPath("/temporal"), pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
+            String stringPath = Path.Combine(Server.MapPath("/Temporal"), pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
             pdfDocumento.Guardar(stringPath);
-            stringPath = Server.MapPath("~/temporal/" + pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
+            stringPath = Server.MapPath("~/Temporal/" + pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
 
             Resultado resultado = pkcs7(System.IO.File.ReadAllBytes(stringPath), "Temporal.pdf", bytes, passFirel); 
             Resultado r = new Resultado();
