@@ -667,3 +667,134 @@ LANGUAGE sql STABLE AS $$
     LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
     WHERE a."id" = $1;
 $$;
+
+-- Lawyers, government delegates and online plaintiffs (Abogados/*): their credentials (user name,
+-- the password as stored, name), the lists and searches of each, and the case files they may see.
+-- A text search matches any part of the names, the user name or the licence; Activo NULL = all.
+
+CREATE FUNCTION dbo."csp_ListaBuscarAbogados"("Texto" text, "Activo" boolean)
+RETURNS TABLE("id" integer, "idUsuario" integer, "Usuario" text, "numRegistro" text, "Nombre" text, "ApellidoPaterno" text,
+              "ApellidoMaterno" text, "CedulaProfesional" text, "Domicilio" text, "Telefono" text, "Activo" boolean,
+              "FechaAlta" timestamp, "FechaModificacion" timestamp, "FechaEliminacion" timestamp, "IdUsuarioAlta" integer,
+              "IdUsuarioModificacion" integer, "IdUsuarioEliminacion" integer, "correoActual" text, "NombreCompleto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT a."id", a."idUsuario", a."Usuario", a."numRegistro", a."Nombre", a."ApellidoPaterno", a."ApellidoMaterno",
+           a."CedulaProfesional", a."Domicilio", a."Telefono", a."Activo", a."FechaAlta", a."FechaModificacion",
+           a."FechaEliminacion", a."IdUsuarioAlta", a."IdUsuarioModificacion", a."IdUsuarioEliminacion",
+           (SELECT c."CorreoElectronico" FROM dbo."AbogadoCorreo" c WHERE c."idAbogado" = a."id" AND c."Activo" ORDER BY c."id" DESC LIMIT 1),
+           dbo."NombreParte"(NULL, a."Nombre", a."ApellidoPaterno", a."ApellidoMaterno")
+    FROM dbo."Abogado" a
+    WHERE ($2 IS NULL OR a."Activo" = $2)
+      AND ($1 IS NULL OR concat_ws(' ', a."Nombre", a."ApellidoPaterno", a."ApellidoMaterno", a."Usuario", a."CedulaProfesional",
+                                   a."numRegistro") ILIKE '%' || $1 || '%')
+    ORDER BY a."id";
+$$;
+
+CREATE FUNCTION dbo."csp_ListaAbogados"("idAbogado" integer, "Activo" boolean)
+RETURNS TABLE("Usuario" text, "Nombre" text, "ApellidoPaterno" text, "ApellidoMaterno" text, "CedulaProfesional" text,
+              "Domicilio" text, "Telefono" text, "correoActual" text)
+LANGUAGE sql STABLE AS $$
+    SELECT b."Usuario", b."Nombre", b."ApellidoPaterno", b."ApellidoMaterno", b."CedulaProfesional", b."Domicilio", b."Telefono",
+           b."correoActual"
+    FROM dbo."csp_ListaBuscarAbogados"(NULL, $2) b WHERE $1 IS NULL OR b."id" = $1;
+$$;
+
+CREATE FUNCTION dbo."csp_Abogado_ObtenerPorID"("idAbogado" integer)
+RETURNS TABLE("Usuario" text, "Contrasena" text, "NombreCompleto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT u."Usuario", u."Contrasena", dbo."NombreParte"(NULL, a."Nombre", a."ApellidoPaterno", a."ApellidoMaterno")
+    FROM dbo."Abogado" a JOIN dbo."Usuarios" u ON u."id" = a."idUsuario" WHERE a."id" = $1;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaDelegados"("idDelegado" integer, "Activo" boolean)
+RETURNS TABLE("id" integer, "idUsuario" integer, "Dependencia" text, "NoOficio" text, "FechaOficio" timestamp, "Correo" text,
+              "Domicilio" text, "Telefono" text, "usuario" text, "Activo" boolean, "FechaAlta" timestamp, "FechaModif" timestamp,
+              "FechaBaja" timestamp, "IdUsuarioAlta" integer, "idUsuarioModif" integer, "idUsuarioBaja" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT d."id", d."idUsuario", d."Dependencia", d."NoOficio", d."FechaOficio", d."Correo", d."Domicilio", d."Telefono",
+           d."usuario", d."Activo", d."FechaAlta", d."FechaModif", d."FechaBaja", d."IdUsuarioAlta", d."idUsuarioModif", d."idUsuarioBaja"
+    FROM dbo."Delegado" d
+    WHERE ($1 IS NULL OR d."id" = $1) AND ($2 IS NULL OR d."Activo" = $2)
+    ORDER BY d."id";
+$$;
+
+CREATE FUNCTION dbo."csp_ListaBuscarDelegados"("Texto" text, "Activo" boolean)
+RETURNS TABLE("id" integer, "idUsuario" integer, "Dependencia" text, "NoOficio" text, "FechaOficio" timestamp, "Correo" text,
+              "Domicilio" text, "Telefono" text, "usuario" text, "Activo" boolean, "FechaAlta" timestamp, "FechaModif" timestamp,
+              "FechaBaja" timestamp, "IdUsuarioAlta" integer, "idUsuarioModif" integer, "idUsuarioBaja" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaDelegados"(NULL, $2) d
+    WHERE $1 IS NULL OR concat_ws(' ', d."Dependencia", d."NoOficio", d."usuario", d."Correo") ILIKE '%' || $1 || '%';
+$$;
+
+CREATE FUNCTION dbo."csp_Delegado_ObtenerPorID"("idDelegado" integer)
+RETURNS TABLE("Usuario" text, "Contrasena" text, "NombreCompleto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT u."Usuario", u."Contrasena", d."Dependencia"
+    FROM dbo."Delegado" d JOIN dbo."Usuarios" u ON u."id" = d."idUsuario" WHERE d."id" = $1;
+$$;
+
+-- A plaintiff who is a natural person (tipoPersona 1) is named with the surnames; a company by its name.
+CREATE FUNCTION dbo."csp_ListaActorJL"("idActorJL" integer, "Activo" boolean)
+RETURNS TABLE("id" integer, "idUsuario" integer, "nombre" text, "primerApellido" text, "segundoApellido" text, "RFC" text,
+              "CURP" text, "tipoPersona" integer, "correo" text, "domicilio" text, "telefono" text, "usuario" text, "Activo" boolean,
+              "FechaAlta" timestamp, "FechaModif" timestamp, "FechaBaja" timestamp, "IdUsuarioAlta" integer, "idUsuarioModif" integer,
+              "idUsuarioBaja" integer, "NombreCompleto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT x."id", x."idUsuario", x."nombre", x."primerApellido", x."segundoApellido", x."RFC", x."CURP", x."tipoPersona",
+           x."correo", x."domicilio", x."telefono", x."usuario", x."Activo", x."FechaAlta", x."FechaModif", x."FechaBaja",
+           x."IdUsuarioAlta", x."idUsuarioModif", x."idUsuarioBaja",
+           CASE WHEN x."tipoPersona" = 1 THEN dbo."NombreParte"(NULL, x."nombre", x."primerApellido", x."segundoApellido") ELSE x."nombre" END
+    FROM dbo."ActorJL" x
+    WHERE ($1 IS NULL OR x."id" = $1) AND ($2 IS NULL OR x."Activo" = $2)
+    ORDER BY x."id";
+$$;
+
+CREATE FUNCTION dbo."csp_ListaBuscarActorJL"("Texto" text, "Activo" boolean)
+RETURNS TABLE("id" integer, "idUsuario" integer, "nombre" text, "primerApellido" text, "segundoApellido" text, "RFC" text,
+              "CURP" text, "tipoPersona" integer, "correo" text, "domicilio" text, "telefono" text, "usuario" text, "Activo" boolean,
+              "FechaAlta" timestamp, "FechaModif" timestamp, "FechaBaja" timestamp, "IdUsuarioAlta" integer, "idUsuarioModif" integer,
+              "idUsuarioBaja" integer, "NombreCompleto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."csp_ListaActorJL"(NULL, $2) x
+    WHERE $1 IS NULL OR concat_ws(' ', x."NombreCompleto", x."usuario", x."RFC", x."CURP") ILIKE '%' || $1 || '%';
+$$;
+
+CREATE FUNCTION dbo."csp_ActorJL_ObtenerPorID"("idAbogado" integer)
+RETURNS TABLE("Usuario" text, "Contrasena" text, "NombreCompleto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT u."Usuario", u."Contrasena", x."NombreCompleto"
+    FROM dbo."csp_ListaActorJL"($1, NULL) x JOIN dbo."Usuarios" u ON u."id" = x."idUsuario";
+$$;
+
+-- The case files given to lawyers (either filter may be NULL), and the active ones of a lawyer
+-- with their parties, act, and latest procedural state.
+CREATE FUNCTION dbo."csp_ListaAbogadosExpedientes"("idAbogado" integer, "idExpediente" integer)
+RETURNS TABLE("id" integer, "idAbogado" integer, "Abogado" text, "Usuario" text, "idExpediente" integer, "numExpediente" text,
+              "Activo" boolean, "FechaAlta" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT ae."id", ae."idAbogado", dbo."NombreParte"(NULL, a."Nombre", a."ApellidoPaterno", a."ApellidoMaterno"), a."Usuario",
+           ae."idExpediente", e."numExpediente", ae."Activo", ae."FechaAlta"
+    FROM dbo."AbogadoExpediente" ae
+    JOIN dbo."Abogado" a ON a."id" = ae."idAbogado"
+    JOIN dbo."Expediente" e ON e."id" = ae."idExpediente"
+    WHERE ($1 IS NULL OR ae."idAbogado" = $1) AND ($2 IS NULL OR ae."idExpediente" = $2)
+    ORDER BY ae."id";
+$$;
+
+CREATE FUNCTION dbo."csp_ListaExpedientesAbogados"("idAbogado" integer)
+RETURNS TABLE("id" integer, "numExpediente" text, "Actor" text, "Autoridad" text, "FechaRadicacion" timestamp,
+              "idActoImpugnado" integer, "Acto" text, "EstadoProcesal" text, "ObservacionesSinLeer" integer,
+              "idTipoDemanda" integer, "idAbogado" integer, "Abogado" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"),
+           e."FechaRadicacion", e."idActoImpugnado", ai."Descripcion",
+           (SELECT ep."Descripcion" FROM dbo."Bit_ExpedienteEdoProcesal" b JOIN dbo."EstadoProcesal" ep ON ep."id" = b."idEstadoProcesal"
+            WHERE b."idExpediente" = e."id" AND b."Activo" ORDER BY b."id" DESC LIMIT 1),
+           NULL::integer, e."idTipoDemanda", ae."idAbogado", ae."Abogado"
+    FROM dbo."csp_ListaAbogadosExpedientes"($1, NULL) ae
+    JOIN dbo."Expediente" e ON e."id" = ae."idExpediente"
+    LEFT JOIN dbo."ActoImpugnado" ai ON ai."Id" = e."idActoImpugnado"
+    WHERE ae."Activo" AND $1 IS NOT NULL
+    ORDER BY e."id";
+$$;

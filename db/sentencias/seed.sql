@@ -17,9 +17,9 @@ INSERT INTO dbo."Rol_seguridad" ("id", "Nombre") VALUES
     (7, 'Director de Ponencia'),
     (10, 'Oficialía de Partes'),
     (12, 'Actuario'),
-    (16, 'Actor en línea'),
+    (16, 'Abogado'),
     (17, 'Delegado'),
-    (18, 'Abogado');
+    (18, 'Actor en línea');
 
 INSERT INTO dbo."Permisos" ("id", "Nombre") SELECT n, 'p' || n FROM generate_series(1, 65) n;
 
@@ -38,7 +38,7 @@ INSERT INTO dbo."Usuarios" ("id", "Usuario", "Contrasena", "Nombre", "idArea", "
     (4, 'director', 'ef5f06573189b2cf', 'Diego Director', 1, true, now(), 7),
     (5, 'oficialia', 'ef5f06573189b2cf', 'Olga Oficialía', 6, true, now(), 10),
     (6, 'actuario', 'ef5f06573189b2cf', 'Arturo Actuario', 1, true, now(), 12),
-    (7, 'externo', 'ef5f06573189b2cf', 'Ernesto Externo', 9, true, now(), 18);
+    (7, 'externo', 'ef5f06573189b2cf', 'Ernesto Externo', 9, true, now(), 16);
 
 -- Catalogues of the intake of a new lawsuit (Oficialía/Index). Materia.idTipo is the TipoDemanda
 -- it belongs to; TipoDemanda 4 is the PRA; EtapaProcesal 1, EstadoProcesal 1 and Ubicacion 1 are

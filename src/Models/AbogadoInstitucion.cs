@@ -6,6 +6,7 @@ namespace Reexpediciones.Models
     {
         public int id { get; set; }
         public int idAbogado { get; set; }
+        public string Institucion { get; set; }
         public System.DateTime FechaAlta { get; set; }
         public int IdUsuarioAlta { get; set; }
     }

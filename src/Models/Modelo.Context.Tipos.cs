@@ -36,8 +36,6 @@ namespace Reexpediciones.Models
     public partial class csp_Indicadores_proy_am_Result { }
     public partial class csp_Indicadores_proy_area_Result { }
     public partial class csp_InformacionExpediente_Result { }
-    public partial class csp_ListaAbogadosExpedientes_Result { }
-    public partial class csp_ListaActorJL_Result { }
     public partial class csp_ListaAcuerdos_Result { }
     public partial class csp_ListaAmparosIns_Result { }
     public partial class csp_ListaAmparosIns_new_Result { }
