@@ -34,7 +34,7 @@ done
 
 install_missing() {
     local missing=""
-    for pkg in mono-complete mono-fastcgi-server4 nginx-light python3-aiosmtpd postgresql; do
+    for pkg in mono-complete mono-fastcgi-server4 nginx-light python3-aiosmtpd postgresql fonts-lato; do
         dpkg -s "$pkg" >/dev/null 2>&1 || missing="$missing $pkg"
     done
     if [ -n "$missing" ]; then
@@ -133,6 +133,9 @@ mkdir -p "$RUN"
 mkdir -p src/Temporal src/Acuses src/Listas
 stop
 install_missing
+# The font that the credentials PDFs name (DIN Pro Light) can't be had: Debian's Lato Light stands in.
+mkdir -p src/fonts/DinPro
+cp /usr/share/fonts/truetype/lato/Lato-Light.ttf "src/fonts/DinPro/DIN Pro Light.otf"
 build
 start_database
 start_mail

@@ -82,7 +82,8 @@ namespace Reexpediciones.Controllers
 
                 if (actor.tipoPersona == 1)
                 {
-                    nombre += actor.primerApellido + actor.segundoApellido == null ? "" : " " + actor.primerApellido + " " + actor.segundoApellido;
+                    nombre += actor.primerApellido == null ? "" : " " + actor.primerApellido;
+                    nombre += actor.segundoApellido == null ? "" : " " + actor.segundoApellido;
                 }
                     
                 string contrasena = GenerarContrasena(actor.nombre, "Actor");

@@ -21,6 +21,7 @@ namespace Reexpediciones.Controllers
             var datos = db.csp_Delegado_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
             string dir = "~/Temporal/";
+            System.IO.FileStream archivo = null;
             try
             {
 
@@ -30,7 +31,8 @@ namespace Reexpediciones.Controllers
                 url = dir + DateTime.Now.ToString("yyyyMMdd") + datos.NombreCompleto + "_ConsultaExpediente.pdf";
 
                 //save file pdf
-                PdfWriter writer = PdfWriter.GetInstance(document, new System.IO.FileStream(Server.MapPath(url), System.IO.FileMode.Create));
+                archivo = new System.IO.FileStream(Server.MapPath(url), System.IO.FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, archivo);
 
                 document.AddTitle("Consulta Expedientes");
                 document.AddCreator("VELVARA");
@@ -171,6 +173,12 @@ namespace Reexpediciones.Controllers
                 rs.Correcto = false;
                 rs.Excepcion = ex;
             }
+            finally
+            {
+                // iTextSharp.LGPLv2.Core leaves the stream open: a later acuse of the same file failed.
+                if (archivo != null)
+                    archivo.Close();
+            }
             return rs;
 
         }
@@ -182,6 +190,7 @@ namespace Reexpediciones.Controllers
             var datos = db.csp_Abogado_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
             string dir = "~/Temporal/";
+            System.IO.FileStream archivo = null;
             try
             {
 
@@ -191,7 +200,8 @@ namespace Reexpediciones.Controllers
                 url = dir + DateTime.Now.ToString("yyyyMMdd") + datos.NombreCompleto + "_ConsultaExpediente.pdf";
 
                 //save file pdf
-                PdfWriter writer = PdfWriter.GetInstance(document, new System.IO.FileStream(Server.MapPath(url), System.IO.FileMode.Create));
+                archivo = new System.IO.FileStream(Server.MapPath(url), System.IO.FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, archivo);
 
                 document.AddTitle("Consulta Expedientes");
                 document.AddCreator("VELVARA");
@@ -326,6 +336,12 @@ namespace Reexpediciones.Controllers
             {
                 rs.Correcto = false;
                 rs.Excepcion = ex;
+            }
+            finally
+            {
+                // iTextSharp.LGPLv2.Core leaves the stream open: a later acuse of the same file failed.
+                if (archivo != null)
+                    archivo.Close();
             }
             return rs;
 
@@ -338,6 +354,7 @@ namespace Reexpediciones.Controllers
             var datos = db.csp_ActorJL_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
             string dir = "~/Temporal/";
+            System.IO.FileStream archivo = null;
             try
             {
 
@@ -347,7 +364,8 @@ namespace Reexpediciones.Controllers
                 url = dir + DateTime.Now.ToString("yyyyMMdd") + datos.NombreCompleto + "_ConsultaExpedienteActor.pdf";
 
                 //save file pdf
-                PdfWriter writer = PdfWriter.GetInstance(document, new System.IO.FileStream(Server.MapPath(url), System.IO.FileMode.Create));
+                archivo = new System.IO.FileStream(Server.MapPath(url), System.IO.FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, archivo);
 
                 document.AddTitle("Consulta Expedientes");
                 document.AddCreator("VELVARA");
@@ -482,6 +500,12 @@ namespace Reexpediciones.Controllers
             {
                 rs.Correcto = false;
                 rs.Excepcion = ex;
+            }
+            finally
+            {
+                // iTextSharp.LGPLv2.Core leaves the stream open: a later acuse of the same file failed.
+                if (archivo != null)
+                    archivo.Close();
             }
             return rs;
 
