@@ -40,9 +40,11 @@ document.addEventListener('submit', function (e) {
             out.textContent = text;
             var reply;
             try { reply = JSON.parse(text); } catch (err) { return; }
-            // data-carpeta="Folder/" names the folder of a reply that gives a bare file name.
-            var ruta = reply && typeof reply.Objeto === 'string' ? (form.getAttribute('data-carpeta') || '') + reply.Objeto : '';
-            if (/^[\w~\/.\-]+\.\w+$/.test(ruta) && !/^\w+:/.test(ruta)) {
+            // data-carpeta="Folder/" names the folder of a reply that gives a bare file name; a reply
+            // whose Objeto is itself a reply (the credentials acuses) gives the path in its Objeto.
+            var objeto = reply && reply.Objeto && typeof reply.Objeto.Objeto === 'string' ? reply.Objeto.Objeto : reply && reply.Objeto;
+            var ruta = typeof objeto === 'string' ? (form.getAttribute('data-carpeta') || '') + objeto : '';
+            if (/^[\w~\/.\- \u00C0-\u017F]+\.\w+$/.test(ruta) && !/^\w+:/.test(ruta)) {
                 var link = document.createElement('a');
                 link.href = ruta.replace(/^~?\/?/, '/');
                 link.textContent = ruta;
