@@ -9,8 +9,8 @@ namespace Reexpediciones.Tests
     /// <summary>Registering a professional licence (Cedula/Index) and verifying it (Cedula/ListaCedula).</summary>
     public class CedulaTests
     {
-        private static readonly byte[] Frente = File.ReadAllBytes(Path.Combine(Apoyo.Raiz, "src", "Resources", "logotejav.jpg"));
-        private static readonly byte[] Reverso = new List<byte>(Frente) { 0 }.ToArray();
+        internal static readonly byte[] Frente = File.ReadAllBytes(Path.Combine(Apoyo.Raiz, "src", "Resources", "logotejav.jpg"));
+        internal static readonly byte[] Reverso = new List<byte>(Frente) { 0 }.ToArray();
 
         private static string Unico()
         {
@@ -18,7 +18,7 @@ namespace Reexpediciones.Tests
         }
 
         /// <summary>Sends the registration form as Cedula/Index does, with the given images.</summary>
-        private static dynamic Registrar(Cliente cliente, string cedula, string nombre, params byte[][] imagenes)
+        internal static dynamic Registrar(Cliente cliente, string cedula, string nombre, params byte[][] imagenes)
         {
             var campos = new List<KeyValuePair<string, string>>();
             foreach (var campo in new Dictionary<string, string> {
@@ -36,7 +36,7 @@ namespace Reexpediciones.Tests
             return Apoyo.Json(cliente.Post("/Cedula/GuardarCedula", campos));
         }
 
-        private static dynamic Buscar(Cliente cliente, string cadena)
+        internal static dynamic Buscar(Cliente cliente, string cadena)
         {
             return Apoyo.Json(cliente.Post("/Cedula/BuscarListaCedula", new Dictionary<string, string> { { "Cadena", cadena } }));
         }
