@@ -800,3 +800,229 @@ LANGUAGE sql STABLE AS $$
     WHERE $1 IS NULL OR r."idExpediente" = $1
     ORDER BY r."id" DESC;
 $$;
+
+-- Sub-files (cuadernos) of a case, interlocutory sentences and indirect amparos, the proyectista's
+-- view of a case turned to him (Sentencias/AsignacionCuaderno, Lista_SentenciasInterlocutorias,
+-- Lista_AmparoIndirecto, Oficialia/ConsultarExpediente).
+
+-- The TOCAs of a case's second instances (Segunda_Instancia.idNumExpediente is the Primera_Instancia's id).
+CREATE FUNCTION dbo."TocasExpedienteTexto"("idExpediente" integer)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT string_agg(t."TOCA", ', ' ORDER BY t."id") FROM dbo."Primera_Instancia" pi
+    JOIN dbo."Segunda_Instancia" s ON s."idNumExpediente" = pi."id"
+    JOIN dbo."TOCAS" t ON t."idSegunda" = s."id" AND t."Activo"
+    WHERE pi."idExpediente" = $1;
+$$;
+
+-- The five sub-files opened on a promotion, each with its kind; the columns one kind lacks are null.
+CREATE VIEW dbo."vw_CuadernoPromocion" AS
+SELECT 'Inejecucion' AS "Tipo", c."id", c."idPromocion", c."NumCuaderno", c."NumOficio", NULL::text AS "NumOficioUni",
+       NULL::text AS "Incidentista", c."FechaInicio", c."Descripcion", c."Activo" FROM dbo."CuadernoInejecucion" c
+UNION ALL SELECT 'Ejecucion', c."id", c."idPromocion", c."NumCuaderno", c."NumOficio", c."NumOficioUni", NULL, c."FechaInicio",
+       c."Descripcion", c."Activo" FROM dbo."CuadernoEjecucion" c
+UNION ALL SELECT 'Acumulacion', c."id", c."idPromocion", c."NumCuaderno", NULL, NULL, c."Solicitante", c."FechaInicio",
+       c."Descripcion", c."Activo" FROM dbo."CuadernoAcumulacion" c
+UNION ALL SELECT 'IncidenteNotif', c."id", c."idPromocion", c."NumCuaderno", NULL, NULL, c."Incidentista", c."FechaInicio",
+       c."Descripcion", c."Activo" FROM dbo."CuadernoIncidenteNotif" c
+UNION ALL SELECT 'IncInterrup', c."id", c."idPromocion", c."NumCuaderno", NULL, NULL, NULL, c."FechaInicio",
+       c."Descripcion", c."Activo" FROM dbo."CuadernoIncidenteInterrup" c;
+
+-- The sub-files of one kind opened on a promotion (the procedures' "id"), newest first, with their case.
+CREATE FUNCTION dbo."CuadernosPromocion"("Tipo" text, "idPromocion" integer)
+RETURNS TABLE("NumCuaderno" text, "NumOficio" text, "NumOficioUni" text, "Incidentista" text, "numExpediente" text,
+              "Actores" text, "Autoridades" text, "FechaInicio" timestamp, "Descripcion" text, "idCuaderno" integer,
+              "Acto" text, "idSala" bigint, "Sala" text)
+LANGUAGE sql STABLE AS $$
+    SELECT c."NumCuaderno", c."NumOficio", c."NumOficioUni", c."Incidentista", e."numExpediente",
+           dbo."ActoresExpedienteTexto"(e."id"), dbo."AutoridadesExpedienteTexto"(e."id"), c."FechaInicio", c."Descripcion",
+           c."id", ac."Descripcion", e."idSala", ar."Nombre"
+    FROM dbo."vw_CuadernoPromocion" c
+    JOIN dbo."Promociones" p ON p."id" = c."idPromocion"
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    LEFT JOIN dbo."ActoImpugnado" ac ON ac."Id" = e."idActoImpugnado"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    WHERE c."Tipo" = $1 AND c."Activo" AND c."idPromocion" = $2
+    ORDER BY c."id" DESC;
+$$;
+
+CREATE FUNCTION dbo."csp_ListaCuadernoInejecucion"("id" integer)
+RETURNS TABLE("NumCuaderno" text, "NumOficio" text, "numExpediente" text, "Actores" text, "Autoridades" text,
+              "FechaInicio" timestamp, "Descripcion" text, "idCuaderno" integer, "Acto" text, "idSala" bigint, "Sala" text)
+LANGUAGE sql STABLE AS $$
+    SELECT "NumCuaderno", "NumOficio", "numExpediente", "Actores", "Autoridades", "FechaInicio", "Descripcion", "idCuaderno",
+           "Acto", "idSala", "Sala" FROM dbo."CuadernosPromocion"('Inejecucion', $1);
+$$;
+
+CREATE FUNCTION dbo."csp_ListaCuadernoEjecucion"("id" integer)
+RETURNS TABLE("NumCuaderno" text, "NumOficio" text, "numExpediente" text, "Actores" text, "Autoridades" text,
+              "FechaInicio" timestamp, "Descripcion" text, "idCuaderno" integer, "Acto" text, "idSala" bigint, "Sala" text,
+              "NumOficioUni" text)
+LANGUAGE sql STABLE AS $$
+    SELECT "NumCuaderno", "NumOficio", "numExpediente", "Actores", "Autoridades", "FechaInicio", "Descripcion", "idCuaderno",
+           "Acto", "idSala", "Sala", "NumOficioUni" FROM dbo."CuadernosPromocion"('Ejecucion', $1);
+$$;
+
+-- The accumulation's applicant is shown where the notification incident shows its incidentista.
+CREATE FUNCTION dbo."csp_ListaCuadernoAcumulacion"("id" integer)
+RETURNS TABLE("NumCuaderno" text, "numExpediente" text, "Actores" text, "Autoridades" text, "Descripcion" text,
+              "idCuaderno" integer, "Acto" text, "idSala" bigint, "Sala" text, "FechaInicio" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT "NumCuaderno", "numExpediente", "Actores", "Autoridades", "Descripcion", "idCuaderno", "Acto", "idSala", "Sala",
+           "FechaInicio" FROM dbo."CuadernosPromocion"('Acumulacion', $1);
+$$;
+
+CREATE FUNCTION dbo."csp_ListaCuadernoIncidenteNotif"("id" integer)
+RETURNS TABLE("NumCuaderno" text, "numExpediente" text, "Actores" text, "Autoridades" text, "Descripcion" text,
+              "idCuaderno" integer, "Acto" text, "idSala" bigint, "Sala" text, "FechaInicio" timestamp, "Incidentista" text)
+LANGUAGE sql STABLE AS $$
+    SELECT "NumCuaderno", "numExpediente", "Actores", "Autoridades", "Descripcion", "idCuaderno", "Acto", "idSala", "Sala",
+           "FechaInicio", "Incidentista" FROM dbo."CuadernosPromocion"('IncidenteNotif', $1);
+$$;
+
+CREATE FUNCTION dbo."csp_ListaCuadernoIncInterrup"("id" integer)
+RETURNS TABLE("NumCuaderno" text, "numExpediente" text, "Actores" text, "Autoridades" text, "Descripcion" text,
+              "idCuaderno" integer, "Acto" text, "idSala" bigint, "Sala" text, "FechaInicio" timestamp)
+LANGUAGE sql STABLE AS $$
+    SELECT "NumCuaderno", "numExpediente", "Actores", "Autoridades", "Descripcion", "idCuaderno", "Acto", "idSala", "Sala",
+           "FechaInicio" FROM dbo."CuadernosPromocion"('IncInterrup', $1);
+$$;
+
+-- A background sub-file is opened on the case with a filing of the sala (stage 31) written right
+-- after it: its promotion is the first such filing of the case from its own registration on.
+-- idPrimera and FechaSentencia are the case's first instance (0 and null when it has none).
+CREATE FUNCTION dbo."csp_ListaCuadernoAntecedentes"("idPromocion" integer)
+RETURNS TABLE("idExpediente" integer, "numExpediente" text, "TOCAS" text, "idPrimera" bigint, "FechaSentencia" timestamp,
+              "idPromocion" integer, "idSala" bigint, "Sala" text, "Parte" text, "NumCuaderno" text, "idCuaderno" integer,
+              "Observaciones" text, "FechaInicio" timestamp, "NumOficio" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", dbo."TocasExpedienteTexto"(e."id"), COALESCE(pi."id", 0), pi."Fecha_Resolucion",
+           p."id", e."idSala", ar."Nombre", pa."Descripcion", c."NumCuaderno", c."id", c."Observaciones", c."FechaInicio",
+           c."NumOficio"
+    FROM dbo."CuadernoAntecedente" c
+    JOIN dbo."Expediente" e ON e."id" = c."idExpediente"
+    JOIN LATERAL (SELECT x.* FROM dbo."Promociones" x WHERE x."idNumExpediente" = c."idExpediente" AND x."idEtapaProcesal" = 31
+                  AND x."FechaAlta" >= c."FechaAlta" ORDER BY x."id" LIMIT 1) p ON true
+    LEFT JOIN dbo."Parte" pa ON pa."id" = p."idParte"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN LATERAL (SELECT x.* FROM dbo."Primera_Instancia" x WHERE x."idExpediente" = e."id" ORDER BY x."id" LIMIT 1) pi ON true
+    WHERE c."Activo" AND ($1 IS NULL OR p."id" = $1)
+    ORDER BY c."id" DESC;
+$$;
+
+-- A direct amparo's sub-file hangs on the case: given a promotion (the amparo's filing), the
+-- sub-files of its case, with that filing's party; the ponencia is the case's second instance's.
+CREATE FUNCTION dbo."csp_ListaCuadernoAmparoDirecto"("idPromocion" integer, "idSala" integer)
+RETURNS TABLE("idExpediente" integer, "numExpediente" text, "TOCAS" text, "idPrimera" bigint, "FechaSentencia" timestamp,
+              "idPromocion" integer, "idSala" bigint, "Sala" text, "Parte" text, "NumJuicioAmparo" text, "idCuaderno" integer,
+              "Observaciones" text, "FechaInicio" timestamp, "SalaPonente" text, "MagistradoPonente" text, "Asunto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", dbo."TocasExpedienteTexto"(e."id"), COALESCE(pi."id", 0), pi."Fecha_Resolucion",
+           COALESCE($1, (SELECT max(x."id") FROM dbo."Promociones" x WHERE x."idNumExpediente" = e."id"), 0), e."idSala",
+           ar."Nombre", (SELECT pa."Descripcion" FROM dbo."Promociones" x JOIN dbo."Parte" pa ON pa."id" = x."idParte" WHERE x."id" = $1),
+           c."NumJuicioAmparo", c."id", c."Observaciones", c."FechaInicio", po."Nombre",
+           (SELECT m."Nombre" FROM dbo."Magistrados" m WHERE m."idArea" = s."idAreaPonete" AND m."Activo" ORDER BY m."id" LIMIT 1),
+           ac."Descripcion"
+    FROM dbo."CuadernoAmparoDirecto" c
+    JOIN dbo."Expediente" e ON e."id" = c."idExpediente"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."ActoImpugnado" ac ON ac."Id" = e."idActoImpugnado"
+    LEFT JOIN LATERAL (SELECT x.* FROM dbo."Primera_Instancia" x WHERE x."idExpediente" = e."id" ORDER BY x."id" LIMIT 1) pi ON true
+    LEFT JOIN LATERAL (SELECT x.* FROM dbo."Segunda_Instancia" x WHERE x."idNumExpediente" = pi."id" ORDER BY x."id" LIMIT 1) s ON true
+    LEFT JOIN dbo."Areas" po ON po."id" = s."idAreaPonete"
+    WHERE c."Activo" AND ($1 IS NULL OR e."id" = (SELECT x."idNumExpediente" FROM dbo."Promociones" x WHERE x."id" = $1))
+          AND ($2 IS NULL OR e."idSala" = $2)
+    ORDER BY c."id" DESC;
+$$;
+
+-- An indirect amparo's sub-file hangs on the promotion that brought it; its magistrate is the sala's.
+CREATE FUNCTION dbo."csp_ListaCuadernoAmparoIndirecto"("idPromocion" integer, "idSala" integer)
+RETURNS TABLE("idExpediente" integer, "numExpediente" text, "idPromocion" integer, "idSala" bigint, "Sala" text,
+              "Magistrado" text, "Parte" text, "NumJuicioAmparo" text, "idCuaderno" integer, "Observaciones" text,
+              "FechaInicio" timestamp, "Asunto" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", c."idPromocion", e."idSala", ar."Nombre",
+           (SELECT m."Nombre" FROM dbo."Magistrados" m WHERE m."idArea" = e."idSala" AND m."Activo" ORDER BY m."id" LIMIT 1),
+           pa."Descripcion", c."NumJuicioAmparo", c."id", c."Observaciones", c."FechaInicio", ac."Descripcion"
+    FROM dbo."CuadernoAmparoIndirecto" c
+    JOIN dbo."Promociones" p ON p."id" = c."idPromocion"
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    LEFT JOIN dbo."Parte" pa ON pa."id" = p."idParte"
+    LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    LEFT JOIN dbo."ActoImpugnado" ac ON ac."Id" = e."idActoImpugnado"
+    WHERE c."Activo" AND ($1 IS NULL OR c."idPromocion" = $1) AND ($2 IS NULL OR e."idSala" = $2)
+    ORDER BY c."id" DESC;
+$$;
+
+-- Interlocutory sentences and indirect amparos turned to a proyectista. Each save of
+-- GuardarInterlocutoria adds a row (a turn, or the resolution that the sala records on it), so a
+-- promotion's sentence of one type is its latest row: pending while that row has no resolution
+-- (its sense or date), resolved once it has. resueltas 0 gives the pending, 1 the resolved; idTipo 0
+-- every type; the other filters apply when given.
+CREATE VIEW dbo."vw_SentenciaTurnada" AS
+SELECT 'Interlocutoria' AS "Tabla", s.* FROM dbo."SentenciaInterlocutoria" s
+UNION ALL SELECT 'AmparoIndirecto', a.* FROM dbo."AmparoIndirecto" a;
+
+CREATE FUNCTION dbo."SentenciasTurnadas"("Tabla" text, "resueltas" integer, "idTipo" integer, "id" integer,
+                                          "idPromocion" integer, "idProyectista" integer, "idSala" integer)
+RETURNS TABLE("id" integer, "idTipoSentencia" integer, "idPromocion" integer, "idProyectista" integer,
+              "SentidoResolucion" integer, "FechaTurno" timestamp, "FechaTermino" timestamp, "FechaEnvioProy" timestamp,
+              "FechaReciboProy" timestamp, "FechaResolucion" timestamp, "FechaEventoresolucion" timestamp,
+              "idUsuarioSentencia" integer, "Activo" boolean, "FechaAlta" timestamp, "FechaModificacion" timestamp,
+              "FechaEliminacion" timestamp, "IdUsuarioAlta" integer, "IdUsuarioModificacion" integer,
+              "IdUsuarioEliminacion" integer, "idExpediente" integer, "numExpediente" text, "Quejoso" text,
+              "Proyectista" text, "RutaRemota" text, "Sentido" text)
+LANGUAGE sql STABLE AS $$
+    SELECT s."id", s."idTipoSentencia", s."idPromocion", s."idProyectista", s."SentidoResolucion", s."FechaTurno",
+           s."FechaTermino", s."FechaEnvioProy", s."FechaReciboProy", s."FechaResolucion", s."FechaEventoresolucion",
+           s."idUsuarioSentencia", s."Activo", s."FechaAlta", s."FechaModificacion", s."FechaEliminacion", s."IdUsuarioAlta",
+           s."IdUsuarioModificacion", s."IdUsuarioEliminacion", e."id", e."numExpediente", dbo."ActoresExpedienteTexto"(e."id"),
+           u."Nombre",
+           (SELECT d."RutaRemota" FROM dbo."Acuerdo" a JOIN dbo."DocumentoAcuerdo" d ON d."idAcuerdo" = a."id"
+            WHERE a."idPromocion" = s."idPromocion" AND a."Activo" AND d."Activo" ORDER BY a."id" DESC, d."id" DESC LIMIT 1),
+           s."SentidoResolucion"::text
+    FROM (SELECT DISTINCT ON (x."idPromocion", x."idTipoSentencia") x.* FROM dbo."vw_SentenciaTurnada" x
+          WHERE x."Tabla" = $1 AND x."Activo" ORDER BY x."idPromocion", x."idTipoSentencia", x."id" DESC) s
+    JOIN dbo."Promociones" p ON p."id" = s."idPromocion"
+    JOIN dbo."Expediente" e ON e."id" = p."idNumExpediente"
+    LEFT JOIN dbo."Usuarios" u ON u."id" = s."idProyectista"
+    WHERE ($2 IS NULL OR (s."SentidoResolucion" IS NOT NULL OR s."FechaResolucion" IS NOT NULL) = ($2 = 1))
+          AND (COALESCE($3, 0) = 0 OR s."idTipoSentencia" = $3) AND ($4 IS NULL OR s."id" = $4)
+          AND ($5 IS NULL OR s."idPromocion" = $5) AND ($6 IS NULL OR s."idProyectista" = $6) AND ($7 IS NULL OR e."idSala" = $7)
+    ORDER BY s."FechaTermino", s."id";
+$$;
+
+CREATE FUNCTION dbo."csp_SentenciaInterlocutoria"("resueltas" integer, "idTipo" integer, "id" integer, "idPromocion" integer,
+                                                   "idProyectista" integer, "idSala" integer)
+RETURNS TABLE("id" integer, "idTipoSentencia" integer, "idPromocion" integer, "idProyectista" integer,
+              "SentidoResolucion" integer, "FechaTurno" timestamp, "FechaTermino" timestamp, "FechaEnvioProy" timestamp,
+              "FechaReciboProy" timestamp, "FechaResolucion" timestamp, "FechaEventoresolucion" timestamp,
+              "idUsuarioSentencia" integer, "Activo" boolean, "FechaAlta" timestamp, "FechaModificacion" timestamp,
+              "FechaEliminacion" timestamp, "IdUsuarioAlta" integer, "IdUsuarioModificacion" integer,
+              "IdUsuarioEliminacion" integer, "idExpediente" integer, "numExpediente" text, "Quejoso" text,
+              "Proyectista" text, "RutaRemota" text, "Sentido" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."SentenciasTurnadas"('Interlocutoria', $1, $2, $3, $4, $5, $6);
+$$;
+
+CREATE FUNCTION dbo."csp_ListaAmparosIndirectos"("resueltas" integer, "idTipo" integer, "id" integer, "idPromocion" integer,
+                                                  "idProyectista" integer, "idSala" integer)
+RETURNS TABLE("id" integer, "idTipoSentencia" integer, "idPromocion" integer, "idProyectista" integer,
+              "SentidoResolucion" integer, "FechaTurno" timestamp, "FechaTermino" timestamp, "FechaEnvioProy" timestamp,
+              "FechaReciboProy" timestamp, "FechaResolucion" timestamp, "FechaEventoresolucion" timestamp,
+              "idUsuarioSentencia" integer, "Activo" boolean, "FechaAlta" timestamp, "FechaModificacion" timestamp,
+              "FechaEliminacion" timestamp, "IdUsuarioAlta" integer, "IdUsuarioModificacion" integer,
+              "IdUsuarioEliminacion" integer, "idExpediente" integer, "numExpediente" text, "Quejoso" text,
+              "Proyectista" text, "RutaRemota" text, "Sentido" text)
+LANGUAGE sql STABLE AS $$
+    SELECT * FROM dbo."SentenciasTurnadas"('AmparoIndirecto', $1, $2, $3, $4, $5, $6);
+$$;
+
+-- The case turned to a proyectista, as his view shows it.
+CREATE FUNCTION dbo."csp_InformacionExpedienteProy"("idNumExpediente" integer)
+RETURNS TABLE("id" integer, "numExpediente" text, "idSala" integer, "Sala" text, "Actores" text, "Autoridades" text)
+LANGUAGE sql STABLE AS $$
+    SELECT e."id", e."numExpediente", e."idSala", ar."Nombre", dbo."ActoresExpedienteTexto"(e."id"),
+           dbo."AutoridadesExpedienteTexto"(e."id")
+    FROM dbo."Expediente" e LEFT JOIN dbo."Areas" ar ON ar."id" = e."idSala"
+    WHERE e."id" = $1;
+$$;

@@ -200,6 +200,11 @@ INSERT INTO dbo."Ubicacion" ("id", "Lugar", "Descripcion", "Activo", "FechaAlta"
     (3, 'Archivo', 'En el archivo', true, now(), 0)
     ON CONFLICT ("id") DO NOTHING;
 
+-- Sub-files of a case: a background sub-file (GuardarCuadernoAntecedente) files the sala's filing
+-- of stage 31 on its case.
+INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES (31, 'Cuaderno de antecedentes')
+    ON CONFLICT ("id") DO NOTHING;
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;
