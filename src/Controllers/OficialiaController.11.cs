@@ -211,7 +211,7 @@ namespace Reexpediciones.Controllers
             {
                 // Only existence matters here. The JSON result is Objeto = true when a row is
                 // found and false when none is, with Correcto true in both cases.
-                CuadernoIncidenteNotif Obj = db.CuadernoIncidenteNotif.Where(c=>c.idPromocion ==idPromocion).FirstOrDefault();
+                CuadernoIncidenteInterrup Obj = db.CuadernoIncidenteInterrup.Where(c=>c.idPromocion ==idPromocion).FirstOrDefault();
                 if (Obj == null)
                 {
                     resultado.Correcto = true;
@@ -267,7 +267,7 @@ namespace Reexpediciones.Controllers
 
                 ros.LocalReport.DataSources.Clear();
                 ros.LocalReport.ReportPath = "";
-                ros.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadIncidenteNotif.rdlc");
+                ros.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadIncidenteInter.rdlc");
 
                 Microsoft.Reporting.WebForms.ReportDataSource rdsAct = new Microsoft.Reporting.WebForms.ReportDataSource("DsActores", GetActor(lstActor));
                 Microsoft.Reporting.WebForms.ReportDataSource rdsAut = new Microsoft.Reporting.WebForms.ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
@@ -303,7 +303,7 @@ namespace Reexpediciones.Controllers
                 bytes = ros.LocalReport.Render("PDF", null, out param2, out param3, out param4, out streamids, out warnings);
                 // The file name is the prefix plus the case number with "/" replaced by "_". An
                 // earlier file with the same name is overwritten.
-                string filePath = rutaAcuses + "CaratulaCuadernoIncNotif_" + nombreExp.Replace("/", "_") + ".pdf";
+                string filePath = rutaAcuses + "CaratulaCuadernoIncInter_" + nombreExp.Replace("/", "_") + ".pdf";
 
                 System.IO.File.WriteAllBytes(Server.MapPath(filePath), bytes);
 

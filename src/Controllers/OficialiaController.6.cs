@@ -78,7 +78,7 @@ namespace Reexpediciones.Controllers
                                 #endregion
 
                                 #region Segunda Instancia
-                                var instanciaUnitaria = db.Segunda_Instancia.Where(s => s.idNumExpediente == idaux).ToList();
+                                var instanciaUnitaria = db.Segunda_Instancia.Where(s => s.idNumExpediente == querytipo.id).ToList();
                                 if (instanciaUnitaria.Count>0) {
                                     lstRes.Add(instanciaUnitaria);
                                 }

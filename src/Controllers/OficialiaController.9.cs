@@ -353,7 +353,8 @@ namespace Reexpediciones.Controllers
                 res.idPrimera = core.idPrimera;
                 res.idPromocion = core.idPromocion;
                 res.idSala = core.idSala;
-                res.NumCuaderno = core.numExpediente;
+                res.NumCuaderno = core.NumCuaderno;
+                res.numExpediente = core.numExpediente;
                 res.Observaciones = core.Observaciones;
                 res.Parte = core.Parte;
                 res.Sala = core.Sala;
