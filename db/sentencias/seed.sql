@@ -208,6 +208,11 @@ INSERT INTO dbo."Anexo" ("id", "idPromocion", "idTipoAnexo", "Consecutivo", "Can
 INSERT INTO dbo."Notificacion" ("id", "idAcuerdo", "idParte", "idActor", "idTipoNotificacion", "FechaNotificacion", "Activo", "FechaAlta", "IdUsuarioAlta")
     VALUES (900, 900, 1, 900, 1, '2024-05-13 11:00', true, '2024-05-13 11:00', 6);
 
+-- Sub-files of a case: a background sub-file (GuardarCuadernoAntecedente) files the sala's filing
+-- of stage 31 on its case.
+INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES (31, 'Cuaderno de antecedentes')
+    ON CONFLICT ("id") DO NOTHING;
+
 -- Identity columns continue after the ids given above.
 DO $$
 DECLARE t record;
