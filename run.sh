@@ -67,7 +67,7 @@ start_database() {
             psql_admin "-c \"CREATE DATABASE $db OWNER $DB_USER ENCODING 'UTF8' TEMPLATE template0\""
             # dblink: a procedure reads another database's tables, as SQL Server's do by three-part names.
             psql_admin "-d $db -c \"CREATE EXTENSION dblink\""
-            for file in stubs/SqlServerOnPostgres/compat.sql db/$db/tables.sql db/$db/procedures.sql db/$db/seed.sql; do
+            for file in stubs/SqlServerOnPostgres/compat.sql db/$db/tables.sql db/$db/procedures.sql db/$db/seed.sql db/identidades.sql; do
                 [ -f "$file" ] || continue
                 PGPASSWORD=$DB_PASSWORD psql -h 127.0.0.1 -U $DB_USER -d "$db" -v ON_ERROR_STOP=1 -q -f "$file" >/dev/null
             done

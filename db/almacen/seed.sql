@@ -25,14 +25,3 @@ INSERT INTO dbo."Salida" ("idSalida", "folio", "fechaSalida", "destino", "autori
 INSERT INTO dbo."DetalleSalida" ("idDetalleSalida", "idSalida", "idArticulo", "cantidad", "idEntrada") VALUES
     (1, 1, 1, 5, 1),
     (2, 1, 4, 10, 2);
-
--- Identity columns continue after the ids given above.
-DO $$
-DECLARE t record;
-BEGIN
-    FOR t IN SELECT c.table_name, c.column_name FROM information_schema.columns c
-             WHERE c.table_schema = 'dbo' AND c.is_identity = 'YES' LOOP
-        EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, %L), COALESCE((SELECT max(%I) FROM dbo.%I), 0) + 1, false)',
-                       'dbo."' || t.table_name || '"', t.column_name, t.column_name, t.table_name);
-    END LOOP;
-END $$;

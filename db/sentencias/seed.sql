@@ -212,14 +212,3 @@ INSERT INTO dbo."Notificacion" ("id", "idAcuerdo", "idParte", "idActor", "idTipo
 -- of stage 31 on its case.
 INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES (31, 'Cuaderno de antecedentes')
     ON CONFLICT ("id") DO NOTHING;
-
--- Identity columns continue after the ids given above.
-DO $$
-DECLARE t record;
-BEGIN
-    FOR t IN SELECT c.table_name, c.column_name FROM information_schema.columns c
-             WHERE c.table_schema = 'dbo' AND c.is_identity = 'YES' LOOP
-        EXECUTE format('SELECT setval(pg_get_serial_sequence(%L, %L), COALESCE((SELECT max(%I) FROM dbo.%I), 0) + 1, false)',
-                       'dbo."' || t.table_name || '"', t.column_name, t.column_name, t.table_name);
-    END LOOP;
-END $$;
