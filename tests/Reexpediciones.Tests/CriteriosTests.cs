@@ -52,26 +52,6 @@ namespace Reexpediciones.Tests
             return O(O(cliente.PostJson("/Criterios/ObtenerCriterio", new Dictionary<string, string> { { "idCriterio", id.ToString() } }))["Objeto"]);
         }
 
-        /// <summary>The text of a PDF: its bytes with each Flate stream inflated.</summary>
-        private static string TextoPdf(byte[] pdf)
-        {
-            var latin = Encoding.GetEncoding(28591);
-            string crudo = latin.GetString(pdf);
-            var texto = new StringBuilder(crudo);
-            foreach (Match flujoPdf in Regex.Matches(crudo, "(?<!end)stream\r?\n"))
-            {
-                int inicio = flujoPdf.Index + flujoPdf.Length, fin = crudo.IndexOf("endstream", inicio, StringComparison.Ordinal);
-                try
-                {
-                    using (var flujo = new DeflateStream(new MemoryStream(pdf, inicio + 2, fin - inicio - 2), CompressionMode.Decompress))
-                    using (var lector = new StreamReader(flujo, latin))
-                        texto.Append(lector.ReadToEnd());
-                }
-                catch (InvalidDataException) { }
-            }
-            return texto.ToString();
-        }
-
         [Fact]
         public void UnCriterioConUnPrecedenteDeCadaTipoVuelveEnteroYSuAcuseLosLista()
         {
@@ -99,7 +79,7 @@ namespace Reexpediciones.Tests
 
             var acuse = O(cliente.PostJson("/Criterios/GenerarAcuse", new Dictionary<string, string> { { "idCriterio", id.ToString() } }));
             Assert.True((bool)acuse["Correcto"]);
-            string texto = TextoPdf(cliente.Get("/" + acuse["Objeto"]).Content.ReadAsByteArrayAsync().Result);
+            string texto = Apoyo.TextoPdf(cliente.Get("/" + acuse["Objeto"]).Content.ReadAsByteArrayAsync().Result);
             foreach (string dato in new[] { rubro, toca, expediente, "2020123", organo })
                 Assert.Contains(dato, texto);
         }

@@ -216,7 +216,7 @@ namespace Reexpediciones.Tests
                 .Single(d => (int)Fila(d)["idTipoDoc"] == 7));
             Assert.Equal(Pdf, File.ReadAllBytes(((string)sentencia["RutaRemota"]).Replace('\\', '/')));
             byte[] publica = proyectista.Get("/Expedientes/" + sentencia["RutaRemotaPub"]).Content.ReadAsByteArrayAsync().Result;
-            string texto = TextoPdf(publica);
+            string texto = Apoyo.TextoPdf(publica);
             Assert.Contains("Sentencia publica: el actor ******** obtiene la nulidad.", texto);
             Assert.DoesNotContain("Secreto", texto);
         }
@@ -358,19 +358,5 @@ namespace Reexpediciones.Tests
             }
         }
 
-        /// <summary>The text of a PDF's content streams (deflated, as iTextSharp writes them).</summary>
-        private static string TextoPdf(byte[] pdf)
-        {
-            string bruto = Encoding.GetEncoding("ISO-8859-1").GetString(pdf);
-            var texto = new StringBuilder();
-            foreach (Match flujo in Regex.Matches(bruto, "stream\r?\n(.*?)endstream", RegexOptions.Singleline))
-            {
-                byte[] datos = Encoding.GetEncoding("ISO-8859-1").GetBytes(flujo.Groups[1].Value);
-                using (var inflado = new DeflateStream(new MemoryStream(datos, 2, datos.Length - 2), CompressionMode.Decompress))
-                using (var lector = new StreamReader(inflado, Encoding.GetEncoding("ISO-8859-1")))
-                    texto.Append(lector.ReadToEnd());
-            }
-            return texto.ToString();
-        }
     }
 }

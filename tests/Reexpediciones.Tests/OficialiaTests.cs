@@ -166,8 +166,7 @@ namespace Reexpediciones.Tests
             var formulario = new List<KeyValuePair<string, string>>();
             for (int i = 0; i < campos.Length; i += 2)
                 formulario.Add(new KeyValuePair<string, string>((string)campos[i], Convert.ToString(campos[i + 1])));
-            string texto = quien.Post(ruta, formulario).Content.ReadAsStringAsync().Result;
-            return new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(texto);
+            return (Dictionary<string, object>)quien.PostJson(ruta, formulario);
         }
 
         private static List<Dictionary<string, object>> Lista(Dictionary<string, object> respuesta)
@@ -185,28 +184,8 @@ namespace Reexpediciones.Tests
         private string TextoPdf(string ruta, out bool conImagen)
         {
             byte[] pdf = cliente.Get("/" + ruta).Content.ReadAsByteArrayAsync().Result;
-            string crudo = Encoding.GetEncoding(28591).GetString(pdf);
-            conImagen = crudo.Contains("/Subtype/Image");
-            var texto = new StringBuilder(crudo);
-            for (int inicio = crudo.IndexOf("stream\n"); inicio >= 0; inicio = crudo.IndexOf("stream\n", inicio + 1))
-            {
-                int fin = crudo.IndexOf("endstream", inicio);
-                if (fin < 0 || (inicio >= 3 && crudo.Substring(inicio - 3, 3) == "end")) continue;
-                try
-                {
-                    // zlib data: two header bytes, then deflate.
-                    using (var deflate = new DeflateStream(new MemoryStream(pdf, inicio + 9, fin - inicio - 9), CompressionMode.Decompress))
-                    using (var salida = new MemoryStream())
-                    {
-                        deflate.CopyTo(salida);
-                        texto.Append(Encoding.GetEncoding(28591).GetString(salida.ToArray()));
-                    }
-                }
-                catch (InvalidDataException)
-                {
-                }
-            }
-            return texto.ToString();
+            conImagen = Encoding.GetEncoding(28591).GetString(pdf).Contains("/Subtype/Image");
+            return Apoyo.TextoPdf(pdf);
         }
     }
 }
