@@ -14,14 +14,14 @@ namespace Reexpediciones.Controllers
             string[] paramUrls = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>").Split(';');
             var param = paramUrls[0].Split(',');
 
-            // The user, role and permission helpers are SentenciasController's, writing into this ViewBag.
-            var sentencias = new SentenciasController { ViewData = ViewData };
+            // The user, role and permission helpers are OficialiaController's, writing into this ViewBag.
+            var oficialia = new OficialiaController { ViewData = ViewData };
 
             ViewBag.Logeado = true;
             ViewBag.token = token;
             ViewBag.idUsuario = param[0].Split(':')[1];
 
-            var listaUsuario = sentencias.ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
+            var listaUsuario = oficialia.ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
             if (listaUsuario.Count == 0)
             {
                 return RedirectToAction("Index", "Sentencias");
@@ -29,11 +29,11 @@ namespace Reexpediciones.Controllers
             ViewBag.Usuario = listaUsuario[0].Nombre;
             ViewBag.Sala = param[3].Split(':')[1];
             ViewBag.idSala = param[2].Split(':')[1];
-            ViewBag.Rol = sentencias.ObtenerRol(int.Parse(param[0].Split(':')[1])).Nombre;
+            ViewBag.Rol = oficialia.ObtenerRol(int.Parse(param[0].Split(':')[1])).Nombre;
 
             if (paramUrls.Length > 1)
             {
-                sentencias.AsignarPermisos(paramUrls[1].Split(','));
+                oficialia.AsignarPermisos(paramUrls[1].Split(','));
             }
 
             return View();
