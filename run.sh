@@ -91,6 +91,7 @@ events {}
 http {
     include /etc/nginx/mime.types;
     access_log $RUN/nginx-access.log;
+    charset utf-8;
     client_max_body_size 50m;
     client_body_temp_path $RUN/nginx-body;
     fastcgi_temp_path $RUN/nginx-fastcgi;

@@ -192,6 +192,7 @@ INSERT INTO dbo."EtapaProcesal" ("id", "Descripcion") VALUES
 
 INSERT INTO dbo."EstadoProcesal" ("id", "Descripcion", "Activo", "FechaAlta", "IdUsuarioAlta") VALUES
     (2, 'En instrucción', true, now(), 0),
+    (3, 'Audiencia', true, now(), 0),
     (4, 'Turnado a sentencia', true, now(), 0)
     ON CONFLICT ("id") DO NOTHING;
 

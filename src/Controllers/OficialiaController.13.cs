@@ -215,6 +215,7 @@ namespace Reexpediciones.Controllers
             a.idTipoSentencia = sentencia.idTipoSentencia;
             a.idUsuarioSentencia = sentencia.idUsuarioSentencia;
             a.SentidoResolucion = sentencia.SentidoResolucion;
+            a.FechaResolucion = sentencia.FechaResolucion;
             a.Activo = true;
             a.FechaAlta = DateTime.Now;
             a.FechaEnvioProy = DateTime.Now;

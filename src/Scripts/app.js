@@ -48,7 +48,7 @@ document.addEventListener('submit', function (e) {
             // whose Objeto is itself a reply (the credentials acuses) gives the path in its Objeto.
             var objeto = reply && reply.Objeto && typeof reply.Objeto.Objeto === 'string' ? reply.Objeto.Objeto : reply && reply.Objeto;
             var ruta = typeof objeto === 'string' ? (form.getAttribute('data-carpeta') || '') + objeto : '';
-            if (/^[\w~\/.\- \u00C0-\u017F]+\.\w+$/.test(ruta) && !/^\w+:/.test(ruta)) {
+            if (/^[\w~\/.\- \u00C0-\u017F]+(\.\w+|\?[\w=&%.\-+]+)$/.test(ruta) && !/^\w+:/.test(ruta)) {
                 var link = document.createElement('a');
                 link.href = ruta.replace(/^~?\/?/, '/');
                 link.textContent = ruta;

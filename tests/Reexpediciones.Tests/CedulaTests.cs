@@ -88,7 +88,9 @@ namespace Reexpediciones.Tests
             Assert.Contains("name=" + cedula + "_Cedula.pdf", correo);
             Assert.Contains("El resultado fue: <b>Válida</b>", correo);
 
-            string modal = cliente.GetText("/Cedula/ModalOficioCedula?Cedula=" + cedula);
+            var vista = cliente.Get("/Cedula/ModalOficioCedula?Cedula=" + cedula);
+            Assert.Equal("utf-8", vista.Content.Headers.ContentType.CharSet);
+            string modal = vista.Content.ReadAsStringAsync().Result;
             string oficio = Regex.Match(modal, "href=\"([^\"#]+)").Groups[1].Value;
             Assert.Equal("/Temporal/" + cedula + "_Cedula.pdf", oficio);
             Assert.Contains("(" + nombre + ")", Apoyo.TextoPdf(cliente.Get(oficio).Content.ReadAsByteArrayAsync().Result));

@@ -147,7 +147,9 @@ namespace Reexpediciones.Tests
                 Assert.True(Correcto(oficialia, "GuardarInterlocutoria", turno.Concat(new[] { "sentencia.SentidoResolucion", "3",
                     "sentencia.FechaResolucion", "2026-03-18", "sentencia.idUsuarioSentencia", usuario }).ToArray()));
                 Assert.Empty(turnadas(0));
-                Assert.Equal("3", turnadas(1).Single()["Sentido"]);
+                var resuelta = turnadas(1).Single();
+                Assert.Equal("3", resuelta["Sentido"]);
+                Assert.Equal(new DateTime(2026, 3, 18), ((DateTime)resuelta["FechaResolucion"]).ToLocalTime());
             }
         }
 

@@ -136,7 +136,10 @@ namespace Reexpediciones.Tests
             var mesa = new Cliente();
             mesa.Entrar("mesa");
             Pantalla(mesa, "DashBoardMesa", "Indicadores_area", "GuardarPrimeraSentecia");
-            var sala = Lista(Enviar(mesa, "Indicadores_area", "idSala", "1"));
+            var director = new Cliente();
+            string landing = director.Entrar("director");
+            Assert.Contains("action=\"/Cedula/Indicadores_general\"", landing);
+            var sala = Lista(Enviar(director, "Indicadores_area", "idSala", Regex.Match(landing, "name=\"idSala\" value=\"(\\d+)\"").Groups[1].Value));
             Assert.Equal(propios["Turnados"], Fila(sala.Single(f => (string)Fila(f)["Nombre"] == "Pedro Proyectista"))["Turnados"]);
         }
 

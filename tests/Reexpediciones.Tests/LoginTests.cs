@@ -28,6 +28,7 @@ namespace Reexpediciones.Tests
             Assert.Equal(pantalla, cliente.Pagina.AbsolutePath);
             Assert.Contains(nombre, html);
             Assert.Contains(">" + enlace + "<", html);
+            Assert.Contains("href=\"/Cedula/Perfil?token=", html);
         }
 
         [Fact]

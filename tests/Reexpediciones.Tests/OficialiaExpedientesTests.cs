@@ -147,13 +147,14 @@ namespace Reexpediciones.Tests
             string numero = (string)capturado["numExpediente"];
 
             Assert.True((bool)Json("/Oficialia/ActualizarEstado", "NumExpediente", numero, "idEstado", 2, "idUsuario", idUsuario, "fechaN", hoy)["Correcto"]);
+            Assert.True((bool)Json("/Oficialia/ActualizarEstado", "NumExpediente", numero, "idEstado", 3, "idUsuario", idUsuario, "fechaN", hoy)["Correcto"]);
             Assert.True((bool)Json("/Oficialia/ActualizarUbicacion", "NumExpediente", numero, "idUbicacion", 3, "idUsuario", idUsuario)["Correcto"]);
             Assert.True((bool)Json("/Oficialia/AgregarObservacionExpediente", "observacion.idExpediente", capturado["id"], "observacion.Observaciones", "Falta firma " + marca, "idUsuario", idUsuario)["Correcto"]);
 
             var estados = Lista(Json("/Oficialia/ObtenerBitacoraExpediente", "NumExpediente", numero)).Select(b => (string)b["EstadoProcesal"]);
             var ubicaciones = Lista(Json("/Oficialia/ObtenerBitacoraUbicacion", "NumExpediente", numero)).Select(b => (string)b["Ubicacion"]);
             var observacion = Lista(Json("/Oficialia/ObtenerObservacionesExpediente", "idExpediente", capturado["id"], "idUsuario", idUsuario)).Single();
-            Assert.Equal(new[] { "Radicación", "En instrucción" }, estados);
+            Assert.Equal(new[] { "Radicación", "En instrucción", "Audiencia" }, estados);
             Assert.Equal(new[] { "Oficialía de Partes", "Archivo" }, ubicaciones);
             Assert.Equal("Falta firma " + marca, observacion["Observaciones"]);
             Assert.NotNull(observacion["FechaLectura"]);
