@@ -61,57 +61,16 @@ namespace Reexpediciones.Controllers
         }
 
 
+        // The landings of Login's roles 7 and 10: the same token screen as AsignacionCuaderno; View()
+        // there renders the view of the action being run.
         public ActionResult IndicadorJurisdiccional(string token)
         {
-            return PantallaConToken(token);
+            return AsignacionCuaderno(token);
         }
 
         public ActionResult IndicadorOficialia(string token)
         {
-            return PantallaConToken(token);
-        }
-
-        /// <summary>
-        /// The plain token screen of the action being run (the landings of Login's roles 7 and 10).
-        /// </summary>
-        private ActionResult PantallaConToken(string token)
-        {
-            if (string.IsNullOrEmpty(token))
-            {
-                return RedirectToAction("Index", "Sentencias");
-            }
-            string cadenaSegura = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] paramUrls = cadenaSegura.Split(';');
-            if (paramUrls.Length == 0)
-            {
-                return RedirectToAction("Index", "Sentencias");
-            }
-
-            //Obtenemos los datos de la URL
-            var param = paramUrls[0].Split(',');
-            
-            ViewBag.Logeado = true;
-            ViewBag.token = token;
-            ViewBag.idUsuario = param[0].Split(':')[1]; //id Usuario
-
-
-            var listaUsuario = ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
-            if (listaUsuario.Count == 0)
-            {
-                return RedirectToAction("Index", "Sentencias");
-            }
-            ViewBag.Usuario = listaUsuario[0].Nombre;
-            ViewBag.Sala = param[3].Split(':')[1];
-            ViewBag.idSala = param[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(param[0].Split(':')[1])).Nombre;
-
-            if (paramUrls.Length > 1)
-            {
-                var usearPermisos = paramUrls[1].Split(',');
-                AsignarPermisos(usearPermisos);
-            }
-
-            return View();
+            return AsignacionCuaderno(token);
         }
 
 
