@@ -84,6 +84,8 @@ namespace Reexpediciones.Controllers
             List<Solicitud> lista;
             try
             {
+                // Only the user who logged in (Sentencias/Login keeps the id in the session) reads his requests.
+                if (Convert.ToInt64(Session["idUsuario"]) != usuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 string us = dbSent.Usuarios.Where(u => u.id == usuario).FirstOrDefault().Nombre;
 
                 lista = db.Solicitud.Where(s => s.Usuario == us).ToList();
@@ -125,6 +127,7 @@ namespace Reexpediciones.Controllers
             Resultado Datos = new Resultado();
             try
             {
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 string Usuario = dbSent.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault().Nombre;
 
                 int idSolicitud = 0;

@@ -39,6 +39,11 @@ namespace Reexpediciones.Tests
             Assert.Equal(new object[] { "Hojas blancas tamaño carta", "Bolígrafo tinta azul" }, detalle.Select(d => d["Articulo"]));
             Assert.Equal(new object[] { 2, 3 }, detalle.Select(d => d["Cantidad"]));
             Assert.Equal("Tinta azul", detalle[1]["Observaciones"]);
+            // Another user's requests, or a request in his name, are refused without his login.
+            var otro = new Cliente();
+            Assert.False((bool)O(otro.PostJson("/Almacen/ObtenerSolicitudes", new Dictionary<string, string> { { "usuario", "6" } }))["Correcto"]);
+            Assert.False((bool)O(otro.PostJson("/Almacen/GuardarSolicitud", new Dictionary<string, string>
+                { { "idUsuario", "6" }, { "articulos[0].idArticulo", hojas["idArticulo"].ToString() }, { "articulos[0].Cantidad", "1" } }))["Correcto"]);
         }
 
         [Fact]
