@@ -145,6 +145,9 @@ namespace Reexpediciones.Controllers
             Abogado abogado;
             try
             {
+                // The lawyer himself, in the session his login opened (Sentencias/Login), or a user with this screen's permission (65).
+                if (Convert.ToInt64(Session["idUsuario"]) != id && !(Session["Permisos"] is List<sp_Login_velvara_Result> permisos && permisos.Any(p => p.idPermiso == 65)))
+                    throw new UnauthorizedAccessException("Sin permiso para ver los expedientes del abogado");
                 abogado = db.Abogado.Where(a => a.idUsuario == id).FirstOrDefault();
 
                 if (abogado == null)

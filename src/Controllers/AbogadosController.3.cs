@@ -203,44 +203,49 @@ namespace Reexpediciones.Controllers
                 string contrasena = GenerarContrasena(abogado.Nombre, abogado.ApellidoPaterno);
                 string contrasenaEncripta = Seguridad.Security.Encriptar(contrasena, "<ENCRYPTION_KEY>");
 
-                usuario.Activo = true;
-                usuario.Contrasena = contrasenaEncripta;
-                usuario.Fecha_Creacion = DateTime.Now;
-                usuario.idArea = 9;
-                usuario.idRol = 16;
-                usuario.Nombre = nombre;
-                usuario.Usuario = abogado.Usuario;
-                db.Usuarios.Add(usuario);
-                db.SaveChanges();
-
-                int id = int.Parse(usuario.id.ToString());
-
-
-                AbogadoCorreo correo = new AbogadoCorreo();
-                correo.CorreoElectronico = correoE;
-                correo.IdUsuarioAlta = idusuario;
-                abogado.IdUsuarioAlta = idusuario;
-                abogado.idUsuario = id;
-                resultado = GuardarAbogado(abogado, correo);
-                if (resultado.Correcto)
+                // The user, the lawyer, his mail and institutions are saved together, or none (a retry is not refused as a taken user).
+                using (var transaccion = db.Database.BeginTransaction())
                 {
-                    int idAbogado = 0;
-                    idAbogado = Convert.ToInt32(resultado.Objeto);
-                    if (institucion)
+                    usuario.Activo = true;
+                    usuario.Contrasena = contrasenaEncripta;
+                    usuario.Fecha_Creacion = DateTime.Now;
+                    usuario.idArea = 9;
+                    usuario.idRol = 16;
+                    usuario.Nombre = nombre;
+                    usuario.Usuario = abogado.Usuario;
+                    db.Usuarios.Add(usuario);
+                    db.SaveChanges();
+
+                    int id = int.Parse(usuario.id.ToString());
+
+
+                    AbogadoCorreo correo = new AbogadoCorreo();
+                    correo.CorreoElectronico = correoE;
+                    correo.IdUsuarioAlta = idusuario;
+                    abogado.IdUsuarioAlta = idusuario;
+                    abogado.idUsuario = id;
+                    resultado = GuardarAbogado(abogado, correo);
+                    if (resultado.Correcto)
                     {
-                        
-                        foreach(AbogadoInstitucion intituto in instituciones)
+                        int idAbogado = 0;
+                        idAbogado = Convert.ToInt32(resultado.Objeto);
+                        if (institucion)
                         {
-                            intituto.idAbogado = idAbogado;
-                            intituto.IdUsuarioAlta = idusuario;
-                            intituto.FechaAlta = DateTime.Now;
+                        
+                            foreach(AbogadoInstitucion intituto in instituciones)
+                            {
+                                intituto.idAbogado = idAbogado;
+                                intituto.IdUsuarioAlta = idusuario;
+                                intituto.FechaAlta = DateTime.Now;
+                            }
+
+                            db.AbogadoInstitucion.AddRange(instituciones);
+                            db.SaveChanges();
                         }
 
-                        db.AbogadoInstitucion.AddRange(instituciones);
-                        db.SaveChanges();
+                        resultado.Objeto = GenerarAcuseConsultaExpediente(idAbogado);
+                        transaccion.Commit();
                     }
-
-                    resultado.Objeto = GenerarAcuseConsultaExpediente(idAbogado);
                 }
             }
             catch (Exception e)
@@ -331,13 +336,14 @@ namespace Reexpediciones.Controllers
             else
             {
                 string url = ConfigurationManager.AppSettings["APIAsignarExpediente"];
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
-                httpWebRequest.ContentType = "application/json";
-                httpWebRequest.Method = "POST";
-                httpWebRequest.Headers.Add("Authorization", "Bearer " + token);
 
                 foreach (AbogadoExpediente abogadoExp in abogadoExpediente)
                 {
+                    // A request is sent once: each assignment gets its own.
+                    var httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
+                    httpWebRequest.ContentType = "application/json";
+                    httpWebRequest.Method = "POST";
+                    httpWebRequest.Headers.Add("Authorization", "Bearer " + token);
                     Abogado abogado = db.Abogado.Where(abo => abo.id == abogadoExp.idAbogado).FirstOrDefault();
                     Expediente expediente = db.Expediente.Where(e => e.id == abogadoExp.idExpediente).FirstOrDefault();
                     List<string> expedientes = new List<string>();

@@ -131,20 +131,25 @@ namespace Reexpediciones.Controllers
                 string Usuario = dbSent.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault().Nombre;
 
                 int idSolicitud = 0;
-                Solicitud Solicitud = new Solicitud();
-                Solicitud.Estatus = "Solicitada";
-                Solicitud.FechaSolicitud = DateTime.Now;
-                Solicitud.Usuario = Usuario;
-                db.Solicitud.Add(Solicitud);
-                db.SaveChanges();
-                idSolicitud = Solicitud.id;
-
-                foreach(DetalleSolicitudes da in articulos)
+                // The request and its articles are saved together, or none of them (no request without articles).
+                using (var transaccion = db.Database.BeginTransaction())
                 {
-                    da.activo = true;
-                    da.idSolicitud = idSolicitud;
-                    db.DetalleSolicitudes.Add(da);
+                    Solicitud Solicitud = new Solicitud();
+                    Solicitud.Estatus = "Solicitada";
+                    Solicitud.FechaSolicitud = DateTime.Now;
+                    Solicitud.Usuario = Usuario;
+                    db.Solicitud.Add(Solicitud);
                     db.SaveChanges();
+                    idSolicitud = Solicitud.id;
+
+                    foreach(DetalleSolicitudes da in articulos)
+                    {
+                        da.activo = true;
+                        da.idSolicitud = idSolicitud;
+                        db.DetalleSolicitudes.Add(da);
+                        db.SaveChanges();
+                    }
+                    transaccion.Commit();
                 }
 
                 Datos.Correcto = true;

@@ -224,7 +224,8 @@ namespace Reexpediciones.Controllers
             Criterio bvj = new Criterio();
             try
             {
-
+                // Only the user who logged in (Sentencias/Login keeps the id in the session) saves in his name.
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
 
                 if (criterio.id > 0)
                 {
@@ -558,6 +559,7 @@ namespace Reexpediciones.Controllers
             int id = 0;
             try
             {
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario || !PuedeAprobar()) throw new UnauthorizedAccessException("Sin permiso para aprobar criterios");
                 sesion.Activo = true;
                 sesion.FechaAlta = DateTime.Now;
                 sesion.idUsuarioAlta = idUsuario;
@@ -600,6 +602,7 @@ namespace Reexpediciones.Controllers
             Resultado resultado = new Resultado();
             try
             {
+                if (!PuedeAprobar()) throw new UnauthorizedAccessException("Sin permiso para aprobar criterios");
                 var data = dbCriterios.Criterio.Where(c => c.id == idCriterio).FirstOrDefault();
                 if (data == null)
                 {
@@ -628,6 +631,7 @@ namespace Reexpediciones.Controllers
             Resultado resultado = new Resultado();
             try
             {
+                if (!PuedeAprobar()) throw new UnauthorizedAccessException("Sin permiso para aprobar criterios");
                 var data = dbCriterios.Sesiones_Comite.Where(c => c.id == idsesion).FirstOrDefault();
                 if (data == null)
                 {
@@ -654,6 +658,13 @@ namespace Reexpediciones.Controllers
 
         }
 
+        // The committee's sessions are worked by the users whose login gave them the approval screen (permission 27).
+        private bool PuedeAprobar()
+        {
+            return Session["Permisos"] is List<sp_Login_velvara_Result> permisos && permisos.Any(p => p.idPermiso == 27);
+        }
+
+        [NonAction]
         public string ConvertirBase64(string ruta)
         {
             string archivo = "";

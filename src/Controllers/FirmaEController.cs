@@ -32,7 +32,7 @@ namespace Reexpediciones.Controllers
             datosCer.ValidDesde = certificado.NotBefore.ToString(); //valido desde
             datosCer.ValidoHasta = certificado.NotAfter.ToString(); //valido hasta
             datosCer.TamanoClave = certificado.PublicKey.Key.KeySize.ToString(); // tamaño de la clave
-            datosCer.TamanoClave = certificado.SerialNumber; //numero de serie del certificado
+            datosCer.NumeroSerie = certificado.SerialNumber; //numero de serie del certificado
             datosCer.Hash = certificado.Thumbprint; //thumbprint del certificado 
             return datosCer;
         }

@@ -170,7 +170,8 @@ namespace Reexpediciones.Controllers
             string ServerPath = "";
 
 
-            if (archivos[0].filename.IndexOf(".doc") < 0)
+            // A Word file is one whose extension is Word's, not any name that holds ".doc".
+            if (!new[] { ".doc", ".docx" }.Contains(System.IO.Path.GetExtension(archivos[0].filename).ToLower()))
             {
                 Resultado.Mensaje = "Solo se aceptan archivos de Word";
                 return Json(Resultado, JsonRequestBehavior.AllowGet);

@@ -60,7 +60,10 @@ namespace Reexpediciones.Tests
         public void UnNombreDeUsuarioYaRegistradoSeRechaza()
         {
             string primera = Cedula(out string registro), segunda = Cedula(out string otroRegistro);
-            GuardarAbogado(primera, registro, "abo" + marca);
+            // A registration that fails (an institution asked for and none given) leaves no user behind.
+            Assert.False(Post("/Abogados/GuardarAbogado", "idusuario", idUsuario, "abogado.CedulaProfesional", primera,
+                "abogado.Nombre", "Abogado" + marca, "abogado.Usuario", "abo" + marca, "institucion", "true")["Correcto"]);
+            Assert.True(GuardarAbogado(primera, registro, "abo" + marca)["Correcto"]);
 
             dynamic respuesta = GuardarAbogado(segunda, otroRegistro, "abo" + marca);
 
@@ -162,6 +165,9 @@ namespace Reexpediciones.Tests
             Assert.Equal(new[] { 900, 9101 }, expedientes.Select(e => (int)e["id"]));
             Assert.Equal("Lucía Acuerdos", expedientes[0]["Actor"]);
             Assert.Equal("Abogado" + marca + " Perez Lopez", expedientes[0]["Abogado"]);
+            // Nobody who hasn't logged in reads them.
+            Assert.False(Apoyo.Json(new Cliente().Post("/Abogados/ListaExpedientesAbogado",
+                new Dictionary<string, string> { { "id", abogado["idUsuario"].ToString() } }))["Correcto"]);
         }
 
         [Fact]

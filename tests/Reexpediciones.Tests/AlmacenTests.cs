@@ -39,6 +39,10 @@ namespace Reexpediciones.Tests
             Assert.Equal(new object[] { "Hojas blancas tamaño carta", "Bolígrafo tinta azul" }, detalle.Select(d => d["Articulo"]));
             Assert.Equal(new object[] { 2, 3 }, detalle.Select(d => d["Cantidad"]));
             Assert.Equal("Tinta azul", detalle[1]["Observaciones"]);
+            // A request with no articles is refused whole: no request is left without them.
+            Assert.False((bool)O(cliente.PostJson("/Almacen/GuardarSolicitud", new Dictionary<string, string> { { "idUsuario", "6" } }))["Correcto"]);
+            Assert.Equal(solicitud["id"], L(O(cliente.PostJson("/Almacen/ObtenerSolicitudes", new Dictionary<string, string> { { "usuario", "6" } }))["Objeto"])
+                .Select(O).Max(s => (int)s["id"]));
             // Another user's requests, or a request in his name, are refused without his login.
             var otro = new Cliente();
             Assert.False((bool)O(otro.PostJson("/Almacen/ObtenerSolicitudes", new Dictionary<string, string> { { "usuario", "6" } }))["Correcto"]);

@@ -82,6 +82,10 @@ namespace Reexpediciones.Tests
             string texto = Apoyo.TextoPdf(cliente.Get("/" + acuse["Objeto"]).Content.ReadAsByteArrayAsync().Result);
             foreach (string dato in new[] { rubro, toca, expediente, "2020123", organo })
                 Assert.Contains(dato, texto);
+
+            // Without the proyectista's login nothing is saved in his name, and no file is read by its path.
+            Assert.False((bool)O(new Cliente().PostJson("/Criterios/GuardarCriterio", Formulario(idUsuario, 0, Unico("Rubro"), toca, expediente)))["Correcto"]);
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, cliente.Get("/Criterios/ConvertirBase64?ruta=" + Uri.EscapeDataString(Path.Combine(Apoyo.Raiz, "src", "Acuerdos", "ACUERDO900.pdf"))).StatusCode);
         }
 
         [Fact]
@@ -160,6 +164,9 @@ namespace Reexpediciones.Tests
             Assert.True((bool)tomado["Revisado"]);
             Assert.False((bool)tomado["Aprobado"]);
             Assert.Equal("Primera Sala", tomado["Sala"]);
+            // The proyectista, without the approval screen's permission, neither approves nor closes.
+            Assert.False((bool)O(proyectista.PostJson("/Criterios/AprobarCriterio", new Dictionary<string, string> { { "idCriterio", id.ToString() } }))["Correcto"]);
+            Assert.False((bool)O(proyectista.PostJson("/Criterios/CerrarSesion", new Dictionary<string, string> { { "idsesion", sesion["id"].ToString() } }))["Correcto"]);
 
             Assert.True((bool)O(director.PostJson("/Criterios/AprobarCriterio", new Dictionary<string, string> { { "idCriterio", id.ToString() } }))["Correcto"]);
             Assert.True((bool)CriteriosDeLaSesion(director, sesion["id"]).Single(c => (int)c["id"] == id)["Aprobado"]);

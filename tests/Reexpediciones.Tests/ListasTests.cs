@@ -71,10 +71,13 @@ namespace Reexpediciones.Tests
         [Fact]
         public void LaVersionPublicaRechazaUnArchivoQueNoEsDeWord()
         {
-            var respuesta = Convertir(new Cliente(), "sentencia.pdf", Encoding.ASCII.GetBytes("%PDF-1.4"));
+            foreach (string nombre in new[] { "sentencia.pdf", "sentencia.docx.pdf" })
+            {
+                var respuesta = Convertir(new Cliente(), nombre, Encoding.ASCII.GetBytes("%PDF-1.4"));
 
-            Assert.False((bool)respuesta["Correcto"]);
-            Assert.Equal("Solo se aceptan archivos de Word", respuesta["Mensaje"]);
+                Assert.False((bool)respuesta["Correcto"]);
+                Assert.Equal("Solo se aceptan archivos de Word", respuesta["Mensaje"]);
+            }
         }
 
         [Fact]
