@@ -405,6 +405,7 @@ namespace Reexpediciones.Controllers
 
             return Json(resp, JsonRequestBehavior.AllowGet);
         }
+        [NonAction]
         public String LeerArchivo(String DirRemota)
         {
             string path = Server.MapPath("~/Archivos/" + DirRemota);
