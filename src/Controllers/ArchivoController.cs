@@ -94,6 +94,8 @@ namespace Reexpediciones.Controllers
             List<csp_ListaExpedientePorSala_Result> listaCita = new List<csp_ListaExpedientePorSala_Result>();
             try
             {
+                // Only the user who logged in (Sentencias/Login keeps the id in the session) sees his sala's appointments.
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 var usuario = db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
                 if (idUsuario == 65)
                 {
@@ -129,6 +131,7 @@ namespace Reexpediciones.Controllers
             List<csp_BuscarCitasExpedienteFechaSala_Result> listaCita = new List<csp_BuscarCitasExpedienteFechaSala_Result>();
             try
             {
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 var usuario = db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
 
                 if (idUsuario == 65)

@@ -137,6 +137,9 @@ namespace Reexpediciones.Tests
 
             Assert.Contains(propia, ids);
             Assert.DoesNotContain(ajena, ids);
+            var ajeno = new Cliente();
+            ajeno.Entrar("mesa");
+            Assert.False(Apoyo.Json(ajeno.Post("/Archivo/ObtenerCitasExpedientes", new Dictionary<string, string> { { "idUsuario", idUsuario } }))["Correcto"]);
         }
 
         [Fact]
