@@ -504,7 +504,7 @@ namespace Reexpediciones.Controllers
             clienteSmtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);            
             
             Resultado r = new Resultado();
-            clienteSmtp.Credentials = new NetworkCredential("citas@correo.example", "SMTP_PASSWORD_PLACEHOLDER");
+            clienteSmtp.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["SmtpUsuarioCitas"], ConfigurationManager.AppSettings["SmtpContrasenaCitas"]);
             try
             {
                 clienteSmtp.Send(email);

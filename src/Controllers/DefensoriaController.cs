@@ -78,7 +78,7 @@ namespace Reexpediciones.Controllers
             email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
             SmtpClient smtpClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
             smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
-            smtpClient.Credentials = new NetworkCredential("usuario@correo.example", "<SMTP_PASSWORD>");
+            smtpClient.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["SmtpUsuarioDefensoria"], ConfigurationManager.AppSettings["SmtpContrasenaDefensoria"]);
 
             Resultado t_resultado = new Resultado();
 

@@ -28,9 +28,9 @@ namespace Reexpediciones.Controllers
         private string rutaRelativaTemporal = "~/Temporal/";
 
         // ftp externo
-        private string usuarioFtp = "QAS";
-        private string contrasenaFtp = "<ftp-password>";
-        private string ipFtp = "ftp.example";
+        private string usuarioFtp = System.Configuration.ConfigurationManager.AppSettings["FtpUsuario"];
+        private string contrasenaFtp = System.Configuration.ConfigurationManager.AppSettings["FtpContrasena"];
+        private string ipFtp = System.Configuration.ConfigurationManager.AppSettings["FtpServidor"];
 
         public ActionResult PendienteCarga(int idFolio = 0)
         {
