@@ -860,7 +860,8 @@ namespace Reexpediciones.Controllers
                 {
                     resultado.Mensaje = "2";
                 }
-                resultado.Objeto = usr;
+                // The user without his password (which is stored, and compared, in plain text).
+                resultado.Objeto = new { usr.id, usr.usuario };
             }
 
 

@@ -73,7 +73,9 @@ namespace Reexpediciones.Tests
         public void ComprasEntraAutorizaCorrigeEImprimeElOficio()
         {
             Assert.Contains("action=\"/Reexpedicion/Logeo\"", cliente.GetText("/Reexpedicion/Login"));
-            Assert.Contains("\"Correcto\":true,\"Mensaje\":\"1\"", Enviar("Logeo", "usuario", "rec_materiales", "password", "Reex2026"));
+            string entrada = Enviar("Logeo", "usuario", "rec_materiales", "password", "Reex2026");
+            Assert.Contains("\"Correcto\":true,\"Mensaje\":\"1\"", entrada);
+            Assert.DoesNotContain("Reex2026", entrada);
             Assert.Contains("action=\"/Reexpedicion/AutorizarProveedor\"", cliente.GetText("/Reexpedicion/Configuradores"));
             int id = Preregistrar();
 
