@@ -626,7 +626,7 @@ namespace Reexpediciones.Controllers
             catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Mensaje = ex.InnerException.ToString();
+                resultado.Mensaje = (ex.InnerException ?? ex).ToString();
                 resultado.Excepcion = ex;
 
             }
@@ -725,7 +725,7 @@ namespace Reexpediciones.Controllers
                 catch (Exception ex)
                 {
                     resultado.Correcto = false;
-                    resultado.Mensaje = ex.InnerException.ToString();
+                    resultado.Mensaje = (ex.InnerException ?? ex).ToString();
                     resultado.Excepcion = ex;
 
                 }
@@ -825,7 +825,7 @@ namespace Reexpediciones.Controllers
             catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Mensaje = ex.InnerException.ToString();
+                resultado.Mensaje = (ex.InnerException ?? ex).ToString();
                 resultado.Excepcion = ex;
 
             }
