@@ -228,12 +228,14 @@ namespace Reexpediciones.Controllers
                 string direccion = res.Objeto?.ToString();
 
                 string msg = "<html><body><center><h1><b>CONSULTA DE EXPEDIENTE</b></h1></center><br>";
-                msg += "<h2>Estimado(a): "+crit.Nombre+"</h2><br>";
+                msg += "<h2>Estimado(a): "+WebUtility.HtmlEncode(crit.Nombre)+"</h2><br>";
                 msg+= "<h3>Por el momento el expediente solicitado no se encuentra en la secretaría. Recibiras la confirmación cuando el expediente regrese a la secretaría. </h3>";                
                 msg += "</body></html>";
-                EnviarEmail(cita.Correo, "Cita VELVARA", msg, direccion);
+                // To the address the request holds, not to the one the form sends.
+                Resultado envio = EnviarEmail(crit.Correo, "Cita VELVARA", msg, direccion);
                
-                res.Correcto = true;
+                res.Correcto = envio.Correcto;
+                res.Mensaje = envio.Mensaje;
             }
             catch (Exception ex)
             {
@@ -276,7 +278,7 @@ namespace Reexpediciones.Controllers
                     string direccion = res.Objeto.ToString();
                     
                     string msg = "<html><body><center><h1><b>ACUSE DE CITA DE CONSULTA DE EXPEDIENTE</b></h1></center><br>";
-                    msg += "<h2>Estimado(a): "+cita.Nombre+"</h2><br>";
+                    msg += "<h2>Estimado(a): "+WebUtility.HtmlEncode(cita.Nombre)+"</h2><br>";
                     msg += "<h3>En cumplimiento a lo señalado en el acuerdo VELVARA/8EXT/02/2020 aprobado por el Pleno del Órgano Jurisdiccional Ejemplo (VELVARA), se adjunta al presente correo el acuse de su cita en la siguiente fecha:</h3>";
                     msg += "<h3>Fecha: <b>" + cita.Fecha?.ToString("dd/MM/yyyy") + "</b></h3>";
                     msg += "<h3>Hora: <b>" + hora.Hora + "</b></h3><br>";
@@ -286,8 +288,9 @@ namespace Reexpediciones.Controllers
                     msg += "<li>Si el día de la cita presentas síntomas de resfriado, se te invita a que no asistas con la finalidad de salvaguardar la salud de las personas. </li>";
                     msg += "</body></html>";
 
-                    EnviarEmail(cita.Correo, "Cita VELVARA", msg,direccion);
-                    res.Correcto = true;
+                    Resultado envio = EnviarEmail(crit.Correo, "Cita VELVARA", msg,direccion);
+                    res.Correcto = envio.Correcto;
+                    res.Mensaje = envio.Mensaje;
                 }
                 else
                 {

@@ -103,10 +103,12 @@ namespace Reexpediciones.Tests
             var cliente = new Cliente();
             Pantalla(cliente);
             DateTime dia = Dia();
-            int id = Solicitud("Persona que reagenda", "reagenda@persona.example");
+            string correo = Guid.NewGuid().ToString("N") + "@persona.example";
+            int id = Solicitud("Persona que reagenda", correo);
 
-            Assert.True(Asignar(cliente, id, "Persona que reagenda", "reagenda@persona.example", dia, 2)["Correcto"]);
-            Assert.True(Asignar(cliente, id, "Persona que reagenda", "reagenda@persona.example", dia, 2)["Correcto"]);
+            Assert.True(Asignar(cliente, id, "Persona que reagenda", correo, dia, 2)["Correcto"]);
+            Assert.True(Asignar(cliente, id, "Persona que reagenda & Hijos", "otra" + correo, dia, 2)["Correcto"]);
+            Assert.NotNull(Apoyo.Correo(m => m.Contains("X-RcptTo: " + correo) && m.Contains("Estimado(a): Persona que reagenda &amp; Hijos</h2>")));
         }
 
         [Fact]
@@ -115,13 +117,13 @@ namespace Reexpediciones.Tests
             var cliente = new Cliente();
             Pantalla(cliente);
             string unico = Guid.NewGuid().ToString("N").Substring(0, 8), correo = unico + "@persona.example";
-            int id = Solicitud("Persona " + unico, correo);
+            int id = Solicitud("Persona " + unico + " & Hijos", correo);
 
-            dynamic respuesta = Apoyo.Json(cliente.Post("/Archivo/NegarCita", new Dictionary<string, string> { { "id", id.ToString() }, { "Correo", correo } }));
+            dynamic respuesta = Apoyo.Json(cliente.Post("/Archivo/NegarCita", new Dictionary<string, string> { { "id", id.ToString() }, { "Correo", "otra" + correo } }));
 
             Assert.True(respuesta["Correcto"]);
             string mensaje = Apoyo.Correo(m => m.Contains("X-RcptTo: " + correo));
-            Assert.Contains("Estimado(a): Persona " + unico, mensaje);
+            Assert.Contains("Estimado(a): Persona " + unico + " &amp; Hijos</h2>", mensaje);
             Assert.Contains("no se encuentra en la secretaría", mensaje);
         }
 
