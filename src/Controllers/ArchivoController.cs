@@ -486,41 +486,45 @@ namespace Reexpediciones.Controllers
         /// <returns>Resultado del envío</returns>
         public Resultado EnviarEmail(String destinos, String asunto, String mensaje, String rutaPDF = null)
         {
-            MailMessage email = new MailMessage("citas@correo.example", destinos, asunto, mensaje);
-            email.BodyEncoding = Encoding.UTF8;
-            email.IsBodyHtml = true;
-            email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
-
-            if (rutaPDF != null)
+            using (MailMessage email = new MailMessage("citas@correo.example", destinos, asunto, mensaje))
             {
-                Attachment data = new Attachment(Server.MapPath(rutaPDF), System.Net.Mime.MediaTypeNames.Application.Octet);
+                email.BodyEncoding = Encoding.UTF8;
+                email.IsBodyHtml = true;
+                email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
 
-                System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
-                disposition.CreationDate = System.IO.File.GetCreationTime(Server.MapPath(rutaPDF));
-                disposition.ModificationDate = System.IO.File.GetLastWriteTime(Server.MapPath(rutaPDF));
-                disposition.ReadDate = System.IO.File.GetLastAccessTime(Server.MapPath(rutaPDF));
+                if (rutaPDF != null)
+                {
+                    Attachment data = new Attachment(Server.MapPath(rutaPDF), System.Net.Mime.MediaTypeNames.Application.Octet);
 
-                email.Attachments.Add(data);
-            }
-            SmtpClient clienteSmtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
-            clienteSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-            clienteSmtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);            
+                    System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
+                    disposition.CreationDate = System.IO.File.GetCreationTime(Server.MapPath(rutaPDF));
+                    disposition.ModificationDate = System.IO.File.GetLastWriteTime(Server.MapPath(rutaPDF));
+                    disposition.ReadDate = System.IO.File.GetLastAccessTime(Server.MapPath(rutaPDF));
+
+                    email.Attachments.Add(data);
+                }
+                using (SmtpClient clienteSmtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"])))
+                {
+                    clienteSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+                    clienteSmtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);            
             
-            Resultado r = new Resultado();
-            clienteSmtp.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["SmtpUsuarioCitas"], ConfigurationManager.AppSettings["SmtpContrasenaCitas"]);
-            try
-            {
-                clienteSmtp.Send(email);
-                r.Correcto = true;
+                    Resultado r = new Resultado();
+                    clienteSmtp.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["SmtpUsuarioCitas"], ConfigurationManager.AppSettings["SmtpContrasenaCitas"]);
+                    try
+                    {
+                        clienteSmtp.Send(email);
+                        r.Correcto = true;
 
+                    }
+                    catch (Exception ex)
+                    {
+                        r.Correcto = false;
+                        r.Mensaje = ex.Message;
+                    }
+                    email.Attachments.Dispose();
+                    return r;
+                }
             }
-            catch (Exception ex)
-            {
-                r.Correcto = false;
-                r.Mensaje = ex.Message;
-            }
-            email.Attachments.Dispose();
-            return r;
         }
 
         /// <summary>
