@@ -57,8 +57,9 @@ namespace Reexpediciones.Controllers
                 txt_Mensaje = txt_Mensaje + "<h3>Correo electrónico: <b>" + WebUtility.HtmlEncode(email) + "</b></h3><br>";
                 txt_Mensaje = txt_Mensaje + "<h3>Asunto: " + WebUtility.HtmlEncode(descripcion) + "</h3>";
                 txt_Mensaje += "</body></html>";
-                EnviarEmail(email, "Consulta en línea", txt_Mensaje);
-                t_resultado.Correcto = true;
+                Resultado envio = EnviarEmail(email, "Consulta en línea", txt_Mensaje);
+                t_resultado.Correcto = envio.Correcto;
+                t_resultado.Mensaje = envio.Mensaje;
             }
             catch (Exception ex)
             {
