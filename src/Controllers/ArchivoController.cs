@@ -94,6 +94,8 @@ namespace Reexpediciones.Controllers
             List<csp_ListaExpedientePorSala_Result> listaCita = new List<csp_ListaExpedientePorSala_Result>();
             try
             {
+                // Only the user who logged in (Sentencias/Login keeps the id in the session) sees his sala's appointments.
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 var usuario = db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
                 if (idUsuario == 65)
                 {
@@ -129,6 +131,7 @@ namespace Reexpediciones.Controllers
             List<csp_BuscarCitasExpedienteFechaSala_Result> listaCita = new List<csp_BuscarCitasExpedienteFechaSala_Result>();
             try
             {
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 var usuario = db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
 
                 if (idUsuario == 65)
@@ -225,12 +228,14 @@ namespace Reexpediciones.Controllers
                 string direccion = res.Objeto?.ToString();
 
                 string msg = "<html><body><center><h1><b>CONSULTA DE EXPEDIENTE</b></h1></center><br>";
-                msg += "<h2>Estimado(a): "+crit.Nombre+"</h2><br>";
+                msg += "<h2>Estimado(a): "+WebUtility.HtmlEncode(crit.Nombre)+"</h2><br>";
                 msg+= "<h3>Por el momento el expediente solicitado no se encuentra en la secretaría. Recibiras la confirmación cuando el expediente regrese a la secretaría. </h3>";                
                 msg += "</body></html>";
-                EnviarEmail(cita.Correo, "Cita VELVARA", msg, direccion);
+                // To the address the request holds, not to the one the form sends.
+                Resultado envio = EnviarEmail(crit.Correo, "Cita VELVARA", msg, direccion);
                
-                res.Correcto = true;
+                res.Correcto = envio.Correcto;
+                res.Mensaje = envio.Mensaje;
             }
             catch (Exception ex)
             {
@@ -273,7 +278,7 @@ namespace Reexpediciones.Controllers
                     string direccion = res.Objeto.ToString();
                     
                     string msg = "<html><body><center><h1><b>ACUSE DE CITA DE CONSULTA DE EXPEDIENTE</b></h1></center><br>";
-                    msg += "<h2>Estimado(a): "+cita.Nombre+"</h2><br>";
+                    msg += "<h2>Estimado(a): "+WebUtility.HtmlEncode(cita.Nombre)+"</h2><br>";
                     msg += "<h3>En cumplimiento a lo señalado en el acuerdo VELVARA/8EXT/02/2020 aprobado por el Pleno del Órgano Jurisdiccional Ejemplo (VELVARA), se adjunta al presente correo el acuse de su cita en la siguiente fecha:</h3>";
                     msg += "<h3>Fecha: <b>" + cita.Fecha?.ToString("dd/MM/yyyy") + "</b></h3>";
                     msg += "<h3>Hora: <b>" + hora.Hora + "</b></h3><br>";
@@ -283,8 +288,9 @@ namespace Reexpediciones.Controllers
                     msg += "<li>Si el día de la cita presentas síntomas de resfriado, se te invita a que no asistas con la finalidad de salvaguardar la salud de las personas. </li>";
                     msg += "</body></html>";
 
-                    EnviarEmail(cita.Correo, "Cita VELVARA", msg,direccion);
-                    res.Correcto = true;
+                    Resultado envio = EnviarEmail(crit.Correo, "Cita VELVARA", msg,direccion);
+                    res.Correcto = envio.Correcto;
+                    res.Mensaje = envio.Mensaje;
                 }
                 else
                 {
@@ -480,41 +486,45 @@ namespace Reexpediciones.Controllers
         /// <returns>Resultado del envío</returns>
         public Resultado EnviarEmail(String destinos, String asunto, String mensaje, String rutaPDF = null)
         {
-            MailMessage email = new MailMessage("citas@correo.example", destinos, asunto, mensaje);
-            email.BodyEncoding = Encoding.UTF8;
-            email.IsBodyHtml = true;
-            email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
-
-            if (rutaPDF != null)
+            using (MailMessage email = new MailMessage("citas@correo.example", destinos, asunto, mensaje))
             {
-                Attachment data = new Attachment(Server.MapPath(rutaPDF), System.Net.Mime.MediaTypeNames.Application.Octet);
+                email.BodyEncoding = Encoding.UTF8;
+                email.IsBodyHtml = true;
+                email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
 
-                System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
-                disposition.CreationDate = System.IO.File.GetCreationTime(Server.MapPath(rutaPDF));
-                disposition.ModificationDate = System.IO.File.GetLastWriteTime(Server.MapPath(rutaPDF));
-                disposition.ReadDate = System.IO.File.GetLastAccessTime(Server.MapPath(rutaPDF));
+                if (rutaPDF != null)
+                {
+                    Attachment data = new Attachment(Server.MapPath(rutaPDF), System.Net.Mime.MediaTypeNames.Application.Octet);
 
-                email.Attachments.Add(data);
-            }
-            SmtpClient clienteSmtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));
-            clienteSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-            clienteSmtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);            
+                    System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
+                    disposition.CreationDate = System.IO.File.GetCreationTime(Server.MapPath(rutaPDF));
+                    disposition.ModificationDate = System.IO.File.GetLastWriteTime(Server.MapPath(rutaPDF));
+                    disposition.ReadDate = System.IO.File.GetLastAccessTime(Server.MapPath(rutaPDF));
+
+                    email.Attachments.Add(data);
+                }
+                using (SmtpClient clienteSmtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"])))
+                {
+                    clienteSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+                    clienteSmtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpSsl"]);            
             
-            Resultado r = new Resultado();
-            clienteSmtp.Credentials = new NetworkCredential("citas@correo.example", "SMTP_PASSWORD_PLACEHOLDER");
-            try
-            {
-                clienteSmtp.Send(email);
-                r.Correcto = true;
+                    Resultado r = new Resultado();
+                    clienteSmtp.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["SmtpUsuarioCitas"], ConfigurationManager.AppSettings["SmtpContrasenaCitas"]);
+                    try
+                    {
+                        clienteSmtp.Send(email);
+                        r.Correcto = true;
 
+                    }
+                    catch (Exception ex)
+                    {
+                        r.Correcto = false;
+                        r.Mensaje = ex.Message;
+                    }
+                    email.Attachments.Dispose();
+                    return r;
+                }
             }
-            catch (Exception ex)
-            {
-                r.Correcto = false;
-                r.Mensaje = ex.Message;
-            }
-            email.Attachments.Dispose();
-            return r;
         }
 
         /// <summary>

@@ -28,9 +28,9 @@ namespace Reexpediciones.Controllers
         private string rutaRelativaTemporal = "~/Temporal/";
 
         // ftp externo
-        private string usuarioFtp = "QAS";
-        private string contrasenaFtp = "<ftp-password>";
-        private string ipFtp = "ftp.example";
+        private string usuarioFtp = System.Configuration.ConfigurationManager.AppSettings["FtpUsuario"];
+        private string contrasenaFtp = System.Configuration.ConfigurationManager.AppSettings["FtpContrasena"];
+        private string ipFtp = System.Configuration.ConfigurationManager.AppSettings["FtpServidor"];
 
         public ActionResult PendienteCarga(int idFolio = 0)
         {
@@ -626,7 +626,7 @@ namespace Reexpediciones.Controllers
             catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Mensaje = ex.InnerException.ToString();
+                resultado.Mensaje = (ex.InnerException ?? ex).ToString();
                 resultado.Excepcion = ex;
 
             }
@@ -725,7 +725,7 @@ namespace Reexpediciones.Controllers
                 catch (Exception ex)
                 {
                     resultado.Correcto = false;
-                    resultado.Mensaje = ex.InnerException.ToString();
+                    resultado.Mensaje = (ex.InnerException ?? ex).ToString();
                     resultado.Excepcion = ex;
 
                 }
@@ -825,7 +825,7 @@ namespace Reexpediciones.Controllers
             catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Mensaje = ex.InnerException.ToString();
+                resultado.Mensaje = (ex.InnerException ?? ex).ToString();
                 resultado.Excepcion = ex;
 
             }
@@ -860,7 +860,8 @@ namespace Reexpediciones.Controllers
                 {
                     resultado.Mensaje = "2";
                 }
-                resultado.Objeto = usr;
+                // The user without his password (which is stored, and compared, in plain text).
+                resultado.Objeto = new { usr.id, usr.usuario };
             }
 
 
