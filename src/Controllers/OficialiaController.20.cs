@@ -570,6 +570,7 @@ namespace Reexpediciones.Controllers
         public JsonResult FirmarSolicitud(Base64File pfx, String passFirel, Base64File pdfDocumento) {
             string res = "";
             byte[] bytes = Convert.FromBase64String(pfx.base64);
+            pdfDocumento.filename = Path.GetFileName(pdfDocumento.filename); // kept inside Temporal
             ValidarRuta(Server.MapPath("/Temporal"));
             String fecha = DateTime.Now.ToString("hhssddMMyyyy");
             String stringPath = Path.Combine(Server.MapPath("/Temporal"), pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));

@@ -47,13 +47,17 @@ namespace Reexpediciones.Tests
         {
             Assert.Contains("action=\"/Oficialia/FirmarSolicitud\"", cliente.GetText("/Oficialia/CertificadosFIREL?token=" + cliente.Token));
             byte[] pdf = cliente.Get("/Acuerdos/ACUERDO900.pdf").Content.ReadAsByteArrayAsync().Result;
+            string pfx = Convert.ToBase64String(Pfx("Firmante " + marca, "clave" + marca));
 
-            var firmado = Json("/Oficialia/FirmarSolicitud", "pfx.base64", Convert.ToBase64String(Pfx("Firmante " + marca, "clave" + marca)),
-                "pfx.filename", "firel.pfx", "passFirel", "clave" + marca, "pdfDocumento.base64", Convert.ToBase64String(pdf),
-                "pdfDocumento.filename", "solicitud.pdf");
+            // A name with a folder in it is saved under its own name in Temporal.
+            foreach (string nombre in new[] { "solicitud.pdf", "carpeta/solicitud.pdf" })
+            {
+                var firmado = Json("/Oficialia/FirmarSolicitud", "pfx.base64", pfx, "pfx.filename", "firel.pfx", "passFirel", "clave" + marca,
+                    "pdfDocumento.base64", Convert.ToBase64String(pdf), "pdfDocumento.filename", nombre);
 
-            Assert.True((bool)firmado["Correcto"], "FirmarSolicitud: " + firmado["Mensaje"]);
-            Assert.Equal(pdf, Convert.FromBase64String((string)firmado["Objeto"]));
+                Assert.True((bool)firmado["Correcto"], "FirmarSolicitud: " + firmado["Mensaje"]);
+                Assert.Equal(pdf, Convert.FromBase64String((string)firmado["Objeto"]));
+            }
         }
 
         [Fact]
