@@ -513,6 +513,12 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerPFX(int idUsuario)
         {
             Resultado r = new Resultado();
+            // Only the user who logged in (Sentencias/Login keeps the id in the session) reads or registers his certificate.
+            if (Convert.ToInt64(Session["idUsuario"]) != idUsuario)
+            {
+                r.Mensaje = "La sesión no es de este usuario";
+                return Json(r, JsonRequestBehavior.AllowGet);
+            }
             db.Configuration.ProxyCreationEnabled = false;
             var firel = db.Certificados.Where(c => c.idUsuario == idUsuario && c.Activo == true).FirstOrDefault();
             r.Objeto = firel;
@@ -524,6 +530,7 @@ namespace Reexpediciones.Controllers
             Resultado r = new Resultado();
             try
             {
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 byte[] bytes = Convert.FromBase64String(b64pfx);
                 X509Certificate2 informacion = new X509Certificate2(bytes, contrasena);
                 string[] emisor = informacion.Issuer.Split(',');

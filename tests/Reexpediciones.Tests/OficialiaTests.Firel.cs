@@ -28,6 +28,8 @@ namespace Reexpediciones.Tests
                 Assert.Equal(nombre, activo["Nombre"]);
                 Assert.Equal(2, Entero(activo["Tipo"]));
             }
+            // Without this user's login his certificate is not given.
+            Assert.Null(Json(new Cliente(), "/Oficialia/ObtenerPFX", "idUsuario", idUsuario)["Objeto"]);
         }
 
         [Fact]
