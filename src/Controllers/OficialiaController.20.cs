@@ -498,7 +498,7 @@ namespace Reexpediciones.Controllers
                 if (firel != null)
                 {
                     bytes = Convert.FromBase64String(firel.Archivo);
-                    passFirel = Seguridad.Security.DesEncriptar(firel.Contrasena, "FIREL");
+                    passFirel = Seguridad.Security.DesEncriptar(firel.Contrasena, System.Configuration.ConfigurationManager.AppSettings["ClaveFirel"]);
                     pfx.pfx = bytes;
                     pfx.pass = passFirel;
                 }
@@ -539,7 +539,7 @@ namespace Reexpediciones.Controllers
                 firma.Activo = true;
                 firma.Archivo = b64pfx;
                 firma.Clave = informacion.SerialNumber;
-                firma.Contrasena = Seguridad.Security.Encriptar(contrasena, "FIREL");
+                firma.Contrasena = Seguridad.Security.Encriptar(contrasena, System.Configuration.ConfigurationManager.AppSettings["ClaveFirel"]);
                 firma.FechaAlta = DateTime.Now;
                 firma.FechaInicio = informacion.NotBefore;
                 firma.FechaFinal = informacion.NotAfter;
