@@ -219,6 +219,7 @@ namespace Reexpediciones.Controllers
                 r.Correcto = false;
                 r.Mensaje = exc.Message;
                 r.Excepcion = exc;
+                return Json(r, JsonRequestBehavior.AllowGet);
             }
 
             return GenerarCaratulaCuadeAmpDir(idPromocion);
@@ -242,6 +243,7 @@ namespace Reexpediciones.Controllers
                 r.Correcto = false;
                 r.Mensaje = exc.Message;
                 r.Excepcion = exc;
+                return Json(r, JsonRequestBehavior.AllowGet);
             }
 
             return GenerarCaratulaCuadeAmpInd(idPromocion);
