@@ -417,6 +417,8 @@ namespace Reexpediciones.Controllers
                     }
                 }
             }
+            if (objCert == null)
+                return null; // no certificate of the store has that serial number
 
             string[] Subject = objCert.Subject.Split(',');
             foreach (var val in Subject)
