@@ -387,6 +387,7 @@ namespace Reexpediciones.Controllers
 
         //INICIO Agregar Domicilios
 
+        [HttpPost]
         public ActionResult AgregarDomicilioAutoridad(int idAutoridad, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -400,6 +401,8 @@ namespace Reexpediciones.Controllers
                 AutoridadDomicilio aDom = new AutoridadDomicilio();
                 try
                 {
+                    // Only the user who logged in (Sentencias/Login keeps the id in the session) adds an address in his name.
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     aDom.Activo = true;
                     aDom.Correo = Correo;
                     aDom.Domicilio = Domicilio;
@@ -423,6 +426,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioTercero(int idTercero, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -437,6 +441,7 @@ namespace Reexpediciones.Controllers
                 TerceroDomicilio aDom = new TerceroDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     aDom.Activo = true;
                     aDom.Domicilio = Domicilio;
                     aDom.CorreoE = Correo;
@@ -459,6 +464,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioActor(int idActor, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -473,6 +479,7 @@ namespace Reexpediciones.Controllers
                 ActorDomicilio aDom = new ActorDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     aDom.Activo = true;
                     aDom.Domicilio = Domicilio;
                     aDom.CorreoE = Correo;
@@ -559,6 +566,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioPresuntoResponsable(int idPresuntoResponsable, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -573,6 +581,7 @@ namespace Reexpediciones.Controllers
                 PresuntoResponsableDomicilio pRD = new PresuntoResponsableDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     pRD.Activo = true;
                     pRD.Correo = Correo;
                     pRD.Domicilio = Domicilio;
@@ -594,6 +603,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioAutoridadSubstanciadora(int idAutoridadSubstanciadora, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -608,6 +618,7 @@ namespace Reexpediciones.Controllers
                 AutoridadSubstanciadoraDomicilio pRD = new AutoridadSubstanciadoraDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     pRD.Activo = true;
                     pRD.Correo = Correo;
                     pRD.Domicilio = Domicilio;

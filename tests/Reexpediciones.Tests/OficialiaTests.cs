@@ -131,6 +131,8 @@ namespace Reexpediciones.Tests
             Assert.True((bool)guardado["Correcto"]);
             Assert.Equal("Calle " + marca, releido["DomicilioActual"]);
             Assert.Equal(marca + "@correo.mx", releido["CorreoActual"]);
+            // An address in this user's name is refused without his login.
+            Assert.False((bool)Json(new Cliente(), "/Oficialia/AgregarDomicilioAutoridad", "idAutoridad", 1, "Domicilio", "Calle " + marca, "Correo", "", "idUsuario", idUsuario)["Correcto"]);
         }
 
         /// <summary>Registers a lawsuit from the Index form's fields (two actors, one authority, two
