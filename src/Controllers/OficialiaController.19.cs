@@ -121,6 +121,7 @@ namespace Reexpediciones.Controllers
 
                 int idActor = 0;
                 List<Promociones> lista = db.Promociones.Where(a => a.idNumExpediente == idNumExpediente && a.idParte == 3 && a.idEtapaProcesal == Etapa).ToList();
+                if (lista.Count == 0)
                 {
                     try
                     {

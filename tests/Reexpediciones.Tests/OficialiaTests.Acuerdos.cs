@@ -116,6 +116,10 @@ namespace Reexpediciones.Tests
             var citada = Json("/Oficialia/ActualizarEstado", "NumExpediente", expediente["numExpediente"], "idEstado", 3, "idUsuario", idUsuario,
                               "fechaN", DateTime.Today.AddDays(10).ToString("yyyy-MM-dd") + "T10:00");
             object idAnexo = citada["Objeto"];
+            // The same state again adds no second hearing filing.
+            Json("/Oficialia/ActualizarEstado", "NumExpediente", expediente["numExpediente"], "idEstado", 3, "idUsuario", idUsuario, "fechaN", hoy + "T10:00");
+            Assert.Equal(1L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Promociones\" p JOIN dbo.\"Expediente\" e ON e.id = p.\"idNumExpediente\" "
+                + "WHERE e.\"numExpediente\" = @p0 AND p.\"idEtapaProcesal\" = 6", expediente["numExpediente"]));
             Assert.Single(Lista(Json("/Oficialia/ObtenerAudiencias", "idAnexo", idAnexo)), a => (bool)a["Activo"]);
 
             var diferida = Json("/Oficialia/DiferirAudiencia", "idAnexo", idAnexo, "FechaAudiencia", DateTime.Today.AddDays(20).ToString("yyyy-MM-dd") + "T12:00",
