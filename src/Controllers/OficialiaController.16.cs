@@ -193,8 +193,8 @@ namespace Reexpediciones.Controllers
         /// <summary>
         /// Years map to fixed ranges. 2019 starts in 2000, so it also takes in every file opened
         /// before 2019. Each range runs from 00:01 on 1 January to 23:59 on 31 December, so the
-        /// first minute and the last minute of a year fall outside it. For any year other than 2019
-        /// to 2022, both dates stay at DateTime.MinValue, and that range is passed on unchanged.
+        /// first minute and the last minute of a year fall outside it. A year after 2022 takes its own
+        /// range; for one before 2019, both dates stay at DateTime.MinValue, and that range is passed on unchanged.
         /// </summary>
         public ActionResult ObtenerExpedientesIniciadosFecha(int anio, int? id = null)
         {
@@ -220,8 +220,13 @@ namespace Reexpediciones.Controllers
                     fechaIni = new DateTime(2022, 1, 1, 0, 1, 0);
                     fechaFin = new DateTime(2022, 12, 31, 23, 59, 0);
                     break;
-                // Unlisted years fall through with fechaIni and fechaFin both at 0001-01-01 00:00.
+                // Years before 2019 fall through with fechaIni and fechaFin both at 0001-01-01 00:00.
                 default:
+                    if (anio > 2022)
+                    {
+                        fechaIni = new DateTime(anio, 1, 1, 0, 1, 0);
+                        fechaFin = new DateTime(anio, 12, 31, 23, 59, 0);
+                    }
                     break;
             }
 

@@ -106,6 +106,8 @@ namespace Reexpediciones.Tests
             Assert.Contains(Lista(Json("/Oficialia/ObtenerExpedientesIniciados", "id", sala)), e => Equals(e["numExpediente"], numero));
             Assert.Contains(Lista(Json("/Oficialia/ObtenerExpedientesIniciadosFecha", "anio", 2021, "id", sala)), e => Equals(e["numExpediente"], numero));
             Assert.DoesNotContain(Lista(Json("/Oficialia/ObtenerExpedientesIniciadosFecha", "anio", 2022, "id", sala)), e => Equals(e["numExpediente"], numero));
+            var reciente = Registrar("2023-03-02", "R" + marca);
+            Assert.Contains(Lista(Json("/Oficialia/ObtenerExpedientesIniciadosFecha", "anio", 2023, "id", reciente["idSala"])), e => Equals(e["numExpediente"], reciente["numExpediente"]));
         }
 
         [Fact]
