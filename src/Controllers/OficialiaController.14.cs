@@ -338,6 +338,12 @@ namespace Reexpediciones.Controllers
 
             iTextSharp.text.pdf.PdfImportedPage page1 = writer.GetImportedPage(reader, 1);
             cb.AddTemplate(page1, 0, 0);
+            for (int pagina = 2; pagina <= reader.NumberOfPages; pagina++)
+            {
+                documento.SetPageSize(reader.GetPageSizeWithRotation(pagina));
+                documento.NewPage();
+                cb.AddTemplate(writer.GetImportedPage(reader, pagina), 0, 0);
+            }
 
             documento.Close();
             fs.Close();

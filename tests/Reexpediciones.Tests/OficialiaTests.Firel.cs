@@ -81,6 +81,14 @@ namespace Reexpediciones.Tests
             Assert.Equal("Luc\u00eda Acuerdos", acuerdo["Actores"]);
             Assert.Equal("Director de Recaudaci\u00f3n", acuerdo["Autoridades"]);
             Assert.Equal("Primera Sala", acuerdo["Sala"]);
+
+            // A document of two pages keeps both.
+            File.WriteAllText(Path.Combine(Apoyo.Raiz, "src", "Temporal", "dos" + marca + ".pdf"), "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n"
+                + "2 0 obj<</Type/Pages/Kids[3 0 R 4 0 R]/Count 2>>endobj\n3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 612 792]>>endobj\n"
+                + "4 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 612 792]>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF");
+            string doble = cliente.Post("/Oficialia/agregarValidacionAcuerdo", new Dictionary<string, string> {
+                { "ruta", "Temporal/dos" + marca + ".pdf" }, { "idAcuerdo", AcuerdoConDocumento.ToString() } }).Content.ReadAsStringAsync().Result;
+            Assert.Equal(2, Regex.Matches(TextoPdf(doble, out _), "/Type/Page\\b").Count);
         }
 
         [Fact]
