@@ -69,7 +69,7 @@ namespace Reexpediciones.Controllers
                     }
                     using (db)
                     {
-                        using (var dbContextTransaction = new SentenciasEntities().Database.BeginTransaction())
+                        using (var dbContextTransaction = db.Database.BeginTransaction())
                         {
                             try
                             {
@@ -124,6 +124,7 @@ namespace Reexpediciones.Controllers
             {
                 db.TerceroPerjudicado.AddRange(lstTerceros);
                 db.SaveChanges();
+                Correcto = true;
             }
             catch (Exception ex)
             {
@@ -240,7 +241,7 @@ namespace Reexpediciones.Controllers
                 consecutivo = lstAnexos[0].Consecutivo;
             }
             List<Anexo> lstAnexosExp = db.Anexo.Where(a => a.idPromocion == idPromocion).ToList();
-            if (lstAnexosExp.Count > 1)
+            if (lstAnexosExp.Count > 0)
             {
                 consecutivo = lstAnexosExp.Max(z => z.Consecutivo) + 1;
             }
