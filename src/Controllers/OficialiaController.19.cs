@@ -121,6 +121,7 @@ namespace Reexpediciones.Controllers
 
                 int idActor = 0;
                 List<Promociones> lista = db.Promociones.Where(a => a.idNumExpediente == idNumExpediente && a.idParte == 3 && a.idEtapaProcesal == Etapa).ToList();
+                if (lista.Count == 0)
                 {
                     try
                     {
@@ -387,6 +388,7 @@ namespace Reexpediciones.Controllers
 
         //INICIO Agregar Domicilios
 
+        [HttpPost]
         public ActionResult AgregarDomicilioAutoridad(int idAutoridad, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -400,6 +402,8 @@ namespace Reexpediciones.Controllers
                 AutoridadDomicilio aDom = new AutoridadDomicilio();
                 try
                 {
+                    // Only the user who logged in (Sentencias/Login keeps the id in the session) adds an address in his name.
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     aDom.Activo = true;
                     aDom.Correo = Correo;
                     aDom.Domicilio = Domicilio;
@@ -423,6 +427,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioTercero(int idTercero, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -437,6 +442,7 @@ namespace Reexpediciones.Controllers
                 TerceroDomicilio aDom = new TerceroDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     aDom.Activo = true;
                     aDom.Domicilio = Domicilio;
                     aDom.CorreoE = Correo;
@@ -459,6 +465,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioActor(int idActor, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -473,6 +480,7 @@ namespace Reexpediciones.Controllers
                 ActorDomicilio aDom = new ActorDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     aDom.Activo = true;
                     aDom.Domicilio = Domicilio;
                     aDom.CorreoE = Correo;
@@ -559,6 +567,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioPresuntoResponsable(int idPresuntoResponsable, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -573,6 +582,7 @@ namespace Reexpediciones.Controllers
                 PresuntoResponsableDomicilio pRD = new PresuntoResponsableDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     pRD.Activo = true;
                     pRD.Correo = Correo;
                     pRD.Domicilio = Domicilio;
@@ -594,6 +604,7 @@ namespace Reexpediciones.Controllers
             return Json(res, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult AgregarDomicilioAutoridadSubstanciadora(int idAutoridadSubstanciadora, string Domicilio, string Correo, int idUsuario)
         {
             Resultado res = new Resultado();
@@ -608,6 +619,7 @@ namespace Reexpediciones.Controllers
                 AutoridadSubstanciadoraDomicilio pRD = new AutoridadSubstanciadoraDomicilio();
                 try
                 {
+                    if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                     pRD.Activo = true;
                     pRD.Correo = Correo;
                     pRD.Domicilio = Domicilio;

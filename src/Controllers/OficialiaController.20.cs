@@ -219,6 +219,7 @@ namespace Reexpediciones.Controllers
                 r.Correcto = false;
                 r.Mensaje = exc.Message;
                 r.Excepcion = exc;
+                return Json(r, JsonRequestBehavior.AllowGet);
             }
 
             return GenerarCaratulaCuadeAmpDir(idPromocion);
@@ -242,6 +243,7 @@ namespace Reexpediciones.Controllers
                 r.Correcto = false;
                 r.Mensaje = exc.Message;
                 r.Excepcion = exc;
+                return Json(r, JsonRequestBehavior.AllowGet);
             }
 
             return GenerarCaratulaCuadeAmpInd(idPromocion);
@@ -415,6 +417,8 @@ namespace Reexpediciones.Controllers
                     }
                 }
             }
+            if (objCert == null)
+                return null; // no certificate of the store has that serial number
 
             string[] Subject = objCert.Subject.Split(',');
             foreach (var val in Subject)
@@ -498,7 +502,7 @@ namespace Reexpediciones.Controllers
                 if (firel != null)
                 {
                     bytes = Convert.FromBase64String(firel.Archivo);
-                    passFirel = Seguridad.Security.DesEncriptar(firel.Contrasena, "FIREL");
+                    passFirel = Seguridad.Security.DesEncriptar(firel.Contrasena, System.Configuration.ConfigurationManager.AppSettings["ClaveFirel"]);
                     pfx.pfx = bytes;
                     pfx.pass = passFirel;
                 }
@@ -513,6 +517,12 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerPFX(int idUsuario)
         {
             Resultado r = new Resultado();
+            // Only the user who logged in (Sentencias/Login keeps the id in the session) reads or registers his certificate.
+            if (Convert.ToInt64(Session["idUsuario"]) != idUsuario)
+            {
+                r.Mensaje = "La sesión no es de este usuario";
+                return Json(r, JsonRequestBehavior.AllowGet);
+            }
             db.Configuration.ProxyCreationEnabled = false;
             var firel = db.Certificados.Where(c => c.idUsuario == idUsuario && c.Activo == true).FirstOrDefault();
             r.Objeto = firel;
@@ -524,6 +534,7 @@ namespace Reexpediciones.Controllers
             Resultado r = new Resultado();
             try
             {
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 byte[] bytes = Convert.FromBase64String(b64pfx);
                 X509Certificate2 informacion = new X509Certificate2(bytes, contrasena);
                 string[] emisor = informacion.Issuer.Split(',');
@@ -532,7 +543,7 @@ namespace Reexpediciones.Controllers
                 firma.Activo = true;
                 firma.Archivo = b64pfx;
                 firma.Clave = informacion.SerialNumber;
-                firma.Contrasena = Seguridad.Security.Encriptar(contrasena, "FIREL");
+                firma.Contrasena = Seguridad.Security.Encriptar(contrasena, System.Configuration.ConfigurationManager.AppSettings["ClaveFirel"]);
                 firma.FechaAlta = DateTime.Now;
                 firma.FechaInicio = informacion.NotBefore;
                 firma.FechaFinal = informacion.NotAfter;
@@ -570,6 +581,7 @@ namespace Reexpediciones.Controllers
         public JsonResult FirmarSolicitud(Base64File pfx, String passFirel, Base64File pdfDocumento) {
             string res = "";
             byte[] bytes = Convert.FromBase64String(pfx.base64);
+            pdfDocumento.filename = Path.GetFileName(pdfDocumento.filename); // kept inside Temporal
             ValidarRuta(Server.MapPath("/Temporal"));
             String fecha = DateTime.Now.ToString("hhssddMMyyyy");
             String stringPath = Path.Combine(Server.MapPath("/Temporal"), pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));

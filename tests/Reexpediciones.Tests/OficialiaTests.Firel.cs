@@ -28,6 +28,8 @@ namespace Reexpediciones.Tests
                 Assert.Equal(nombre, activo["Nombre"]);
                 Assert.Equal(2, Entero(activo["Tipo"]));
             }
+            // Without this user's login his certificate is not given.
+            Assert.Null(Json(new Cliente(), "/Oficialia/ObtenerPFX", "idUsuario", idUsuario)["Objeto"]);
         }
 
         [Fact]
@@ -47,13 +49,17 @@ namespace Reexpediciones.Tests
         {
             Assert.Contains("action=\"/Oficialia/FirmarSolicitud\"", cliente.GetText("/Oficialia/CertificadosFIREL?token=" + cliente.Token));
             byte[] pdf = cliente.Get("/Acuerdos/ACUERDO900.pdf").Content.ReadAsByteArrayAsync().Result;
+            string pfx = Convert.ToBase64String(Pfx("Firmante " + marca, "clave" + marca));
 
-            var firmado = Json("/Oficialia/FirmarSolicitud", "pfx.base64", Convert.ToBase64String(Pfx("Firmante " + marca, "clave" + marca)),
-                "pfx.filename", "firel.pfx", "passFirel", "clave" + marca, "pdfDocumento.base64", Convert.ToBase64String(pdf),
-                "pdfDocumento.filename", "solicitud.pdf");
+            // A name with a folder in it is saved under its own name in Temporal.
+            foreach (string nombre in new[] { "solicitud.pdf", "carpeta/solicitud.pdf" })
+            {
+                var firmado = Json("/Oficialia/FirmarSolicitud", "pfx.base64", pfx, "pfx.filename", "firel.pfx", "passFirel", "clave" + marca,
+                    "pdfDocumento.base64", Convert.ToBase64String(pdf), "pdfDocumento.filename", nombre);
 
-            Assert.True((bool)firmado["Correcto"], "FirmarSolicitud: " + firmado["Mensaje"]);
-            Assert.Equal(pdf, Convert.FromBase64String((string)firmado["Objeto"]));
+                Assert.True((bool)firmado["Correcto"], "FirmarSolicitud: " + firmado["Mensaje"]);
+                Assert.Equal(pdf, Convert.FromBase64String((string)firmado["Objeto"]));
+            }
         }
 
         [Fact]
@@ -75,6 +81,14 @@ namespace Reexpediciones.Tests
             Assert.Equal("Luc\u00eda Acuerdos", acuerdo["Actores"]);
             Assert.Equal("Director de Recaudaci\u00f3n", acuerdo["Autoridades"]);
             Assert.Equal("Primera Sala", acuerdo["Sala"]);
+
+            // A document of two pages keeps both.
+            File.WriteAllText(Path.Combine(Apoyo.Raiz, "src", "Temporal", "dos" + marca + ".pdf"), "%PDF-1.4\n1 0 obj<</Type/Catalog/Pages 2 0 R>>endobj\n"
+                + "2 0 obj<</Type/Pages/Kids[3 0 R 4 0 R]/Count 2>>endobj\n3 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 612 792]>>endobj\n"
+                + "4 0 obj<</Type/Page/Parent 2 0 R/MediaBox[0 0 612 792]>>endobj\ntrailer<</Root 1 0 R>>\n%%EOF");
+            string doble = cliente.Post("/Oficialia/agregarValidacionAcuerdo", new Dictionary<string, string> {
+                { "ruta", "Temporal/dos" + marca + ".pdf" }, { "idAcuerdo", AcuerdoConDocumento.ToString() } }).Content.ReadAsStringAsync().Result;
+            Assert.Equal(2, Regex.Matches(TextoPdf(doble, out _), "/Type/Page\\b").Count);
         }
 
         [Fact]
