@@ -51,9 +51,9 @@ namespace Reexpediciones.Controllers
 
                 var pdf = reportViewer.LocalReport.Render("PDF", null, out mimeType, out encoding, out fileNameExtension, out streams, out warnings);
                 // Row 0 supplies the file name; an empty procedure result throws here and is
-                // reported through the catch. Slashes become underscores so the case number stays
-                // a single file name, e.g. "123/2020" gives EXHORTO123_2020.pdf.
-                var path = urlChange + "EXHORTO" + rpts_exhorto[0].NoJuicio.Replace("/", "_") + ".pdf";
+                // reported through the catch. Slashes and backslashes become underscores so the case
+                // number stays a single file name, e.g. "123/2020" gives EXHORTO123_2020.pdf.
+                var path = urlChange + "EXHORTO" + rpts_exhorto[0].NoJuicio.Replace("/", "_").Replace("\\", "_") + ".pdf";
 
                 // Overwrites any existing file at this path; the Acuses folder must already exist
                 // and be writable or the catch reports the failure.
@@ -108,7 +108,7 @@ namespace Reexpediciones.Controllers
                 // Row 0 supplies the notebook number, so an empty list throws and is reported
                 // through the catch. The same notebook number always maps to the same file, which
                 // is overwritten on each call.
-                var path = urlChange + "Caratula_CuadernoAntecedente" + duplicatedList[0].NumCuaderno.Replace("/", "_") + ".pdf";
+                var path = urlChange + "Caratula_CuadernoAntecedente" + duplicatedList[0].NumCuaderno.Replace("/", "_").Replace("\\", "_") + ".pdf";
 
                 System.IO.File.WriteAllBytes(Server.MapPath(path), pdf);
                 result.Objeto = path.Replace("~/", "");

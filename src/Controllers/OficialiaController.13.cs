@@ -141,7 +141,7 @@ namespace Reexpediciones.Controllers
                 //Se guarda la  Sentencia SS
                 string ruta = Server.MapPath("~/SentenciasSS/");
                 ValidarRuta(ruta);
-                var nombre = DateTime.Now.ToString("ddMMyyyyhhmmss") + sentencia.NumExpediente.ToString().Replace("/", "_") + "_SentenciaSS.pdf";
+                var nombre = DateTime.Now.ToString("ddMMyyyyhhmmss") + sentencia.NumExpediente.ToString().Replace("/", "_").Replace("\\", "_") + "_SentenciaSS.pdf";
                 archivo.Guardar(ruta + "/" + nombre);
                 sentencia.Activo = true;
                 sentencia.FechaAlta = DateTime.Now;

@@ -203,12 +203,12 @@ namespace Reexpediciones.Tests
             Assert.Contains("<h2>Resoluciones de Sala Superior</h2>", oficialia.GetText("/Sentencias/AsignarResolucion_SentenciaSS?token=" + oficialia.Token));
             byte[] pdf = Encoding.ASCII.GetBytes("%PDF-1.4 sala superior " + marca);
 
-            Assert.True(Correcto(oficialia, "GuardarSentenciaSS", "idUsuario", usuario, "sentencia.NumExpediente", "SS/" + marca + "/2026",
+            Assert.True(Correcto(oficialia, "GuardarSentenciaSS", "idUsuario", usuario, "sentencia.NumExpediente", "SS/" + marca + "\\2026",
                 "sentencia.SentenciaRecurrida", "Sentencia de la Primera Sala", "archivo.base64", Convert.ToBase64String(pdf),
                 "archivo.filename", "ss.pdf", "archivo.filetype", "application/pdf", "archivo.filesize", pdf.Length));
 
             string ruta = (string)Apoyo.Sql("sentencias", "SELECT \"RutaArchivo\" FROM dbo.\"SentenciaSS\" WHERE \"NumExpediente\" = @p0 AND \"Activo\" AND \"idProyectista\" = @p1",
-                                            "SS/" + marca + "/2026", int.Parse(usuario));
+                                            "SS/" + marca + "\\2026", int.Parse(usuario));
             Assert.EndsWith("SS_" + marca + "_2026_SentenciaSS.pdf", ruta);
             Assert.Equal(pdf, oficialia.Get("/" + ruta).Content.ReadAsByteArrayAsync().Result);
         }
