@@ -94,6 +94,9 @@ namespace Reexpediciones.Controllers
 
         public ActionResult ObtenerExpedienteModif(int idExpediente) {
             Resultado data = new Resultado();
+            // Only the user who logged in (Sentencias/Login keeps the id in the session) reads a case's record.
+            if (Session["idUsuario"] == null)
+                return Json(new Resultado { Correcto = false, Mensaje = "La sesión no es de este usuario" }, JsonRequestBehavior.AllowGet);
             db.Configuration.ProxyCreationEnabled = false;
             Expediente exp = (from e in db.Expediente where e.id == idExpediente select e).FirstOrDefault();
             if(exp == null) {

@@ -105,6 +105,8 @@ namespace Reexpediciones.Tests
             var expediente = Registrar(hoy, "E" + marca);
             var actores = Lista(Json("/Oficialia/ObtenerActorExpediente", "idExpediente", expediente["id"]));
             var queda = actores.Single(a => (string)a["Nombre"] == "E" + marca);
+            Assert.True((bool)Json("/Oficialia/ObtenerExpedienteModif", "idExpediente", expediente["id"])["Correcto"]);
+            Assert.Equal("La sesión no es de este usuario", Json(new Cliente(), "/Oficialia/ObtenerExpedienteModif", "idExpediente", expediente["id"])["Mensaje"]);
 
             var cambio = Json("/Oficialia/ActualizarExpediente", "idUsuario", idUsuario, "exp.id", expediente["id"], "exp.idTipoDemanda", 1, "exp.idActoImpugnado", 1,
                 "lstActor.index", "k0", "lstActor[k0].Id", queda["Id"], "lstActor[k0].IdUsuarioAlta", idUsuario,
