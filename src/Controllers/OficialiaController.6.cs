@@ -19,6 +19,9 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerExpedienteProy(int idUsuario, string NumExpediente = "", string TOCA="")
         {
             Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            // Only the user who logged in (Sentencias/Login keeps the id in the session) sees the cases turned to him.
+            if (Convert.ToInt64(Session["idUsuario"]) != idUsuario)
+                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La sesión no es de este usuario" }, JsonRequestBehavior.AllowGet);
             if (NumExpediente.Split('y').Count() > 1)
             {
                 NumExpediente = NumExpediente.Split('y')[0].Trim();

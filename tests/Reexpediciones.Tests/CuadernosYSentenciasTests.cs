@@ -264,8 +264,13 @@ namespace Reexpediciones.Tests
             Assert.True(Correcto(oficialia, "AgregarPrimeraInstancia", "idExpediente", turnado.Id, "Proyectista", Proyectista,
                 "FechaTurno", "2026-03-02", "FechaTermino", "2026-03-30", "idusuario", 1));
 
-            Assert.Equal("El expediente no está asignado al usuario", Json(oficialia, "ObtenerExpedienteProy", "idUsuario", 4, "NumExpediente", turnado.Numero)["Mensaje"]);
-            Assert.Equal("El expediente no está asignado a primera instancia", Json(oficialia, "ObtenerExpedienteProy", "idUsuario", Proyectista, "NumExpediente", otro.Numero)["Mensaje"]);
+            var director = new Cliente();
+            director.Entrar("director");
+            var proyectista = new Cliente();
+            proyectista.Entrar("proyectista");
+            Assert.Equal("La sesión no es de este usuario", Json(oficialia, "ObtenerExpedienteProy", "idUsuario", Proyectista, "NumExpediente", turnado.Numero)["Mensaje"]);
+            Assert.Equal("El expediente no está asignado al usuario", Json(director, "ObtenerExpedienteProy", "idUsuario", 4, "NumExpediente", turnado.Numero)["Mensaje"]);
+            Assert.Equal("El expediente no está asignado a primera instancia", Json(proyectista, "ObtenerExpedienteProy", "idUsuario", Proyectista, "NumExpediente", otro.Numero)["Mensaje"]);
             Assert.False((bool)Json(oficialia, "ValidarSentencia", "idExpediente", otro.Id)["Objeto"]);
             Assert.Equal("El id no existe", Json(oficialia, "ImpugnarSentencia", "idExpediente", otro.Id, "fechaImpugnacon", "2026-04-06", "revisionista", 1)["Mensaje"]);
             Assert.Equal("El expediente no sentencia", Json(oficialia, "RecibirSentenciaSala", "idExpdiente", otro.Id, "idUsuario", 1)["Mensaje"]);
