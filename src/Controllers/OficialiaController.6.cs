@@ -257,7 +257,7 @@ namespace Reexpediciones.Controllers
             int idexhorto = exhorto.id;
             AnexoExhorto anexo = new AnexoExhorto();
             int iAuxA =1;
-            foreach (var temp in lstAnexos)
+            foreach (var temp in lstAnexos ?? new List<AnexoExhorto>())
             {
                 anexo.Activo = true;
                 anexo.Cantidad = temp.Cantidad;
@@ -287,7 +287,9 @@ namespace Reexpediciones.Controllers
             Promociones promocion, 
             int idUsuario)
         {
-
+            // Checked before the sala and the number are taken, so a refused filing leaves nothing behind.
+            if (lstAutoridad == null || lstResponsable == null || lstAnexos == null)
+                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "Faltan la autoridad, el presunto responsable o los anexos" }, JsonRequestBehavior.AllowGet);
 
             int idExpediente = asignarSalaPRA(exp.idActoImpugnado, Fecha);
             foreach (var autoridad in lstAutoridad)

@@ -32,6 +32,8 @@ namespace Reexpediciones.Tests
         {
             int anio = DateTime.Today.Year + 7;
             var primero = RegistrarPRA(anio + "-02-03", "A" + marca);
+            Assert.False((bool)Json("/Oficialia/AsignarExpedientePRA", "idUsuario", idUsuario, "Fecha", anio + "-02-03T12:00", "exp.idTipoDemanda", 4,
+                "exp.idActoImpugnado", 4, "lstAutoridad[0].Nombre", "Contraloria " + marca, "lstResponsable[0].Nombre", "Sin anexos")["Correcto"]);
             var segundo = RegistrarPRA(anio + "-02-04", "B" + marca);
 
             Assert.Equal(Entero(primero["Consecutivo"]) + 1, Entero(segundo["Consecutivo"]));

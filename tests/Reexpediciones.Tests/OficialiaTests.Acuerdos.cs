@@ -53,6 +53,8 @@ namespace Reexpediciones.Tests
             foreach (string texto in new[] { "J" + marca + "/2026", "Actor ", "Juzgado ", "Lugar ", "Dirigido ", "Nota ", "oficio ", "cedula " })
                 Assert.Contains(texto.Replace(" ", " " + marca), acuse);
             Assert.Contains("9173", acuse); // the copies entered, not the quantity
+            Assert.Equal("Acuses/EXHORTOK" + marca + "_2026.pdf", Json("/Oficialia/GuardarExhorto", "idUsuario", idUsuario,
+                "exhorto.NoJuicio", "K" + marca + "/2026", "exhorto.idProcedencia", procedencia["id"])["Objeto"]); // with no annexes
         }
 
         [Fact]
