@@ -136,9 +136,10 @@ namespace Reexpediciones.Controllers
                               where p.id == idPromocion
                               select e).FirstOrDefault();
 
-            // FirstOrDefault yields null when no promotion matches idPromocion; this dereference
-            // then throws outside the try, so the caller gets an unhandled error instead of a
-            // Resultado with Correcto false.
+            // FirstOrDefault yields null when no promotion matches idPromocion: a Resultado with
+            // Correcto false says so.
+            if (expediente == null)
+                return Json(new Nornevel.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = expediente.id;
 
             var numExpediente = expediente.numExpediente;
@@ -212,8 +213,8 @@ namespace Reexpediciones.Controllers
                               where p.id == idPromocion
                               select e).FirstOrDefault();
 
-            // FirstOrDefault yields null when no promotion matches idPromocion; this dereference
-            // throws outside the try, so no Resultado JSON is returned in that case.
+            if (expediente == null)
+                return Json(new Nornevel.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = expediente.id;
 
             var numExpediente = expediente.numExpediente;

@@ -22,8 +22,10 @@ namespace Reexpediciones.Controllers
                 (e,p)=> new { e, p }
                 ).Where(h => h.p.id == idPromocion).Select(h => h.e).FirstOrDefault();
 
-            // The expediente lookup runs before the try block. If no promotion matches
-            // idPromocion, the exception here is not turned into a Resultado.
+            // The lookup runs before the try: when no promotion matches idPromocion, a Resultado
+            // with Correcto false says so.
+            if (objExp == null)
+                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = objExp.id;
 
             string nombreExp = objExp.numExpediente;
@@ -126,8 +128,8 @@ namespace Reexpediciones.Controllers
                 (e, p) => new { e, p }
                 ).Where(h => h.p.id == idPromocion).Select(h => h.e).FirstOrDefault();
 
-            // This lookup sits outside the try, so a missing expediente is not wrapped in the JSON
-            // result.
+            if (objExp == null)
+                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = objExp.id;
 
             string nombreExp = objExp.numExpediente;
@@ -244,8 +246,8 @@ namespace Reexpediciones.Controllers
                 (e, p) => new { e, p }
                 ).Where(h => h.p.id == idPromocion).Select(h => h.e).FirstOrDefault();
 
-            // This runs before the try, so no matching promotion raises an unhandled exception
-            // instead of a Resultado.
+            if (objExp == null)
+                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = objExp.id;
 
             string nombreExp = objExp.numExpediente;
