@@ -203,12 +203,12 @@ namespace Reexpediciones.Tests
             Assert.Contains("<h2>Resoluciones de Sala Superior</h2>", oficialia.GetText("/Sentencias/AsignarResolucion_SentenciaSS?token=" + oficialia.Token));
             byte[] pdf = Encoding.ASCII.GetBytes("%PDF-1.4 sala superior " + marca);
 
-            Assert.True(Correcto(oficialia, "GuardarSentenciaSS", "idUsuario", usuario, "sentencia.NumExpediente", "SS/" + marca + "/2026",
+            Assert.True(Correcto(oficialia, "GuardarSentenciaSS", "idUsuario", usuario, "sentencia.NumExpediente", "SS/" + marca + "\\2026",
                 "sentencia.SentenciaRecurrida", "Sentencia de la Primera Sala", "archivo.base64", Convert.ToBase64String(pdf),
                 "archivo.filename", "ss.pdf", "archivo.filetype", "application/pdf", "archivo.filesize", pdf.Length));
 
             string ruta = (string)Apoyo.Sql("sentencias", "SELECT \"RutaArchivo\" FROM dbo.\"SentenciaSS\" WHERE \"NumExpediente\" = @p0 AND \"Activo\" AND \"idProyectista\" = @p1",
-                                            "SS/" + marca + "/2026", int.Parse(usuario));
+                                            "SS/" + marca + "\\2026", int.Parse(usuario));
             Assert.EndsWith("SS_" + marca + "_2026_SentenciaSS.pdf", ruta);
             Assert.Equal(pdf, oficialia.Get("/" + ruta).Content.ReadAsByteArrayAsync().Result);
         }
@@ -264,8 +264,13 @@ namespace Reexpediciones.Tests
             Assert.True(Correcto(oficialia, "AgregarPrimeraInstancia", "idExpediente", turnado.Id, "Proyectista", Proyectista,
                 "FechaTurno", "2026-03-02", "FechaTermino", "2026-03-30", "idusuario", 1));
 
-            Assert.Equal("El expediente no está asignado al usuario", Json(oficialia, "ObtenerExpedienteProy", "idUsuario", 4, "NumExpediente", turnado.Numero)["Mensaje"]);
-            Assert.Equal("El expediente no está asignado a primera instancia", Json(oficialia, "ObtenerExpedienteProy", "idUsuario", Proyectista, "NumExpediente", otro.Numero)["Mensaje"]);
+            var director = new Cliente();
+            director.Entrar("director");
+            var proyectista = new Cliente();
+            proyectista.Entrar("proyectista");
+            Assert.Equal("La sesión no es de este usuario", Json(oficialia, "ObtenerExpedienteProy", "idUsuario", Proyectista, "NumExpediente", turnado.Numero)["Mensaje"]);
+            Assert.Equal("El expediente no está asignado al usuario", Json(director, "ObtenerExpedienteProy", "idUsuario", 4, "NumExpediente", turnado.Numero)["Mensaje"]);
+            Assert.Equal("El expediente no está asignado a primera instancia", Json(proyectista, "ObtenerExpedienteProy", "idUsuario", Proyectista, "NumExpediente", otro.Numero)["Mensaje"]);
             Assert.False((bool)Json(oficialia, "ValidarSentencia", "idExpediente", otro.Id)["Objeto"]);
             Assert.Equal("El id no existe", Json(oficialia, "ImpugnarSentencia", "idExpediente", otro.Id, "fechaImpugnacon", "2026-04-06", "revisionista", 1)["Mensaje"]);
             Assert.Equal("El expediente no sentencia", Json(oficialia, "RecibirSentenciaSala", "idExpdiente", otro.Id, "idUsuario", 1)["Mensaje"]);

@@ -32,6 +32,8 @@ namespace Reexpediciones.Tests
         {
             int anio = DateTime.Today.Year + 7;
             var primero = RegistrarPRA(anio + "-02-03", "A" + marca);
+            Assert.False((bool)Json("/Oficialia/AsignarExpedientePRA", "idUsuario", idUsuario, "Fecha", anio + "-02-03T12:00", "exp.idTipoDemanda", 4,
+                "exp.idActoImpugnado", 4, "lstAutoridad[0].Nombre", "Contraloria " + marca, "lstResponsable[0].Nombre", "Sin anexos")["Correcto"]);
             var segundo = RegistrarPRA(anio + "-02-04", "B" + marca);
 
             Assert.Equal(Entero(primero["Consecutivo"]) + 1, Entero(segundo["Consecutivo"]));
@@ -105,6 +107,8 @@ namespace Reexpediciones.Tests
             var expediente = Registrar(hoy, "E" + marca);
             var actores = Lista(Json("/Oficialia/ObtenerActorExpediente", "idExpediente", expediente["id"]));
             var queda = actores.Single(a => (string)a["Nombre"] == "E" + marca);
+            Assert.True((bool)Json("/Oficialia/ObtenerExpedienteModif", "idExpediente", expediente["id"])["Correcto"]);
+            Assert.Equal("La sesión no es de este usuario", Json(new Cliente(), "/Oficialia/ObtenerExpedienteModif", "idExpediente", expediente["id"])["Mensaje"]);
 
             var cambio = Json("/Oficialia/ActualizarExpediente", "idUsuario", idUsuario, "exp.id", expediente["id"], "exp.idTipoDemanda", 1, "exp.idActoImpugnado", 1,
                 "lstActor.index", "k0", "lstActor[k0].Id", queda["Id"], "lstActor[k0].IdUsuarioAlta", idUsuario,
