@@ -33,6 +33,7 @@ namespace Reexpediciones.Controllers
                     select rol).FirstOrDefault();
             return data;
         }
+        [HttpPost]
         public ActionResult ActualizarContrasena(string Contrasena, int idUsuario)
         {
             Resultado resultado;
@@ -42,6 +43,8 @@ namespace Reexpediciones.Controllers
             context.Configuration.ProxyCreationEnabled = false;
             try
             {
+                // Only the user who logged in (Sentencias/Login keeps the id in the session) changes his own password.
+                if (System.Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new System.UnauthorizedAccessException("La sesión no es de este usuario");
                 Usuarios usuario;
                 usuario = context.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
                 if (usuario == null)
@@ -312,6 +315,7 @@ namespace Reexpediciones.Controllers
             resultado = new Resultado();
             List<csp_Lista_TOCAS_Result> tocas;
             tocas = context.csp_Lista_TOCAS(idExpediente).ToList();
+            resultado.Correcto = true;
             resultado.Objeto = tocas;
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -378,6 +382,8 @@ namespace Reexpediciones.Controllers
                     proyectistas = context.Usuarios.Where(p => p.idArea == idSala && p.idRol == 2 && p.Activo).ToList();
                     resultado.Objeto = proyectistas;
                 }
+                // The users' passwords stay on the server.
+                ((List<Usuarios>)resultado.Objeto).ForEach(u => u.Contrasena = null);
                 resultado.Correcto = true;
             }
             catch (System.Exception e)

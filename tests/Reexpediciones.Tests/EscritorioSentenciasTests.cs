@@ -150,6 +150,9 @@ namespace Reexpediciones.Tests
             var cliente = new Cliente();
             cliente.Entrar(usuario, "Inicial2026");
             string perfil = Pantalla(cliente, "Perfil", "ActualizarContrasena");
+            var otro = new Cliente();
+            otro.Entrar("mesa");
+            Assert.False((bool)Enviar(otro, "ActualizarContrasena", "Contrasena", "Ajena2026", "idUsuario", IdUsuario(perfil))["Correcto"]);
 
             Assert.True((bool)Enviar(cliente, "ActualizarContrasena", "Contrasena", "Nueva2026", "idUsuario", IdUsuario(perfil))["Correcto"]);
 
@@ -175,7 +178,7 @@ namespace Reexpediciones.Tests
             var indicadores = Enviar(nuevo, "Indicadores", "idUsuario", id);
             Assert.True((bool)indicadores["Correcto"]);
             Assert.Equal(0, Fila(Lista(indicadores)[0])["Turnados"]);
-            Assert.Contains(Lista(Enviar(administrador, "Cat_Proyectistas", "idSala", "1")), f => (string)Fila(f)["Usuario"] == usuario);
+            Assert.Null(Fila(Lista(Enviar(administrador, "Cat_Proyectistas", "idSala", "1")).Single(f => (string)Fila(f)["Usuario"] == usuario))["Contrasena"]);
 
             Assert.True((bool)Enviar(administrador, "EliminarUsuario", "idUsuario", id)["Correcto"]);
 
@@ -315,7 +318,9 @@ namespace Reexpediciones.Tests
             Assert.False((bool)acumulada["Correcto"]);
             Assert.Equal("El número de TOCA ya está asignado", acumulada["Mensaje"]);
             Assert.Empty(Lista(Enviar(cliente, "Lista_Tocas", "idExpediente", "9108")));
-            Assert.Single(Lista(Enviar(cliente, "Lista_Tocas", "idExpediente", "9109")));
+            var tocas = Enviar(cliente, "Lista_Tocas", "idExpediente", "9109");
+            Assert.True((bool)tocas["Correcto"]);
+            Assert.Single(Lista(tocas));
         }
 
         [Fact]
