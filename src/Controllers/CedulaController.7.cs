@@ -26,39 +26,43 @@ namespace Reexpediciones.Controllers {
             Recurso_Amparo rec = new Recurso_Amparo();
             try
             {
-                rec.idNumExpediente = idNumExpediente;
-                rec.Cuaderno_Amparo = ExpAmp;
-                rec.Fecha_Notificacion = FechaNotificacion;
-                rec.Fecha_Termino = FechaTermino;
-                rec.idOrgano = idOrgano;
-                rec.idUsuario_Asigno = idUsuario;
-                rec.Fecha_Asigno = DateTime.Now;
+                // The amparo and its document's row are kept together or not at all.
+                using (var tx = db.Database.BeginTransaction()) {
+                    rec.idNumExpediente = idNumExpediente;
+                    rec.Cuaderno_Amparo = ExpAmp;
+                    rec.Fecha_Notificacion = FechaNotificacion;
+                    rec.Fecha_Termino = FechaTermino;
+                    rec.idOrgano = idOrgano;
+                    rec.idUsuario_Asigno = idUsuario;
+                    rec.Fecha_Asigno = DateTime.Now;
 
-                db.Recurso_Amparo.Add(rec);
-                db.SaveChanges();
+                    db.Recurso_Amparo.Add(rec);
+                    db.SaveChanges();
 
-                Primera_Instancia pri = db.Primera_Instancia.Where(pi => pi.id == idNumExpediente).FirstOrDefault();
-                idNumExpediente = pri.idExpediente;
+                    Primera_Instancia pri = db.Primera_Instancia.Where(pi => pi.id == idNumExpediente).FirstOrDefault();
+                    idNumExpediente = pri.idExpediente;
 
-                Promociones p = db.Promociones.Where(x => x.idNumExpediente == idNumExpediente && x.idEtapaProcesal == 20).FirstOrDefault();
+                    Promociones p = db.Promociones.Where(x => x.idNumExpediente == idNumExpediente && x.idEtapaProcesal == 20).FirstOrDefault();
 
-                string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.ToString().Replace("/", "_");
+                    string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.ToString().Replace("/", "_");
 
-                ValidarRuta(savepath);
+                    ValidarRuta(savepath);
 
-                string filename = p.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(4)[0].Descrpcion + ".pdf";
+                    string filename = p.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(4)[0].Descrpcion + ".pdf";
 
-                DocumentosSent d = new DocumentosSent();
+                    DocumentosSent d = new DocumentosSent();
 
-                d.idPromocion = p.id;
-                d.IdUsuarioAgregado = idUsuario;
-                d.RutaRemota = p.Expediente.numExpediente.ToString().Replace("/", "_") + "/" + filename;
-                d.idTipoDoc = 29;
-                d.FechaAregado = DateTime.Now;
+                    d.idPromocion = p.id;
+                    d.IdUsuarioAgregado = idUsuario;
+                    d.RutaRemota = p.Expediente.numExpediente.ToString().Replace("/", "_") + "/" + filename;
+                    d.idTipoDoc = 29;
+                    d.FechaAregado = DateTime.Now;
 
-                Doc.Guardar(savepath + "/" + filename);
-                db.DocumentosSent.Add(d);
-                db.SaveChanges();
+                    Doc.Guardar(savepath + "/" + filename);
+                    db.DocumentosSent.Add(d);
+                    db.SaveChanges();
+                    tx.Commit();
+                }
 
                 r.Correcto = true;
             } catch (Exception e) {
@@ -169,41 +173,43 @@ namespace Reexpediciones.Controllers {
 
             //Guardar en primera instancia
             try {
-                model.idArea = int.Parse(idSala.ToString());
-                model.Actor = Actor;
-                model.Acto_Impugnado = Acto;
-                model.Autoridad = Autoridad;
-                model.idExpediente = idExpediente;
-                model.Secretario_Edo = int.Parse(Sec_Edo);
-                model.Usuario_Ins = id_usuario;
-                model.Fecha_Ins = DateTime.Now;
-                model.FechaTurno = FechaTurno;
-                model.FechaTermino = FechaTermino;
+                using (var tx = db.Database.BeginTransaction()) {
+                    model.idArea = int.Parse(idSala.ToString());
+                    model.Actor = Actor;
+                    model.Acto_Impugnado = Acto;
+                    model.Autoridad = Autoridad;
+                    model.idExpediente = idExpediente;
+                    model.Secretario_Edo = int.Parse(Sec_Edo);
+                    model.Usuario_Ins = id_usuario;
+                    model.Fecha_Ins = DateTime.Now;
+                    model.FechaTurno = FechaTurno;
+                    model.FechaTermino = FechaTermino;
 
-                db.Primera_Instancia.Add(model);
-                db.SaveChanges();
+                    db.Primera_Instancia.Add(model);
+                    db.SaveChanges();
 
-                int sentenciaId = int.Parse(model.id.ToString());
+                    int sentenciaId = int.Parse(model.id.ToString());
 
-                //Guardar documento
-                Promociones p = db.Promociones.Where(x => x.idNumExpediente == idExpediente && x.idEtapaProcesal == 7).FirstOrDefault();
+                    //Guardar documento
+                    Promociones p = db.Promociones.Where(x => x.idNumExpediente == idExpediente && x.idEtapaProcesal == 7).FirstOrDefault();
 
-                string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.ToString().Replace("/", "_");
+                    string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.ToString().Replace("/", "_");
 
-                ValidarRuta(savepath);
+                    ValidarRuta(savepath);
 
-                string filename = p.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(int.Parse(Tipo_Doc))[0].Descrpcion+".pdf";
+                    string filename = p.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(int.Parse(Tipo_Doc))[0].Descrpcion+".pdf";
 
-                doc.idPromocion = p.id;
-                doc.IdUsuarioAgregado = id_usuario;
-                doc.RutaRemota = p.Expediente.numExpediente.ToString().Replace("/", "_")+"/"+filename;
-                doc.idTipoDoc = int.Parse(Tipo_Doc);
-                doc.FechaAregado = DateTime.Now;
+                    doc.idPromocion = p.id;
+                    doc.IdUsuarioAgregado = id_usuario;
+                    doc.RutaRemota = p.Expediente.numExpediente.ToString().Replace("/", "_")+"/"+filename;
+                    doc.idTipoDoc = int.Parse(Tipo_Doc);
+                    doc.FechaAregado = DateTime.Now;
 
-                Doc.Guardar(savepath+"/"+filename);
-                db.DocumentosSent.Add(doc);
-                db.SaveChanges();
-
+                    Doc.Guardar(savepath+"/"+filename);
+                    db.DocumentosSent.Add(doc);
+                    db.SaveChanges();
+                    tx.Commit();
+                }
             } catch (Exception e) {
                 r.Correcto = false;
                 r.Excepcion = e;

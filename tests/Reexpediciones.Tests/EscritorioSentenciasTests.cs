@@ -200,6 +200,11 @@ namespace Reexpediciones.Tests
             string ruta = (string)Fila(Lista(encontrado, 1).Single())["RutaRemota"];
             Assert.Equal("902_2024_1a-I/902_2024_1a-I_Expediente.pdf", ruta);
             Assert.Equal(Pdf, mesa.Get("/Expedientes/" + ruta).Content.ReadAsByteArrayAsync().Result);
+
+            Assert.False((bool)Enviar(mesa, "GuardarPrimeraSentecia", new[] { "idExpediente", "9108", "idSala", "1", "Actor", "Tomás Conforme",
+                "Autoridad", "Tesorería Municipal", "Acto", "Cobro de predial", "Tipo_Doc", "1", "Sec_Edo", "2", "id_usuario", "1",
+                "FechaTurno", "2026-01-12", "FechaTermino", "2026-02-12" }.Concat(Archivo("Doc", Pdf, "turno.pdf")).ToArray())["Correcto"]);
+            Assert.Equal(1L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Primera_Instancia\" WHERE \"idExpediente\" = 9108"));
         }
 
         [Fact]
@@ -272,6 +277,11 @@ namespace Reexpediciones.Tests
                 .Concat(Archivo("Doc", Pdf, "amparo.pdf")).ToArray())["Correcto"]);
             Assert.True((bool)Enviar(proyectista, "GuardarSentenciaAmparo", new[] { "idNumExpediente", "9105", "FechaSentenciaCump", "2025-06-30",
                 "idAprobado", "1", "votos", "3", "idUsuario", "2" }.Concat(Archivo("Doc", Pdf, "sentencia.pdf")).ToArray())["Correcto"]);
+
+            Assert.False((bool)Enviar(proyectista, "GuardarAsignacionAmparo", new[] { "idNumExpediente", "9109", "ExpAmp", "AD-78/2025",
+                "FechaNotificacion", "2025-02-03", "FechaTermino", "2025-02-20", "idOrgano", "1", "idUsuario", "2" }
+                .Concat(Archivo("Doc", Pdf, "amparo.pdf")).ToArray())["Correcto"]);
+            Assert.Equal(0L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Recurso_Amparo\" WHERE \"Cuaderno_Amparo\" = 'AD-78/2025'"));
 
             var amparo = Fila(Lista(Enviar(proyectista, "Lista_Amparo", "idProy", "2")).Single(f => (string)Fila(f)["Cuaderno_Amparo"] == "AD-77/2025"));
             Assert.NotNull(amparo["Fecha_Sentencia"]);
