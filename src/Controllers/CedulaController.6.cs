@@ -37,6 +37,7 @@ namespace Reexpediciones.Controllers
                 {
                     result.Correcto = false;
                     result.Mensaje = "El archivo no se adjuntó";
+                    return Json(result, JsonRequestBehavior.AllowGet);
                 }
 
                 //OBTENER SEGUNDA INSTANCIA
@@ -106,6 +107,7 @@ namespace Reexpediciones.Controllers
                     estado.IdUsuarioAlta = idUsuario;
                     db.Bit_ExpedienteEdoProcesal.Add(estado);
                     db.SaveChanges();
+                    result.Correcto = true;
                 }
             }
             catch (Exception ex)
@@ -114,7 +116,6 @@ namespace Reexpediciones.Controllers
                 result.Excepcion = ex;
                 return Json(result, JsonRequestBehavior.AllowGet);
             }
-            result.Correcto = true;
             return Json(result, JsonRequestBehavior.AllowGet);
         }
         #endregion
@@ -293,6 +294,7 @@ namespace Reexpediciones.Controllers
                 {
                     result.Correcto = false;
                     result.Mensaje = "El archivo no se adjuntó";
+                    return Json(result, JsonRequestBehavior.AllowGet);
                 }
 
                 //OBTENER PRIMERA INSTANCIA
@@ -341,7 +343,7 @@ namespace Reexpediciones.Controllers
 
                     doc.idPromocion = pro.id;
                     doc.IdUsuarioAgregado = idUsuario;
-                    doc.RutaRemota = rax + ra + NomDoc;
+                    doc.RutaRemota = ra + NomDoc;
                     doc.idTipoDoc = 7;
                     doc.idAnexo = 7;
                     doc.FechaAregado = DateTime.Now;
@@ -363,6 +365,7 @@ namespace Reexpediciones.Controllers
                     estado.IdUsuarioAlta = idUsuario;
                     db.Bit_ExpedienteEdoProcesal.Add(estado);
                     db.SaveChanges();
+                    result.Correcto = true;
                 }
             }
             catch (Exception ex)
@@ -371,7 +374,6 @@ namespace Reexpediciones.Controllers
                 result.Excepcion = ex;
                 return Json(result, JsonRequestBehavior.AllowGet);
             }
-            result.Correcto = true;
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
@@ -417,7 +419,8 @@ namespace Reexpediciones.Controllers
                     string dir = Server.MapPath("~/Expedientes/") + pri.id.ToString().Replace("/", "_");
                     ValidarRuta(dir);
 
-                    var ex = archivo.filename.Split('.')[archivo.filename.Split('.').Length - 1];
+                    // The copy under the web root is the Word document opened below (.docx), whatever the client's name for it.
+                    var ex = "docx";
                     var nomArch = pri.id.ToString().Replace("/", "_") + "_" + GetTipoDoc(Int32.Parse(idTipoDoc))[0].Descrpcion + "_Pub" + "." + ex;
 
                     //SE GUARDA EL ARCHIVO

@@ -225,7 +225,9 @@ namespace Reexpediciones.Tests
 
             var sentencia = Fila(Lista(Enviar(proyectista, "ConsultaExpedientePri", "Cadena", "903/2024/1a-I"), 1)
                 .Single(d => (int)Fila(d)["idTipoDoc"] == 7));
-            Assert.Equal(Pdf, File.ReadAllBytes(((string)sentencia["RutaRemota"]).Replace('\\', '/')));
+            string ruta = ((string)sentencia["RutaRemota"]).Replace('\\', '/');
+            Assert.Equal("2024/Primera Sala/903_2024_1a/Sentencias/903_2024_1a-I_Sentencia.pdf", ruta);
+            Assert.Equal(Pdf, File.ReadAllBytes(Path.Combine(Apoyo.Raiz, "src", "Docs", ruta)));
             byte[] publica = proyectista.Get("/Expedientes/" + sentencia["RutaRemotaPub"]).Content.ReadAsByteArrayAsync().Result;
             string texto = Apoyo.TextoPdf(publica);
             Assert.Contains("Sentencia publica: el actor ******** obtiene la nulidad.", texto);
