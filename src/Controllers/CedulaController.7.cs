@@ -98,8 +98,15 @@ namespace Reexpediciones.Controllers {
 
                     int SegundaId = int.Parse(model.id.ToString());
                     TOCA.idSegunda = SegundaId;
-                    GuardarTocaDB(TOCA, idUsuario);
-                    r.Correcto = true;
+                    if (GuardarTocaDB(TOCA, idUsuario)) {
+                        r.Correcto = true;
+                    } else {
+                        // Without its TOCA the second instance is not kept.
+                        db.Segunda_Instancia.Remove(model);
+                        db.SaveChanges();
+                        r.Correcto = false;
+                        r.Mensaje = "No se pudo guardar el TOCA";
+                    }
                 }
 
             } catch (Exception e) {
@@ -274,6 +281,8 @@ namespace Reexpediciones.Controllers {
                     foreach (var item in T) {
                         if (id == 1) {
                             TOCAS += " y sus acumulados ";
+                        } else if (id > 1) {
+                            TOCAS += ", ";
                         }
                         TOCAS += item.TOCA;
                         id++;

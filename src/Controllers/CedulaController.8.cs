@@ -51,6 +51,10 @@ namespace Reexpediciones.Controllers
                         {
                             auxiliar = auxiliar + " y sus acumulados ";
                         }
+                        else if (aux > 1)
+                        {
+                            auxiliar = auxiliar + ", ";
+                        }
                         auxiliar = auxiliar + tt.TOCA;
                         aux++;
                     }
@@ -114,6 +118,10 @@ namespace Reexpediciones.Controllers
                         {
                             auxiliar = auxiliar + " y sus acumulados ";
                         }
+                        else if (aux > 1)
+                        {
+                            auxiliar = auxiliar + ", ";
+                        }
                         auxiliar = auxiliar + tt.TOCA;
                         aux++;
                     }
@@ -170,6 +178,10 @@ namespace Reexpediciones.Controllers
                         if (aux == 1)
                         {
                             auxiliar = auxiliar + " y sus acumulados ";
+                        }
+                        else if (aux > 1)
+                        {
+                            auxiliar = auxiliar + ", ";
                         }
                         auxiliar = auxiliar + tt.TOCA;
                         aux++;

@@ -59,6 +59,10 @@ namespace Reexpediciones.Controllers
                         {
                             label = label + " y sus acumulados ";
                         }
+                        else if (id > 1)
+                        {
+                            label = label + ", ";
+                        }
                         label = label + i.TOCA;
                         id++;
                     }

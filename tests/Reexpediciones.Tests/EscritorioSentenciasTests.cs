@@ -255,15 +255,22 @@ namespace Reexpediciones.Tests
             Assert.True((bool)Enviar(proyectista, "GuardarTOCA", "toca.idSegunda", segunda, "toca.TOCA", toca + "-A", "toca.idParte", "2", "idUsuario", "3")["Correcto"]);
             Assert.True((bool)Enviar(proyectista, "GuardarSegundaInsProyPonente", "idSegInstancia", segunda, "idProyectista", "2",
                 "FechaTurno", "2026-03-10", "FechaTermino", "2026-04-10", "idUsuario", "3")["Correcto"]);
+            Assert.True((bool)Enviar(proyectista, "GuardarTOCA", "toca.idSegunda", segunda, "toca.TOCA", toca + "-B", "toca.idParte", "2", "idUsuario", "3")["Correcto"]);
+            string tocas = toca + " y sus acumulados " + toca + "-A, " + toca + "-B";
+            Assert.Equal(tocas, Fila(Lista(Enviar(proyectista, "ConultaExpedientesRecAmp", "Cadena", "904/2024/1a-I"), 3)[0])["TOCA"]);
             Assert.True((bool)Enviar(proyectista, "RecibirExpedienteSalaS", "idExpediente", primera.ToString(), "idUsuario", "3")["Correcto"]);
-            Assert.True((bool)EnviarConArchivo("AgregarSegundaInstancia", "idNumExpediente", primera.ToString(), "idSentido", "2",
-                "PuntosResolutivos", "Se confirma.", "Criterios", "Legalidad", "Sintesis", "Se confirma la sentencia.",
-                "FechaResolucion", "2026-04-01", "Aprobado", "1", "votos", "3", "idUsuario", "2")["Correcto"]);
+            Assert.Equal(tocas, Fila(Lista(Enviar(proyectista, "ConsultarExpedienteSeg", "Cadena", "904/2024/1a-I", "idUsuario", "2"), 3)[0])["TOCA"]);
+            string[] sentencia = { "idSentido", "2", "PuntosResolutivos", "Se confirma.", "Criterios", "Legalidad", "Sintesis", "Se confirma la sentencia.",
+                                   "FechaResolucion", "2026-04-01", "Aprobado", "1", "votos", "3", "idUsuario", "2", "idNumExpediente" };
+            Assert.Equal("El archivo no se adjuntó", Enviar(proyectista, "AgregarSegundaInstancia", sentencia.Concat(new[] { primera.ToString() }).ToArray())["Mensaje"]);
+            Assert.False((bool)EnviarConArchivo("AgregarSegundaInstancia", sentencia.Concat(new[] { "999999" }).ToArray())["Correcto"]);
+            Assert.True((bool)EnviarConArchivo("AgregarSegundaInstancia", sentencia.Concat(new[] { primera.ToString() }).ToArray())["Correcto"]);
+            Assert.Equal(1L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Promociones\" WHERE \"idNumExpediente\" = 9104 AND \"idEtapaProcesal\" = 22"));
 
             var recurso = Fila(Lista(Enviar(proyectista, "Lista_Segunda", "idProy", "2")).Single(f => (string)Fila(f)["NumExpediente"] == "904/2024/1a-I"));
-            Assert.Equal(toca + ", " + toca + "-A", recurso["TOCA"]);
+            Assert.Equal(toca + ", " + toca + "-A, " + toca + "-B", recurso["TOCA"]);
             Assert.Equal("904_2024_1a-I_SentenciaRevision.pdf", Path.GetFileName(((string)recurso["Segunda_Sentencia"]).Replace('\\', '/')));
-            Assert.Equal(2, Lista(Enviar(proyectista, "Lista_Tocas", "idExpediente", "9104")).Length);
+            Assert.Equal(3, Lista(Enviar(proyectista, "Lista_Tocas", "idExpediente", "9104")).Length);
         }
 
         [Fact]
