@@ -157,8 +157,9 @@ namespace Reexpediciones.Controllers
                 msj = msj + "<h3>Correo electrónico: <b>" + email + "</b></h3><br>";
                 msj = msj + "<h3>Asunto: " + descripcion + "</h3>";
                 msj += "</body></html>";
-                EnviarEmailDefensoria(email, "Consulta en línea", msj);
-                resp.Correcto = true;
+                Resultado envio = EnviarEmailDefensoria(email, "Consulta en línea", msj);
+                resp.Correcto = envio.Correcto;
+                resp.Mensaje = envio.Mensaje;
             }
             catch (Exception ex)
             {
@@ -196,7 +197,8 @@ namespace Reexpediciones.Controllers
         {
             CedulasProfEntities mcedulasbd = new CedulasProfEntities();
             var expedientes = mcedulasbd.tb_usuarios.Where(u => u.Usuario == usuario && u.Contrasena == Contrasena).FirstOrDefault();
-            return Json(expedientes, JsonRequestBehavior.AllowGet);
+            // The user's password does not go back to the client.
+            return Json(expedientes == null ? null : new { expedientes.id, expedientes.Usuario }, JsonRequestBehavior.AllowGet);
         }
 
         //Función que regresa lista de Cedulas Profesionales
@@ -234,6 +236,10 @@ namespace Reexpediciones.Controllers
             List<csp_rpt_CedulaProf_Result> getReport = new List<csp_rpt_CedulaProf_Result>();
             string newFile = "~/Temporal/";
             getReport = GetCedula(Cedula);
+            if (getReport.Count == 0)
+            {
+                return Json(new Resultado { Correcto = false, Mensaje = "No se encontró la cédula profesional" }, JsonRequestBehavior.AllowGet);
+            }
             reportViewer.LocalReport.DataSources.Clear();
             reportViewer.LocalReport.ReportPath = "";
             reportViewer.LocalReport.ReportPath = Server.MapPath("~/Reportes/rptCedulaOficio.rdlc");
@@ -274,10 +280,11 @@ namespace Reexpediciones.Controllers
             {
                 email = email + "," + getReport[0].CorreoE_Alt;
             }         
-            EnviarEmail(email, "Registro de Cédulas Profesionales", msj, sfile);
+            Resultado envio = EnviarEmail(email, "Registro de Cédulas Profesionales", msj, sfile);
             //FIN email
             Resultado resp = new Resultado();
-            resp.Correcto = true;
+            resp.Correcto = envio.Correcto;
+            resp.Mensaje = envio.Mensaje;
             return Json(resp, JsonRequestBehavior.AllowGet);
         }
         public ActionResult ModalOficioCedula(string Cedula)
@@ -351,7 +358,7 @@ namespace Reexpediciones.Controllers
             int Archivo = 3;
             foreach (Base64File archi in archivos)
             {
-                string nombre = "Cedula_FTE" + DateTime.Now.ToString("hhmmssddMMyyyy") + "_" + System.IO.Path.GetFileName(archi.filename);
+                string nombre = "Cedula_FTE" + DateTime.Now.ToString("hhmmssddMMyyyy") + "_" + Archivo + "_" + System.IO.Path.GetFileName(archi.filename);
                 Documentos documento = new Documentos();
                 documento.idCedula = idCedula;
                 documento.dirRemota = "/REG-" + idCedula + "/" + nombre;

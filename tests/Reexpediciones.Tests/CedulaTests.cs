@@ -29,7 +29,7 @@ namespace Reexpediciones.Tests
             for (int i = 0; i < imagenes.Length; i++)
             {
                 campos.Add(new KeyValuePair<string, string>("archivos[" + i + "].base64", Convert.ToBase64String(imagenes[i])));
-                campos.Add(new KeyValuePair<string, string>("archivos[" + i + "].filename", cedula + "-" + i + ".jpg"));
+                campos.Add(new KeyValuePair<string, string>("archivos[" + i + "].filename", cedula + ".jpg"));
                 campos.Add(new KeyValuePair<string, string>("archivos[" + i + "].filetype", "image/jpeg"));
                 campos.Add(new KeyValuePair<string, string>("archivos[" + i + "].filesize", imagenes[i].Length.ToString()));
             }
@@ -56,8 +56,8 @@ namespace Reexpediciones.Tests
             dynamic registro = Assert.Single(Buscar(cliente, cedula));
             Assert.Equal(1, registro["Estatus"]);
             string carpeta = Path.Combine(Apoyo.Raiz, "src", "Archivos", "REG-" + registro["id"]);
-            Assert.Equal(Frente, File.ReadAllBytes(Assert.Single(Directory.GetFiles(carpeta, "Cedula_FTE*_" + cedula + "-0.jpg"))));
-            Assert.Equal(Reverso, File.ReadAllBytes(Assert.Single(Directory.GetFiles(carpeta, "Cedula_FTE*_" + cedula + "-1.jpg"))));
+            Assert.Equal(Frente, File.ReadAllBytes(Assert.Single(Directory.GetFiles(carpeta, "Cedula_FTE*_3_" + cedula + ".jpg"))));
+            Assert.Equal(Reverso, File.ReadAllBytes(Assert.Single(Directory.GetFiles(carpeta, "Cedula_FTE*_4_" + cedula + ".jpg"))));
         }
 
         [Fact]
@@ -69,6 +69,7 @@ namespace Reexpediciones.Tests
             Assert.Contains("action=\"/Cedula/Logeo\"", cliente.GetText("/Cedula/ListaCedula"));
             dynamic usuario = Apoyo.Json(cliente.Post("/Cedula/Logeo", new Dictionary<string, string> { { "usuario", "cedulas" }, { "Contrasena", "Reex2026" } }));
             Assert.Equal("cedulas", usuario["Usuario"]);
+            Assert.False(usuario.ContainsKey("Contrasena"));
             int id = Buscar(cliente, cedula)[0]["id"];
 
             dynamic imagenes = Apoyo.Json(cliente.Post("/Cedula/ObtenerImagenes", new Dictionary<string, string> { { "id", id.ToString() } }));
