@@ -150,6 +150,9 @@ namespace Reexpediciones.Tests
             var cliente = new Cliente();
             cliente.Entrar(usuario, "Inicial2026");
             string perfil = Pantalla(cliente, "Perfil", "ActualizarContrasena");
+            var otro = new Cliente();
+            otro.Entrar("mesa");
+            Assert.False((bool)Enviar(otro, "ActualizarContrasena", "Contrasena", "Ajena2026", "idUsuario", IdUsuario(perfil))["Correcto"]);
 
             Assert.True((bool)Enviar(cliente, "ActualizarContrasena", "Contrasena", "Nueva2026", "idUsuario", IdUsuario(perfil))["Correcto"]);
 
@@ -175,7 +178,7 @@ namespace Reexpediciones.Tests
             var indicadores = Enviar(nuevo, "Indicadores", "idUsuario", id);
             Assert.True((bool)indicadores["Correcto"]);
             Assert.Equal(0, Fila(Lista(indicadores)[0])["Turnados"]);
-            Assert.Contains(Lista(Enviar(administrador, "Cat_Proyectistas", "idSala", "1")), f => (string)Fila(f)["Usuario"] == usuario);
+            Assert.Null(Fila(Lista(Enviar(administrador, "Cat_Proyectistas", "idSala", "1")).Single(f => (string)Fila(f)["Usuario"] == usuario))["Contrasena"]);
 
             Assert.True((bool)Enviar(administrador, "EliminarUsuario", "idUsuario", id)["Correcto"]);
 
@@ -197,6 +200,11 @@ namespace Reexpediciones.Tests
             string ruta = (string)Fila(Lista(encontrado, 1).Single())["RutaRemota"];
             Assert.Equal("902_2024_1a-I/902_2024_1a-I_Expediente.pdf", ruta);
             Assert.Equal(Pdf, mesa.Get("/Expedientes/" + ruta).Content.ReadAsByteArrayAsync().Result);
+
+            Assert.False((bool)Enviar(mesa, "GuardarPrimeraSentecia", new[] { "idExpediente", "9108", "idSala", "1", "Actor", "Tomás Conforme",
+                "Autoridad", "Tesorería Municipal", "Acto", "Cobro de predial", "Tipo_Doc", "1", "Sec_Edo", "2", "id_usuario", "1",
+                "FechaTurno", "2026-01-12", "FechaTermino", "2026-02-12" }.Concat(Archivo("Doc", Pdf, "turno.pdf")).ToArray())["Correcto"]);
+            Assert.Equal(1L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Primera_Instancia\" WHERE \"idExpediente\" = 9108"));
         }
 
         [Fact]
@@ -217,7 +225,9 @@ namespace Reexpediciones.Tests
 
             var sentencia = Fila(Lista(Enviar(proyectista, "ConsultaExpedientePri", "Cadena", "903/2024/1a-I"), 1)
                 .Single(d => (int)Fila(d)["idTipoDoc"] == 7));
-            Assert.Equal(Pdf, File.ReadAllBytes(((string)sentencia["RutaRemota"]).Replace('\\', '/')));
+            string ruta = ((string)sentencia["RutaRemota"]).Replace('\\', '/');
+            Assert.Equal("2024/Primera Sala/903_2024_1a/Sentencias/903_2024_1a-I_Sentencia.pdf", ruta);
+            Assert.Equal(Pdf, File.ReadAllBytes(Path.Combine(Apoyo.Raiz, "src", "Docs", ruta)));
             byte[] publica = proyectista.Get("/Expedientes/" + sentencia["RutaRemotaPub"]).Content.ReadAsByteArrayAsync().Result;
             string texto = Apoyo.TextoPdf(publica);
             Assert.Contains("Sentencia publica: el actor ******** obtiene la nulidad.", texto);
@@ -245,15 +255,22 @@ namespace Reexpediciones.Tests
             Assert.True((bool)Enviar(proyectista, "GuardarTOCA", "toca.idSegunda", segunda, "toca.TOCA", toca + "-A", "toca.idParte", "2", "idUsuario", "3")["Correcto"]);
             Assert.True((bool)Enviar(proyectista, "GuardarSegundaInsProyPonente", "idSegInstancia", segunda, "idProyectista", "2",
                 "FechaTurno", "2026-03-10", "FechaTermino", "2026-04-10", "idUsuario", "3")["Correcto"]);
+            Assert.True((bool)Enviar(proyectista, "GuardarTOCA", "toca.idSegunda", segunda, "toca.TOCA", toca + "-B", "toca.idParte", "2", "idUsuario", "3")["Correcto"]);
+            string tocas = toca + " y sus acumulados " + toca + "-A, " + toca + "-B";
+            Assert.Equal(tocas, Fila(Lista(Enviar(proyectista, "ConultaExpedientesRecAmp", "Cadena", "904/2024/1a-I"), 3)[0])["TOCA"]);
             Assert.True((bool)Enviar(proyectista, "RecibirExpedienteSalaS", "idExpediente", primera.ToString(), "idUsuario", "3")["Correcto"]);
-            Assert.True((bool)EnviarConArchivo("AgregarSegundaInstancia", "idNumExpediente", primera.ToString(), "idSentido", "2",
-                "PuntosResolutivos", "Se confirma.", "Criterios", "Legalidad", "Sintesis", "Se confirma la sentencia.",
-                "FechaResolucion", "2026-04-01", "Aprobado", "1", "votos", "3", "idUsuario", "2")["Correcto"]);
+            Assert.Equal(tocas, Fila(Lista(Enviar(proyectista, "ConsultarExpedienteSeg", "Cadena", "904/2024/1a-I", "idUsuario", "2"), 3)[0])["TOCA"]);
+            string[] sentencia = { "idSentido", "2", "PuntosResolutivos", "Se confirma.", "Criterios", "Legalidad", "Sintesis", "Se confirma la sentencia.",
+                                   "FechaResolucion", "2026-04-01", "Aprobado", "1", "votos", "3", "idUsuario", "2", "idNumExpediente" };
+            Assert.Equal("El archivo no se adjuntó", Enviar(proyectista, "AgregarSegundaInstancia", sentencia.Concat(new[] { primera.ToString() }).ToArray())["Mensaje"]);
+            Assert.False((bool)EnviarConArchivo("AgregarSegundaInstancia", sentencia.Concat(new[] { "999999" }).ToArray())["Correcto"]);
+            Assert.True((bool)EnviarConArchivo("AgregarSegundaInstancia", sentencia.Concat(new[] { primera.ToString() }).ToArray())["Correcto"]);
+            Assert.Equal(1L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Promociones\" WHERE \"idNumExpediente\" = 9104 AND \"idEtapaProcesal\" = 22"));
 
             var recurso = Fila(Lista(Enviar(proyectista, "Lista_Segunda", "idProy", "2")).Single(f => (string)Fila(f)["NumExpediente"] == "904/2024/1a-I"));
-            Assert.Equal(toca + ", " + toca + "-A", recurso["TOCA"]);
+            Assert.Equal(toca + ", " + toca + "-A, " + toca + "-B", recurso["TOCA"]);
             Assert.Equal("904_2024_1a-I_SentenciaRevision.pdf", Path.GetFileName(((string)recurso["Segunda_Sentencia"]).Replace('\\', '/')));
-            Assert.Equal(2, Lista(Enviar(proyectista, "Lista_Tocas", "idExpediente", "9104")).Length);
+            Assert.Equal(3, Lista(Enviar(proyectista, "Lista_Tocas", "idExpediente", "9104")).Length);
         }
 
         [Fact]
@@ -269,6 +286,11 @@ namespace Reexpediciones.Tests
                 .Concat(Archivo("Doc", Pdf, "amparo.pdf")).ToArray())["Correcto"]);
             Assert.True((bool)Enviar(proyectista, "GuardarSentenciaAmparo", new[] { "idNumExpediente", "9105", "FechaSentenciaCump", "2025-06-30",
                 "idAprobado", "1", "votos", "3", "idUsuario", "2" }.Concat(Archivo("Doc", Pdf, "sentencia.pdf")).ToArray())["Correcto"]);
+
+            Assert.False((bool)Enviar(proyectista, "GuardarAsignacionAmparo", new[] { "idNumExpediente", "9109", "ExpAmp", "AD-78/2025",
+                "FechaNotificacion", "2025-02-03", "FechaTermino", "2025-02-20", "idOrgano", "1", "idUsuario", "2" }
+                .Concat(Archivo("Doc", Pdf, "amparo.pdf")).ToArray())["Correcto"]);
+            Assert.Equal(0L, Apoyo.Sql("sentencias", "SELECT count(*) FROM dbo.\"Recurso_Amparo\" WHERE \"Cuaderno_Amparo\" = 'AD-78/2025'"));
 
             var amparo = Fila(Lista(Enviar(proyectista, "Lista_Amparo", "idProy", "2")).Single(f => (string)Fila(f)["Cuaderno_Amparo"] == "AD-77/2025"));
             Assert.NotNull(amparo["Fecha_Sentencia"]);
@@ -315,7 +337,9 @@ namespace Reexpediciones.Tests
             Assert.False((bool)acumulada["Correcto"]);
             Assert.Equal("El número de TOCA ya está asignado", acumulada["Mensaje"]);
             Assert.Empty(Lista(Enviar(cliente, "Lista_Tocas", "idExpediente", "9108")));
-            Assert.Single(Lista(Enviar(cliente, "Lista_Tocas", "idExpediente", "9109")));
+            var tocas = Enviar(cliente, "Lista_Tocas", "idExpediente", "9109");
+            Assert.True((bool)tocas["Correcto"]);
+            Assert.Single(Lista(tocas));
         }
 
         [Fact]
