@@ -75,6 +75,8 @@ namespace Reexpediciones.Tests
             dynamic imagenes = Apoyo.Json(cliente.Post("/Cedula/ObtenerImagenes", new Dictionary<string, string> { { "id", id.ToString() } }));
             Assert.Equal("data:image/jpg;base64," + Convert.ToBase64String(Frente), imagenes["Objeto"][0]);
             Assert.Equal("data:image/jpg;base64," + Convert.ToBase64String(Reverso), imagenes["Objeto"][1]);
+            // The images are read for this lookup only: a file is not read by a path that a request gives.
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, cliente.Get("/Cedula/LeerArchivo?DirRemota=/REG-" + id).StatusCode);
 
             dynamic estatus = Apoyo.Json(cliente.Post("/Cedula/RegistrarEstatus", new Dictionary<string, string> { { "idCedula", id.ToString() }, { "idestatus", "3" } }));
             Assert.True(estatus["Correcto"]);
