@@ -521,6 +521,7 @@ namespace Reexpediciones.Controllers
                         r.Correcto = false;
                         r.Mensaje = ex.Message;
                     }
+                    // Mono's MailMessage.Dispose leaves the attachments open: this closes the PDF, which a new date rewrites.
                     email.Attachments.Dispose();
                     return r;
                 }
