@@ -1,5 +1,5 @@
 // Stand-in for the proxy of the e-signature evidence web service (Reexpediciones.WSGenerarEvidencia),
-// which can't be had: the types OficialiaController.20 (pkcs7) uses. The client hands the request to
+// which can't be had: the types OficialiaController.CuadernosFirma (pkcs7) uses. The client hands the request to
 // the service's stand-in in ServicioGenerarEvidencia.cs, in this process.
 using System;
 

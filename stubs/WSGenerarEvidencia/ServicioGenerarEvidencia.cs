@@ -1,5 +1,5 @@
 // Stand-in for the e-signature evidence web service, which can't be had. It decodes the PKCS#7 it
-// receives (base64 of an attached SignedCms, as OficialiaController.20's pkcs7 builds it), checks the
+// receives (base64 of an attached SignedCms, as OficialiaController.CuadernosFirma's pkcs7 builds it), checks the
 // signature without the chain (the certificates are self-made) and answers with the signed content,
 // the PDF, in base64; a PKCS#7 that can't be read or whose signature fails answers with ErrorMessage.
 using System;
