@@ -1,71 +1,73 @@
 using System;
 using System.Linq;
 using System.Web.Mvc;
+using Oware.Util;
+using Reexpediciones.Models;
 
 namespace Reexpediciones.Controllers
 {
-    public partial class OficialiaController : System.Web.Mvc.Controller
+    public partial class OficialiaController : Controller
     {
         #region CuadernosInterior
-        public System.Web.Mvc.ActionResult GuardarCuadernoInejecucion(Models.CuadernoInejecucion cuaderno, System.Int32 idusuario)
+        public ActionResult GuardarCuadernoInejecucion(CuadernoInejecucion cuaderno, int idusuario)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             try  
             {
                 a.Objeto = AgregarCuadernoInejecucion(cuaderno, idusuario);
                 a.Correcto = true;
-                Models.LibroOficios oficio = new Models.LibroOficios(); 
+                LibroOficios oficio = new LibroOficios(); 
                 oficio.Activo = true;
                 oficio.Destinatario = "CUADERNO DE INEJECUCIÓN"; 
                 oficio.NumExpediente = (db.Expediente.Join(db.Promociones, e => e.id, p => p.idNumExpediente, (e, p) => new { e, p }).Where(h => h.p.id == cuaderno.idPromocion).Select(h => h.e)).FirstOrDefault().numExpediente; 
                 oficio.FechaAcuerdo = cuaderno.FechaInicio; 
-                oficio.FechaAlta = System.DateTime.Now; 
+                oficio.FechaAlta = DateTime.Now; 
                 oficio.idSala = int.Parse(db.Usuarios.Where(u => u.id == idusuario).FirstOrDefault().idArea.ToString()); 
                 oficio.IdUsuarioAlta = idusuario; 
                 oficio.NumOficio = cuaderno.NumOficio; 
                 oficio.Observaciones = cuaderno.Descripcion; 
                 AgregarOficio(oficio);
             }
-            catch (System.Exception exc)
+            catch (Exception exc)
             {
                 a.Correcto = false;
                 a.Mensaje = exc.Message;
                 a.Excepcion = exc;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult GuardarCuadernoEjecucion(Models.CuadernoEjecucion cuaderno, System.Int32 idUsuario)
+        public ActionResult GuardarCuadernoEjecucion(CuadernoEjecucion cuaderno, int idUsuario)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             try
             {
                 a.Objeto = AgregarCuadernoEjecucion(cuaderno, idUsuario);
                 a.Correcto = true;
-                Models.LibroOficios oficio = new Models.LibroOficios();
+                LibroOficios oficio = new LibroOficios();
                 oficio.Activo = true;
                 oficio.Destinatario = "CUADERNO DE EJECUCIÓN";
                 oficio.NumExpediente = (db.Expediente.Join(db.Promociones, e => e.id, p => p.idNumExpediente, (e, p) => new { e, p }).Where(h => h.p.id == cuaderno.idPromocion).Select(h => h.e)).FirstOrDefault().numExpediente;
                 oficio.FechaAcuerdo = cuaderno.FechaInicio;
-                oficio.FechaAlta = System.DateTime.Now;
+                oficio.FechaAlta = DateTime.Now;
                 oficio.idSala = int.Parse(db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault().idArea.ToString());
                 oficio.IdUsuarioAlta = idUsuario;
                 oficio.NumOficio = cuaderno.NumOficio;
                 oficio.Observaciones = cuaderno.Descripcion;
                 AgregarOficio(oficio);
             }
-            catch (System.Exception exc)
+            catch (Exception exc)
             {
                 a.Correcto = false;
                 a.Mensaje = exc.Message;
                 a.Excepcion = exc;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult GuardarCuadernoAcumulacion(Models.CuadernoAcumulacion cuaderno, int idUsuario)
+        public ActionResult GuardarCuadernoAcumulacion(CuadernoAcumulacion cuaderno, int idUsuario)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             try
             {
                 a.Objeto = AgregarCuadernoAcumulacion(cuaderno, idUsuario);
@@ -80,9 +82,9 @@ namespace Reexpediciones.Controllers
             return Json(a, JsonRequestBehavior.AllowGet); 
         }
 
-        public System.Web.Mvc.ActionResult GuardarCuadernoIncidenteNotif(Models.CuadernoIncidenteNotif cuaderno, int idUsuario)
+        public ActionResult GuardarCuadernoIncidenteNotif(CuadernoIncidenteNotif cuaderno, int idUsuario)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             try
             {
                 a.Objeto = AgregarCuadernoIncidenteNotif(cuaderno, idUsuario);
@@ -97,9 +99,9 @@ namespace Reexpediciones.Controllers
             return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult GuardarCuadernoIncidenteInter(Models.CuadernoIncidenteInterrup cuaderno, int idUsuario)
+        public ActionResult GuardarCuadernoIncidenteInter(CuadernoIncidenteInterrup cuaderno, int idUsuario)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             try
             {
                 a.Objeto = AgregarCuadernoIncidenteInter(cuaderno, idUsuario);
@@ -116,9 +118,9 @@ namespace Reexpediciones.Controllers
 
         #endregion
 
-        public System.Web.Mvc.ActionResult ObtenerTipoPersona(System.Int32 id)
+        public ActionResult ObtenerTipoPersona(int id)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             var tipoPersona = GetTipoPersona(id);
             if (tipoPersona == null)
@@ -130,12 +132,12 @@ namespace Reexpediciones.Controllers
                 a.Objeto = tipoPersona;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAdministracionPublica(System.Int32 id)
+        public ActionResult ObtenerAdministracionPublica(int id)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             var administracionPublica = GetAdministracionPublica(id);
             if (administracionPublica == null)
@@ -147,12 +149,12 @@ namespace Reexpediciones.Controllers
                 a.Objeto = administracionPublica;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerDependencia(System.Int32 idAdministracion, System.Int32 id)
+        public ActionResult ObtenerDependencia(int idAdministracion, int id)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             var dependencia = GetDependencia(idAdministracion, id);
             if (dependencia == null)
@@ -164,13 +166,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = dependencia;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAutoridad(System.Int32 idDependencia, System.Int32 id)
+        public ActionResult ObtenerAutoridad(int idDependencia, int id)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var autoridad = GetAutoridad(idDependencia, id);
             if (autoridad == null)
             {
@@ -181,13 +183,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = autoridad;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerTipoDemandaMateria(System.Int32 idMateria)
+        public ActionResult ObtenerTipoDemandaMateria(int idMateria)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var tipoDemanda = GetTipoDemandaMateria(idMateria);
             if (tipoDemanda == null)
             {
@@ -198,13 +200,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = tipoDemanda;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerTipoDemanda(System.Int32 id = 0)
+        public ActionResult ObtenerTipoDemanda(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var tipoDemanda = GetTipoDemanda(id);
             if (tipoDemanda == null)
             {
@@ -215,13 +217,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = tipoDemanda;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerMateriaActo(int Acto)
+        public ActionResult ObtenerMateriaActo(int Acto)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             int? materia = GetMateriaActo(Acto);
             if (materia == null)
             {
@@ -232,14 +234,14 @@ namespace Reexpediciones.Controllers
                 a.Objeto = materia;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
 
-        public System.Web.Mvc.ActionResult ObtenerMateria(System.Int32 idTipo, System.Int32 id = 0)
+        public ActionResult ObtenerMateria(int idTipo, int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var materia = GetMateria(idTipo, id);
             if (materia == null)
             {
@@ -250,13 +252,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = materia;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerActoImpugnado(System.Int32 idMateria, System.Int32 id)
+        public ActionResult ObtenerActoImpugnado(int idMateria, int id)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var acto = GetActoImpugnado(idMateria, id);
             if (acto == null)
             {
@@ -267,13 +269,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = acto;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerProcedencia(System.Int32 id = 0)
+        public ActionResult ObtenerProcedencia(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var procedencia = GetProcedencia(id);
             if (procedencia == null)
             {
@@ -284,12 +286,12 @@ namespace Reexpediciones.Controllers
                 a.Objeto = procedencia;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerTipoAnexo(System.Int32 id = 0)
+        public ActionResult ObtenerTipoAnexo(int id = 0)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var tipoAnexo = GetTipoAnexo(id);
             if (tipoAnexo == null)
             {
@@ -300,12 +302,12 @@ namespace Reexpediciones.Controllers
                 a.Objeto = tipoAnexo;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerExpedientes(System.DateTime Fecha, System.Int32 idSala = 0)
+        public ActionResult ObtenerExpedientes(DateTime Fecha, int idSala = 0)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var expedientes = new object();
             if (idSala == 5) expedientes = GetExpedientesSuperior(Fecha);
             else expedientes = GetExpedientes(Fecha, idSala);
@@ -318,12 +320,12 @@ namespace Reexpediciones.Controllers
                 a.Correcto = true;
                 a.Objeto = expedientes;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerEtapaProcesal(System.Int32 id = 0)
+        public ActionResult ObtenerEtapaProcesal(int id = 0)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var etapaProcesal = GetEtapaProcesal(id);
             if (etapaProcesal == null)
             {
@@ -334,13 +336,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = etapaProcesal;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerTercerosPerjudicadosExpediente(System.Int32 idExpediente, int? idAcuerdo = null)
+        public ActionResult ObtenerTercerosPerjudicadosExpediente(int idExpediente, int? idAcuerdo = null)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var acto = db.csp_TercerosExpedientes(idExpediente).ToList();
             string sintesisBoletin;
             if (idAcuerdo != null)
@@ -357,12 +359,12 @@ namespace Reexpediciones.Controllers
             }
             a.Correcto = true;
             a.Objeto = acto;
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
-        public System.Web.Mvc.ActionResult ObtenerActorExpediente(System.Int32 idExpediente, int? idAcuerdo = null)
+        public ActionResult ObtenerActorExpediente(int idExpediente, int? idAcuerdo = null)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var acto = db.csp_ActoresExpediente(idExpediente).ToList();
             string sintesisBoletin;
             if (idAcuerdo != null)
@@ -379,13 +381,13 @@ namespace Reexpediciones.Controllers
             }
             a.Objeto = acto;
             a.Correcto = true;
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAutoridadExpediente(System.Int32 idExpediente, int? idAcuerdo = null)
+        public ActionResult ObtenerAutoridadExpediente(int idExpediente, int? idAcuerdo = null)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var acto = db.csp_AutoridadesExpediente(idExpediente).ToList();
             string sintesisBoletin;
             if (idAcuerdo != null)
@@ -402,42 +404,42 @@ namespace Reexpediciones.Controllers
             }
             a.Objeto = acto;
             a.Correcto = true;
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAnexoExpediente(System.Int32 idExpediente)
+        public ActionResult ObtenerAnexoExpediente(int idExpediente)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var anexos = db.csp_AnexosExpedientes(idExpediente).ToList();
             a.Objeto = anexos;
             a.Correcto = true;
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerPresuntoResponsable(System.Int32 idExpediente)
+        public ActionResult ObtenerPresuntoResponsable(int idExpediente)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var anexos = db.csp_PresuntosresposablesExpediente(idExpediente).ToList();
             a.Objeto = anexos;
             a.Correcto = true;
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAutoridadSubstanciadora(System.Int32 idExpediente)
+        public ActionResult ObtenerAutoridadSubstanciadora(int idExpediente)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var anexos = db.csp_AutoridadSubstanciadoraExpediente(idExpediente).ToList();
             a.Objeto = anexos;
             a.Correcto = true;
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerParte(System.Int32 id = 0)
+        public ActionResult ObtenerParte(int id = 0)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var parte = GetParte(id);
             if (parte == null)
             {
@@ -448,12 +450,12 @@ namespace Reexpediciones.Controllers
                 a.Objeto = parte;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerSala(System.Int32 id = 0)
+        public ActionResult ObtenerSala(int id = 0)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var sala = GetSala(id);
             if (sala == null)
             {
@@ -464,7 +466,7 @@ namespace Reexpediciones.Controllers
                 a.Objeto = sala;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
         public string ObtenerSalaStr(int idSala)
@@ -476,10 +478,10 @@ namespace Reexpediciones.Controllers
                 return "";
         }
 
-        public System.Web.Mvc.ActionResult ObtenerProcedenciaExhorto(System.Int32 id = 0)
+        public ActionResult ObtenerProcedenciaExhorto(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var procedenciaExhorto = GetProcedenciaExhorto(id);
             if (procedenciaExhorto == null)
             {
@@ -490,13 +492,13 @@ namespace Reexpediciones.Controllers
                 a.Objeto = procedenciaExhorto;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerTipoDocumentoCorrespondencia(System.Int32 id = 0)
+        public ActionResult ObtenerTipoDocumentoCorrespondencia(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var tipoDocumentoCorrespondencia = GetTipoDocumentoCorrespondencia(id);
             if (tipoDocumentoCorrespondencia == null)
             {
@@ -507,12 +509,12 @@ namespace Reexpediciones.Controllers
                 a.Objeto = tipoDocumentoCorrespondencia;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAreas(System.Int32 id = 0)
+        public ActionResult ObtenerAreas(int id = 0)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             var areas = GetAreas(id);
             if (areas == null)
             {
@@ -523,38 +525,38 @@ namespace Reexpediciones.Controllers
                 a.Objeto = areas;
                 a.Correcto = true;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerTipoNotificacion()
+        public ActionResult ObtenerTipoNotificacion()
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             try
             {
                 a.Objeto = GetTipoNotificacion();
                 a.Correcto = true;
             }
-            catch (System.Exception exc)
+            catch (Exception exc)
             {
                 a.Correcto = false;
                 a.Excepcion = exc;
             }
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerAcuerdos(int? idAnexo)
+        public ActionResult ObtenerAcuerdos(int? idAnexo)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             a.Objeto = GetAcuerdos(idAnexo);
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
 
-        public System.Web.Mvc.ActionResult ObtenerDocumentoAcuerdo(int idAcuerdo)
+        public ActionResult ObtenerDocumentoAcuerdo(int idAcuerdo)
         {
-            Oware.Util.Resultado a = new Oware.Util.Resultado();
+            Resultado a = new Resultado();
             a.Objeto = GetDocumentoAcuerdo(idAcuerdo);
-            return Json(a, System.Web.Mvc.JsonRequestBehavior.AllowGet);
+            return Json(a, JsonRequestBehavior.AllowGet);
         }
     }
 }
