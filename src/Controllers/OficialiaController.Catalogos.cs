@@ -11,11 +11,11 @@ namespace Reexpediciones.Controllers
         #region CuadernosInterior
         public ActionResult GuardarCuadernoInejecucion(CuadernoInejecucion cuaderno, int idusuario)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             try  
             {
-                a.Objeto = AgregarCuadernoInejecucion(cuaderno, idusuario);
-                a.Correcto = true;
+                resultado.Objeto = AgregarCuadernoInejecucion(cuaderno, idusuario);
+                resultado.Correcto = true;
                 LibroOficios oficio = new LibroOficios(); 
                 oficio.Activo = true;
                 oficio.Destinatario = "CUADERNO DE INEJECUCIÓN"; 
@@ -30,20 +30,20 @@ namespace Reexpediciones.Controllers
             }
             catch (Exception exc)
             {
-                a.Correcto = false;
-                a.Mensaje = exc.Message;
-                a.Excepcion = exc;
+                resultado.Correcto = false;
+                resultado.Mensaje = exc.Message;
+                resultado.Excepcion = exc;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GuardarCuadernoEjecucion(CuadernoEjecucion cuaderno, int idUsuario)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             try
             {
-                a.Objeto = AgregarCuadernoEjecucion(cuaderno, idUsuario);
-                a.Correcto = true;
+                resultado.Objeto = AgregarCuadernoEjecucion(cuaderno, idUsuario);
+                resultado.Correcto = true;
                 LibroOficios oficio = new LibroOficios();
                 oficio.Activo = true;
                 oficio.Destinatario = "CUADERNO DE EJECUCIÓN";
@@ -58,296 +58,296 @@ namespace Reexpediciones.Controllers
             }
             catch (Exception exc)
             {
-                a.Correcto = false;
-                a.Mensaje = exc.Message;
-                a.Excepcion = exc;
+                resultado.Correcto = false;
+                resultado.Mensaje = exc.Message;
+                resultado.Excepcion = exc;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GuardarCuadernoAcumulacion(CuadernoAcumulacion cuaderno, int idUsuario)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             try
             {
-                a.Objeto = AgregarCuadernoAcumulacion(cuaderno, idUsuario);
-                a.Correcto = true;
+                resultado.Objeto = AgregarCuadernoAcumulacion(cuaderno, idUsuario);
+                resultado.Correcto = true;
             }
             catch (Exception exc)
             {
-                a.Correcto = false;
-                a.Mensaje = exc.Message;
-                a.Excepcion = exc;
+                resultado.Correcto = false;
+                resultado.Mensaje = exc.Message;
+                resultado.Excepcion = exc;
             }
-            return Json(a, JsonRequestBehavior.AllowGet); 
+            return Json(resultado, JsonRequestBehavior.AllowGet); 
         }
 
         public ActionResult GuardarCuadernoIncidenteNotif(CuadernoIncidenteNotif cuaderno, int idUsuario)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             try
             {
-                a.Objeto = AgregarCuadernoIncidenteNotif(cuaderno, idUsuario);
-                a.Correcto = true;
+                resultado.Objeto = AgregarCuadernoIncidenteNotif(cuaderno, idUsuario);
+                resultado.Correcto = true;
             }
             catch (Exception exc)
             {
-                a.Correcto = false;
-                a.Mensaje = exc.Message;
-                a.Excepcion = exc;
+                resultado.Correcto = false;
+                resultado.Mensaje = exc.Message;
+                resultado.Excepcion = exc;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GuardarCuadernoIncidenteInter(CuadernoIncidenteInterrup cuaderno, int idUsuario)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             try
             {
-                a.Objeto = AgregarCuadernoIncidenteInter(cuaderno, idUsuario);
-                a.Correcto = true;
+                resultado.Objeto = AgregarCuadernoIncidenteInter(cuaderno, idUsuario);
+                resultado.Correcto = true;
             }
             catch (Exception exc)
             {
-                a.Correcto = false;
-                a.Mensaje = exc.Message;
-                a.Excepcion = exc;
+                resultado.Correcto = false;
+                resultado.Mensaje = exc.Message;
+                resultado.Excepcion = exc;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
 
         public ActionResult ObtenerTipoPersona(int id)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             var tipoPersona = GetTipoPersona(id);
             if (tipoPersona == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = tipoPersona;
-                a.Correcto = true;
+                resultado.Objeto = tipoPersona;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAdministracionPublica(int id)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             var administracionPublica = GetAdministracionPublica(id);
             if (administracionPublica == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = administracionPublica;
-                a.Correcto = true;
+                resultado.Objeto = administracionPublica;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerDependencia(int idAdministracion, int id)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             var dependencia = GetDependencia(idAdministracion, id);
             if (dependencia == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = dependencia;
-                a.Correcto = true;
+                resultado.Objeto = dependencia;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAutoridad(int idDependencia, int id)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var autoridad = GetAutoridad(idDependencia, id);
             if (autoridad == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = autoridad;
-                a.Correcto = true;
+                resultado.Objeto = autoridad;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerTipoDemandaMateria(int idMateria)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var tipoDemanda = GetTipoDemandaMateria(idMateria);
             if (tipoDemanda == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = tipoDemanda;
-                a.Correcto = true;
+                resultado.Objeto = tipoDemanda;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerTipoDemanda(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var tipoDemanda = GetTipoDemanda(id);
             if (tipoDemanda == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = tipoDemanda;
-                a.Correcto = true;
+                resultado.Objeto = tipoDemanda;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerMateriaActo(int Acto)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             int? materia = GetMateriaActo(Acto);
             if (materia == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = materia;
-                a.Correcto = true;
+                resultado.Objeto = materia;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
 
         public ActionResult ObtenerMateria(int idTipo, int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var materia = GetMateria(idTipo, id);
             if (materia == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = materia;
-                a.Correcto = true;
+                resultado.Objeto = materia;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerActoImpugnado(int idMateria, int id)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var acto = GetActoImpugnado(idMateria, id);
             if (acto == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = acto;
-                a.Correcto = true;
+                resultado.Objeto = acto;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerProcedencia(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var procedencia = GetProcedencia(id);
             if (procedencia == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = procedencia;
-                a.Correcto = true;
+                resultado.Objeto = procedencia;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerTipoAnexo(int id = 0)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var tipoAnexo = GetTipoAnexo(id);
             if (tipoAnexo == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = tipoAnexo;
-                a.Correcto = true;
+                resultado.Objeto = tipoAnexo;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerExpedientes(DateTime Fecha, int idSala = 0)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var expedientes = new object();
             if (idSala == 5) expedientes = GetExpedientesSuperior(Fecha);
             else expedientes = GetExpedientes(Fecha, idSala);
             if (expedientes == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Correcto = true;
-                a.Objeto = expedientes;
+                resultado.Correcto = true;
+                resultado.Objeto = expedientes;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerEtapaProcesal(int id = 0)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var etapaProcesal = GetEtapaProcesal(id);
             if (etapaProcesal == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = etapaProcesal;
-                a.Correcto = true;
+                resultado.Objeto = etapaProcesal;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerTercerosPerjudicadosExpediente(int idExpediente, int? idAcuerdo = null)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
-            var acto = db.csp_TercerosExpedientes(idExpediente).ToList();
+            Resultado resultado = new Resultado();
+            var terceros = db.csp_TercerosExpedientes(idExpediente).ToList();
             string sintesisBoletin;
             if (idAcuerdo != null)
             {
-                foreach (var item in acto)
+                foreach (var item in terceros)
                 {
                     sintesisBoletin = "";
                     int idA     = int.Parse(idAcuerdo.ToString());
@@ -357,19 +357,19 @@ namespace Reexpediciones.Controllers
                     item.SintesisTercero=sintesisBoletin;                        
                 }
             }
-            a.Correcto = true;
-            a.Objeto = acto;
-            return Json(a, JsonRequestBehavior.AllowGet);
+            resultado.Correcto = true;
+            resultado.Objeto = terceros;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
         public ActionResult ObtenerActorExpediente(int idExpediente, int? idAcuerdo = null)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Resultado a = new Resultado();
-            var acto = db.csp_ActoresExpediente(idExpediente).ToList();
+            Resultado resultado = new Resultado();
+            var actores = db.csp_ActoresExpediente(idExpediente).ToList();
             string sintesisBoletin;
             if (idAcuerdo != null)
             {
-                foreach (var item in acto)
+                foreach (var item in actores)
                 {
                     sintesisBoletin = "";
                     int idA = int.Parse(idAcuerdo.ToString());
@@ -379,20 +379,20 @@ namespace Reexpediciones.Controllers
                     item.SintesisActor = sintesisBoletin;
                 }
             }
-            a.Objeto = acto;
-            a.Correcto = true;
-            return Json(a, JsonRequestBehavior.AllowGet);
+            resultado.Objeto = actores;
+            resultado.Correcto = true;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAutoridadExpediente(int idExpediente, int? idAcuerdo = null)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Resultado a = new Resultado();
-            var acto = db.csp_AutoridadesExpediente(idExpediente).ToList();
+            Resultado resultado = new Resultado();
+            var autoridades = db.csp_AutoridadesExpediente(idExpediente).ToList();
             string sintesisBoletin;
             if (idAcuerdo != null)
             {
-                foreach (var item in acto)
+                foreach (var item in autoridades)
                 {
                     sintesisBoletin = "";
                     int idA = int.Parse(idAcuerdo.ToString());
@@ -402,71 +402,71 @@ namespace Reexpediciones.Controllers
                     item.SintesisAutoridad = sintesisBoletin;
                 }
             }
-            a.Objeto = acto;
-            a.Correcto = true;
-            return Json(a, JsonRequestBehavior.AllowGet);
+            resultado.Objeto = autoridades;
+            resultado.Correcto = true;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAnexoExpediente(int idExpediente)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var anexos = db.csp_AnexosExpedientes(idExpediente).ToList();
-            a.Objeto = anexos;
-            a.Correcto = true;
-            return Json(a, JsonRequestBehavior.AllowGet);
+            resultado.Objeto = anexos;
+            resultado.Correcto = true;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerPresuntoResponsable(int idExpediente)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Resultado a = new Resultado();
-            var anexos = db.csp_PresuntosresposablesExpediente(idExpediente).ToList();
-            a.Objeto = anexos;
-            a.Correcto = true;
-            return Json(a, JsonRequestBehavior.AllowGet);
+            Resultado resultado = new Resultado();
+            var presuntos = db.csp_PresuntosresposablesExpediente(idExpediente).ToList();
+            resultado.Objeto = presuntos;
+            resultado.Correcto = true;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAutoridadSubstanciadora(int idExpediente)
         {
             db.Configuration.ProxyCreationEnabled = true;
-            Resultado a = new Resultado();
-            var anexos = db.csp_AutoridadSubstanciadoraExpediente(idExpediente).ToList();
-            a.Objeto = anexos;
-            a.Correcto = true;
-            return Json(a, JsonRequestBehavior.AllowGet);
+            Resultado resultado = new Resultado();
+            var autoridades = db.csp_AutoridadSubstanciadoraExpediente(idExpediente).ToList();
+            resultado.Objeto = autoridades;
+            resultado.Correcto = true;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerParte(int id = 0)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var parte = GetParte(id);
             if (parte == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = parte;
-                a.Correcto = true;
+                resultado.Objeto = parte;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerSala(int id = 0)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var sala = GetSala(id);
             if (sala == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = sala;
-                a.Correcto = true;
+                resultado.Objeto = sala;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public string ObtenerSalaStr(int idSala)
@@ -481,82 +481,82 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerProcedenciaExhorto(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var procedenciaExhorto = GetProcedenciaExhorto(id);
             if (procedenciaExhorto == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = procedenciaExhorto;
-                a.Correcto = true;
+                resultado.Objeto = procedenciaExhorto;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerTipoDocumentoCorrespondencia(int id = 0)
         {
             db.Configuration.ProxyCreationEnabled = false;
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var tipoDocumentoCorrespondencia = GetTipoDocumentoCorrespondencia(id);
             if (tipoDocumentoCorrespondencia == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = tipoDocumentoCorrespondencia;
-                a.Correcto = true;
+                resultado.Objeto = tipoDocumentoCorrespondencia;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAreas(int id = 0)
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             var areas = GetAreas(id);
             if (areas == null)
             {
-                a.Correcto = false;
+                resultado.Correcto = false;
             }
             else
             {
-                a.Objeto = areas;
-                a.Correcto = true;
+                resultado.Objeto = areas;
+                resultado.Correcto = true;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerTipoNotificacion()
         {
-            Resultado a = new Resultado();
+            Resultado resultado = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             try
             {
-                a.Objeto = GetTipoNotificacion();
-                a.Correcto = true;
+                resultado.Objeto = GetTipoNotificacion();
+                resultado.Correcto = true;
             }
             catch (Exception exc)
             {
-                a.Correcto = false;
-                a.Excepcion = exc;
+                resultado.Correcto = false;
+                resultado.Excepcion = exc;
             }
-            return Json(a, JsonRequestBehavior.AllowGet);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerAcuerdos(int? idAnexo)
         {
-            Resultado a = new Resultado();
-            a.Objeto = GetAcuerdos(idAnexo);
-            return Json(a, JsonRequestBehavior.AllowGet);
+            Resultado resultado = new Resultado();
+            resultado.Objeto = GetAcuerdos(idAnexo);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ObtenerDocumentoAcuerdo(int idAcuerdo)
         {
-            Resultado a = new Resultado();
-            a.Objeto = GetDocumentoAcuerdo(idAcuerdo);
-            return Json(a, JsonRequestBehavior.AllowGet);
+            Resultado resultado = new Resultado();
+            resultado.Objeto = GetDocumentoAcuerdo(idAcuerdo);
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
     }
 }
