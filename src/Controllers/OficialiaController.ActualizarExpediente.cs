@@ -43,17 +43,17 @@ namespace Reexpediciones.Controllers
                 List<AutoridadSustanciadora> lstAutDB = db.AutoridadSustanciadora.Where(a => a.Activo == true && a.idExpediente == idExpediente).ToList();
                 List<AutoridadSustanciadora> lstAct = lstAutoridad.Where(aut => aut.IdUsuarioAlta != 0).ToList();
 
-                List<AutoridadSustanciadora> listElmiminar = new List<AutoridadSustanciadora>();
+                List<AutoridadSustanciadora> listEliminar = new List<AutoridadSustanciadora>();
 
                 foreach (AutoridadSustanciadora a in lstAutDB)
                 {
                     if (lstAct.Where(act => act.id == a.id).FirstOrDefault() == null)
                     {
-                        listElmiminar.Add(a);
+                        listEliminar.Add(a);
                     }
                 }
 
-                foreach (AutoridadSustanciadora aut in listElmiminar)
+                foreach (AutoridadSustanciadora aut in listEliminar)
                 {
                     AutoridadSustanciadora act = lstAutDB.Where(au => au.id == aut.id).FirstOrDefault();
                     act.Activo = false;
@@ -63,8 +63,8 @@ namespace Reexpediciones.Controllers
 
                 db.SaveChanges();
 
-                List<AutoridadSustanciadora> listAutoride = lstAutoridad.Where(a => a.IdUsuarioAlta == 0).ToList();
-                foreach (AutoridadSustanciadora a in listAutoride)
+                List<AutoridadSustanciadora> lstAutNuevas = lstAutoridad.Where(a => a.IdUsuarioAlta == 0).ToList();
+                foreach (AutoridadSustanciadora a in lstAutNuevas)
                 {
                     a.Activo = true;
                     a.FechaAlta = DateTime.Now;
@@ -72,7 +72,7 @@ namespace Reexpediciones.Controllers
                     a.IdUsuarioAlta = idUsuario;
                 }
 
-                GuardarAutoridadSustanciadora(idExpediente, listAutoride);
+                GuardarAutoridadSustanciadora(idExpediente, lstAutNuevas);
 
                 //Presunto Responsable
                 List<PresuntoResponsable> lstPresResponsable = db.PresuntoResponsable.Where(a => a.Activo == true && a.idExpediente == idExpediente).ToList();
@@ -134,8 +134,8 @@ namespace Reexpediciones.Controllers
 
                 db.SaveChanges();
 
-                List<TerceroPerjudicado> lstTeEliminar = lstTerceros.Where(a => a.IdUsuarioAlta == 0).ToList();
-                foreach (TerceroPerjudicado a in lstTeEliminar)
+                List<TerceroPerjudicado> lstTerNuevos = lstTerceros.Where(a => a.IdUsuarioAlta == 0).ToList();
+                foreach (TerceroPerjudicado a in lstTerNuevos)
                 {
                     a.Activo = true;
                     a.FechaAlta = DateTime.Now;
@@ -143,7 +143,7 @@ namespace Reexpediciones.Controllers
                     a.IdUsuarioAlta = idUsuario;
                 }
 
-                GuardarTerceros(idExpediente, lstTeEliminar);
+                GuardarTerceros(idExpediente, lstTerNuevos);
 
                 //FIN TERCEROS
 
@@ -207,8 +207,8 @@ namespace Reexpediciones.Controllers
 
                 db.SaveChanges();
 
-                List<Actor> lstActEliminar = lstActor.Where(a => a.IdUsuarioAlta == 0).ToList();
-                foreach (Actor a in lstActEliminar)
+                List<Actor> lstActNuevos = lstActor.Where(a => a.IdUsuarioAlta == 0).ToList();
+                foreach (Actor a in lstActNuevos)
                 {
                     a.Activo = true;
                     a.FechaAlta = DateTime.Now;
@@ -216,7 +216,7 @@ namespace Reexpediciones.Controllers
                     a.IdUsuarioAlta = idUsuario;
                 }
 
-                GuardarActores(idExpediente, lstActEliminar);
+                GuardarActores(idExpediente, lstActNuevos);
 
                 //Autoridad
 
@@ -242,15 +242,15 @@ namespace Reexpediciones.Controllers
 
                 db.SaveChanges();
 
-                List<ExpedienteAutoridad> lstAEliminar = lstAutoridad.Where(a => a.id != 0).ToList();
-                foreach (ExpedienteAutoridad a in lstAEliminar)
+                List<ExpedienteAutoridad> lstAutGuardar = lstAutoridad.Where(a => a.id != 0).ToList();
+                foreach (ExpedienteAutoridad a in lstAutGuardar)
                 {
                     a.Activo = true;
                     a.idExpediente = idExpediente;
 
                 }
 
-                GuardarAutoridadExpediente(idExpediente, lstAEliminar);
+                GuardarAutoridadExpediente(idExpediente, lstAutGuardar);
 
                 //TERCEROS
                 if (lstTerceros == null)
@@ -280,8 +280,8 @@ namespace Reexpediciones.Controllers
 
                 db.SaveChanges();
 
-                List<TerceroPerjudicado> lstTeEliminar = lstTerceros.Where(a => a.IdUsuarioAlta == 0).ToList();
-                foreach (TerceroPerjudicado a in lstTeEliminar)
+                List<TerceroPerjudicado> lstTerNuevos = lstTerceros.Where(a => a.IdUsuarioAlta == 0).ToList();
+                foreach (TerceroPerjudicado a in lstTerNuevos)
                 {
                     a.Activo = true;
                     a.FechaAlta = DateTime.Now;
@@ -289,7 +289,7 @@ namespace Reexpediciones.Controllers
                     a.IdUsuarioAlta = idUsuario;
                 }
 
-                GuardarTerceros(idExpediente, lstTeEliminar);
+                GuardarTerceros(idExpediente, lstTerNuevos);
 
                 //FIN TERCEROS
 
