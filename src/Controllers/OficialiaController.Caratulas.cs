@@ -50,7 +50,7 @@ namespace Reexpediciones.Controllers
         /// </summary>
         public ActionResult GenerarCaratula(int idNumExpediente, string NumExpediente)
         {
-            ReportViewer ReportViewer1 = new Microsoft.Reporting.WebForms.ReportViewer();
+            ReportViewer ReportViewer1 = new ReportViewer();
             // Stored-procedure results are passed to the report as plain objects, so proxy
             // creation is turned off before any query.
             db.Configuration.ProxyCreationEnabled = false;
@@ -84,11 +84,11 @@ namespace Reexpediciones.Controllers
                 ReportViewer1.LocalReport.ReportPath = "";
                 ReportViewer1.LocalReport.ReportPath = Server.MapPath("~/Reportes/Oficialia/rptCaratula.rdlc");
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdActor = new ReportDataSource("DsActores", GetActor(listaActor));
-                Microsoft.Reporting.WebForms.ReportDataSource rdAutoridad = new ReportDataSource("DsAutoridades", GetAutoridad(listaAutoridad));
-                Microsoft.Reporting.WebForms.ReportDataSource rdAnexo = new ReportDataSource("DsAnexos", GetAnexo(listaAnexo));
-                Microsoft.Reporting.WebForms.ReportDataSource rdExpediente = new ReportDataSource("DsExpediente", GetExpediente(listaExpediente));
-                Microsoft.Reporting.WebForms.ReportDataSource rdTercero = new ReportDataSource("DsTerceros", GetTercero(listaTercero));
+                ReportDataSource rdActor = new ReportDataSource("DsActores", GetActor(listaActor));
+                ReportDataSource rdAutoridad = new ReportDataSource("DsAutoridades", GetAutoridad(listaAutoridad));
+                ReportDataSource rdAnexo = new ReportDataSource("DsAnexos", GetAnexo(listaAnexo));
+                ReportDataSource rdExpediente = new ReportDataSource("DsExpediente", GetExpediente(listaExpediente));
+                ReportDataSource rdTercero = new ReportDataSource("DsTerceros", GetTercero(listaTercero));
 
                 ReportViewer1.LocalReport.DataSources.Add(rdActor);
                 ReportViewer1.LocalReport.DataSources.Add(rdAutoridad);
@@ -129,7 +129,7 @@ namespace Reexpediciones.Controllers
         /// </summary>
         public ActionResult GenerarAcuse(int idNumExpediente, string NumExpediente, int Parte, int Etapa, int? Consecutivo = null)
         {
-            ReportViewer ReportViewer2 = new Microsoft.Reporting.WebForms.ReportViewer();
+            ReportViewer ReportViewer2 = new ReportViewer();
             if (Etapa == 0)
             {
                 return GenerarAcuseCorrespondencia(idNumExpediente);
@@ -151,7 +151,7 @@ namespace Reexpediciones.Controllers
                     var exp = db.Expediente.Where(e => e.id == idNumExpediente).FirstOrDefault();
 
                     string pathAcuse = "~/Acuses/";
-                    string con; string fl;
+                    string concepto; string textoQR;
                     if (exp.idTipoDemanda != 4)
                     {
                         var listaActor = db.csp_rpt_AcuseActores(idNumExpediente).ToList();
@@ -166,11 +166,11 @@ namespace Reexpediciones.Controllers
                         ReportViewer2.LocalReport.ReportPath = "";
                         ReportViewer2.LocalReport.ReportPath = Server.MapPath("~/Reportes/Oficialia/rptAcuse.rdlc");
 
-                        Microsoft.Reporting.WebForms.ReportDataSource rdActor = new ReportDataSource("DsActores", GetActor(listaActor));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdAutoridad = new ReportDataSource("DsAutoridades", GetAutoridad(listaAutoridad));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdAnexo = new ReportDataSource("DsAnexos", GetAnexo(listaAnexo));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdExpediente = new ReportDataSource("DsExpediente", GetExpediente(listaExpediente));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdTercero = new ReportDataSource("DsTerceros", GetTercero(listaTercero));
+                        ReportDataSource rdActor = new ReportDataSource("DsActores", GetActor(listaActor));
+                        ReportDataSource rdAutoridad = new ReportDataSource("DsAutoridades", GetAutoridad(listaAutoridad));
+                        ReportDataSource rdAnexo = new ReportDataSource("DsAnexos", GetAnexo(listaAnexo));
+                        ReportDataSource rdExpediente = new ReportDataSource("DsExpediente", GetExpediente(listaExpediente));
+                        ReportDataSource rdTercero = new ReportDataSource("DsTerceros", GetTercero(listaTercero));
 
                         ReportViewer2.LocalReport.DataSources.Add(rdActor);
                         ReportViewer2.LocalReport.DataSources.Add(rdAutoridad);
@@ -181,24 +181,24 @@ namespace Reexpediciones.Controllers
                         // The stage name from the first annex row is used both as the QR concept
                         // and as the file-name prefix. An empty annex list throws here, so a
                         // receipt needs at least one annex row.
-                        con = listaAnexo[0].Etapa;
+                        concepto = listaAnexo[0].Etapa;
 
                         // The QR text is a multi-line summary: date, case number, folio, concept,
                         // the original-signature flag, and the sum of annex quantities. For
                         // example, annexes with quantities 2 and 3 give "Total de Anexos: 5".
-                        fl = "Fecha: " + listaAnexo[0].FechaRecepcion.ToString("dd/MM/yyyy HH:mm") + " hrs.\nNo. juicio: " + listaExpediente[0].numExpediente + "\nNo.Folio: " + listaExpediente[0].Consecutivo +
-                            "\nConcepto: " + con + "\nDemanda con firma autógrafa: " + listaExpediente[0].DocumentosOriginal + "\nTotal de Anexos: " + listaAnexo.Sum(a => a.Cantidad).ToString();
+                        textoQR = "Fecha: " + listaAnexo[0].FechaRecepcion.ToString("dd/MM/yyyy HH:mm") + " hrs.\nNo. juicio: " + listaExpediente[0].numExpediente + "\nNo.Folio: " + listaExpediente[0].Consecutivo +
+                            "\nConcepto: " + concepto + "\nDemanda con firma autógrafa: " + listaExpediente[0].DocumentosOriginal + "\nTotal de Anexos: " + listaAnexo.Sum(a => a.Cantidad).ToString();
                     }
                     else
                     {
                         // For this type, the actor data comes from the substantiating-authority
                         // procedure, and the presumed-responsible list fills the DsPresuntoRes
                         // source in place of authorities.
-                        var listaActor = db.csp_rpt_AcuseAutoridadSustanciadora(idNumExpediente).ToList();
+                        var listaAutoridadSus = db.csp_rpt_AcuseAutoridadSustanciadora(idNumExpediente).ToList();
 
                         var listaAnexo = db.csp_rpt_AcuseAnexos_Etapa(idNumExpediente, Parte, Etapa, Consecutivo).ToList();
 
-                        var listaExpediente = db.csp_rpt_AcusePresuntoResponsable(idNumExpediente).ToList();
+                        var listaPresunto = db.csp_rpt_AcusePresuntoResponsable(idNumExpediente).ToList();
                         var lstexpediente = db.csp_rpt_AcuseExpediente(idNumExpediente).ToList();
                         var listaTercero = db.csp_rpt_AcuseTerceros(idNumExpediente).ToList();
 
@@ -206,24 +206,24 @@ namespace Reexpediciones.Controllers
                         ReportViewer2.LocalReport.ReportPath = "";
                         ReportViewer2.LocalReport.ReportPath = Server.MapPath("~/Reportes/Oficialia/rptAcusePRA.rdlc");
 
-                        Microsoft.Reporting.WebForms.ReportDataSource rdActor = new ReportDataSource("DsAutoridadSus", GetrptAcuseAutoridadSustanciadora(listaActor));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdAutoridad = new ReportDataSource("DsPresuntoRes", GetrptPresuntoResponasble(listaExpediente));
-                        Microsoft.Reporting.WebForms.ReportDataSource rads = new ReportDataSource("DsAnexos", GetAnexo(listaAnexo));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdExpediente = new ReportDataSource("DsExpediente", GetExpediente(lstexpediente));
-                        Microsoft.Reporting.WebForms.ReportDataSource rdTercero = new ReportDataSource("DsTerceros", GetTercero(listaTercero));
+                        ReportDataSource rdAutoridadSus = new ReportDataSource("DsAutoridadSus", GetrptAcuseAutoridadSustanciadora(listaAutoridadSus));
+                        ReportDataSource rdPresunto = new ReportDataSource("DsPresuntoRes", GetrptPresuntoResponasble(listaPresunto));
+                        ReportDataSource rdAnexo = new ReportDataSource("DsAnexos", GetAnexo(listaAnexo));
+                        ReportDataSource rdExpediente = new ReportDataSource("DsExpediente", GetExpediente(lstexpediente));
+                        ReportDataSource rdTercero = new ReportDataSource("DsTerceros", GetTercero(listaTercero));
 
-                        ReportViewer2.LocalReport.DataSources.Add(rdActor);
-                        ReportViewer2.LocalReport.DataSources.Add(rdAutoridad);
-                        ReportViewer2.LocalReport.DataSources.Add(rads);
+                        ReportViewer2.LocalReport.DataSources.Add(rdAutoridadSus);
+                        ReportViewer2.LocalReport.DataSources.Add(rdPresunto);
+                        ReportViewer2.LocalReport.DataSources.Add(rdAnexo);
                         ReportViewer2.LocalReport.DataSources.Add(rdExpediente);
                         ReportViewer2.LocalReport.DataSources.Add(rdTercero);
 
-                        con = listaAnexo[0].Etapa;
+                        concepto = listaAnexo[0].Etapa;
 
                         // This branch's date format adds an AM/PM marker ("tt") to the 24-hour
                         // time.
-                        fl = "Fecha: " + listaAnexo[0].FechaRecepcion.ToString("dd/MM/yyyy HH:mm tt") + " hrs.\nNo. juicio: " + lstexpediente[0].numExpediente + "\nNo.Folio: " + lstexpediente[0].Consecutivo +
-                            "\nConcepto: " + con + "\nDemanda con firma autógrafa: " + lstexpediente[0].DocumentosOriginal + "\nTotal de Anexos: " + listaAnexo.Sum(a => a.Cantidad).ToString();
+                        textoQR = "Fecha: " + listaAnexo[0].FechaRecepcion.ToString("dd/MM/yyyy HH:mm tt") + " hrs.\nNo. juicio: " + lstexpediente[0].numExpediente + "\nNo.Folio: " + lstexpediente[0].Consecutivo +
+                            "\nConcepto: " + concepto + "\nDemanda con firma autógrafa: " + lstexpediente[0].DocumentosOriginal + "\nTotal de Anexos: " + listaAnexo.Sum(a => a.Cantidad).ToString();
                     }
 
                     // The QR image reaches the report through a one-row typed dataset table bound
@@ -231,7 +231,7 @@ namespace Reexpediciones.Controllers
                     OficialiaOD data = new OficialiaOD();
 
                     var Qr = data.QRCode.NewQRCodeRow();
-                    Qr.Image = ObtenerQR(fl);
+                    Qr.Image = ObtenerQR(textoQR);
                     data.QRCode.AddQRCodeRow(Qr);
 
                     ReportDataSource rd = new ReportDataSource();
@@ -250,7 +250,7 @@ namespace Reexpediciones.Controllers
                     // The receipt file is named after the stage, for example
                     // "<Etapa>_123_2020.pdf". Receipts for the same stage and expediente overwrite
                     // each other.
-                    string filesavepath = pathAcuse + con + "_" + NumExpediente.Replace("/", "_") + ".pdf";
+                    string filesavepath = pathAcuse + concepto + "_" + NumExpediente.Replace("/", "_") + ".pdf";
 
                     System.IO.File.WriteAllBytes(MapearRutaEnCarpeta(pathAcuse, filesavepath), reporte);
 
@@ -272,7 +272,7 @@ namespace Reexpediciones.Controllers
         /// </summary>
         public ActionResult GenerarCaratulaCuadeAmpDir(int idPromocion)
         {
-            ReportViewer ReportViewer1 = new Microsoft.Reporting.WebForms.ReportViewer();
+            ReportViewer ReportViewer1 = new ReportViewer();
             Resultado r = new Resultado();
             string reportType, mimeType, encoding, extension;
             string[] streams;
@@ -285,7 +285,7 @@ namespace Reexpediciones.Controllers
                 ReportViewer1.LocalReport.DataSources.Clear();
                 ReportViewer1.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadAmpDir.rdlc");
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdCuaderno = new ReportDataSource("DsCuadernoAmpDir", GetCuadAmpDir(listaCuaderno));
+                ReportDataSource rdCuaderno = new ReportDataSource("DsCuadernoAmpDir", GetCuadAmpDir(listaCuaderno));
                 ReportViewer1.LocalReport.DataSources.Add(rdCuaderno);
                 ReportViewer1.LocalReport.Refresh();
                 byte[] reporte = null;
@@ -311,7 +311,7 @@ namespace Reexpediciones.Controllers
         /// </summary>
         public ActionResult GenerarCaratulaCuadeAmpInd(int idPromocion)
         {
-            ReportViewer ReportViewer1 = new Microsoft.Reporting.WebForms.ReportViewer();
+            ReportViewer ReportViewer1 = new ReportViewer();
             Resultado r = new Resultado();
             string reportType, mimeType, encoding, extension;
             string[] streams;
@@ -324,7 +324,7 @@ namespace Reexpediciones.Controllers
                 ReportViewer1.LocalReport.DataSources.Clear();
                 ReportViewer1.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadAmpInd.rdlc");
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdCuaderno = new ReportDataSource("DsCuadernoAmpInd", GetCuadAmpInd(listaCuaderno));
+                ReportDataSource rdCuaderno = new ReportDataSource("DsCuadernoAmpInd", GetCuadAmpInd(listaCuaderno));
                 ReportViewer1.LocalReport.DataSources.Add(rdCuaderno);
                 ReportViewer1.LocalReport.Refresh();
                 byte[] reporte = null;
