@@ -17,19 +17,19 @@ namespace Reexpediciones.Controllers
             // entity objects rather than lazy-loading proxies.
             db.Configuration.ProxyCreationEnabled = false;
             ReportViewer reportViewer = new ReportViewer();
-            Nornevel.Util.Resultado result = new Nornevel.Util.Resultado();
+            Resultado result = new Resultado();
             string mimeType = "";
             string encoding = "";
             string fileNameExtension = "";
             string[] streams = null;
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            Warning[] warnings = null;
 
             try
             {
                 var rpts_exhorto = db.csp_rpt_AcuseExhorto(idExhorto).ToList();
                 var rpts_anexos = db.csp_rpt_AcuseAnexos_Exhorto(idExhorto).ToList();
 
-                var urlChange = "~/Acuses/";
+                var rutaAcuses = "~/Acuses/";
 
 
 
@@ -53,7 +53,7 @@ namespace Reexpediciones.Controllers
                 // Row 0 supplies the file name; an empty procedure result throws here and is
                 // reported through the catch. Slashes and backslashes become underscores so the case
                 // number stays a single file name, e.g. "123/2020" gives EXHORTO123_2020.pdf.
-                var path = urlChange + "EXHORTO" + rpts_exhorto[0].NoJuicio.Replace("/", "_").Replace("\\", "_") + ".pdf";
+                var path = rutaAcuses + "EXHORTO" + rpts_exhorto[0].NoJuicio.Replace("/", "_").Replace("\\", "_") + ".pdf";
 
                 // Overwrites any existing file at this path; the Acuses folder must already exist
                 // and be writable or the catch reports the failure.
@@ -80,18 +80,18 @@ namespace Reexpediciones.Controllers
 
 
             ReportViewer reportViewer = new ReportViewer();
-            Nornevel.Util.Resultado result = new Nornevel.Util.Resultado();
+            Resultado result = new Resultado();
             string mimeType = "";
             string encoding = "";
             string fileNameExtension = "";
             string[] streams = null;
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            Warning[] warnings = null;
 
             try
             {
 
-                var duplicatedList = db.csp_ListaCuadernoAntecedentes(idPromocion).ToList();
-                var urlChange = "~/Acuses/";
+                var listaCuaderno = db.csp_ListaCuadernoAntecedentes(idPromocion).ToList();
+                var rutaAcuses = "~/Acuses/";
 
 
 
@@ -99,7 +99,7 @@ namespace Reexpediciones.Controllers
                 reportViewer.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadAnte.rdlc");
 
 
-                ReportDataSource Dscaratula = new ReportDataSource("DsCuadernoAntecedente", this.GetrptCuadAnte(duplicatedList));
+                ReportDataSource Dscaratula = new ReportDataSource("DsCuadernoAntecedente", this.GetrptCuadAnte(listaCuaderno));
 
                 reportViewer.LocalReport.DataSources.Add(Dscaratula);
                 reportViewer.LocalReport.Refresh();
@@ -108,7 +108,7 @@ namespace Reexpediciones.Controllers
                 // Row 0 supplies the notebook number, so an empty list throws and is reported
                 // through the catch. The same notebook number always maps to the same file, which
                 // is overwritten on each call.
-                var path = urlChange + "Caratula_CuadernoAntecedente" + duplicatedList[0].NumCuaderno.Replace("/", "_").Replace("\\", "_") + ".pdf";
+                var path = rutaAcuses + "Caratula_CuadernoAntecedente" + listaCuaderno[0].NumCuaderno.Replace("/", "_").Replace("\\", "_") + ".pdf";
 
                 System.IO.File.WriteAllBytes(Server.MapPath(path), pdf);
                 result.Objeto = path.Replace("~/", "");
@@ -129,7 +129,7 @@ namespace Reexpediciones.Controllers
 
 
             ReportViewer reportViewer = new ReportViewer();
-            Nornevel.Util.Resultado result = new Nornevel.Util.Resultado();
+            Resultado result = new Resultado();
 
             var expediente = (from e in db.Expediente
                               join p in db.Promociones on e.id equals p.idNumExpediente
@@ -139,7 +139,7 @@ namespace Reexpediciones.Controllers
             // FirstOrDefault yields null when no promotion matches idPromocion: a Resultado with
             // Correcto false says so.
             if (expediente == null)
-                return Json(new Nornevel.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = expediente.id;
 
             var numExpediente = expediente.numExpediente;
@@ -148,7 +148,7 @@ namespace Reexpediciones.Controllers
             string encoding = "";
             string fileNameExtension = "";
             string[] streams = null;
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            Warning[] warnings = null;
 
             try
             {
@@ -159,7 +159,7 @@ namespace Reexpediciones.Controllers
                 var rpts_autoridad = db.csp_rpt_AcuseAutoridades(idExpediente).ToList();
                 var rpts_cuadernoInejecucion = db.csp_ListaCuadernoInejecucion(idPromocion).ToList();
                 var rpts_tercero = db.csp_rpt_AcuseTerceros(idExpediente).ToList();
-                var urlChange = "~/Acuses/";
+                var rutaAcuses = "~/Acuses/";
 
 
 
@@ -186,7 +186,7 @@ namespace Reexpediciones.Controllers
                 var pdf = reportViewer.LocalReport.Render("PDF", null, out mimeType, out encoding, out fileNameExtension, out streams, out warnings);
                 // The name depends only on the case number, so every non-enforcement cover for one
                 // case writes to the same file and the last call wins.
-                var path = urlChange + "CaratulaCuadernoInejecucion_" + numExpediente.Replace("/", "_") + ".pdf";
+                var path = rutaAcuses + "CaratulaCuadernoInejecucion_" + numExpediente.Replace("/", "_") + ".pdf";
 
                 System.IO.File.WriteAllBytes(Server.MapPath(path), pdf);
                 result.Objeto = path.Replace("~/", "");
@@ -206,7 +206,7 @@ namespace Reexpediciones.Controllers
         {
 
             ReportViewer reportViewer = new ReportViewer();
-            Nornevel.Util.Resultado result = new Nornevel.Util.Resultado();
+            Resultado result = new Resultado();
 
             var expediente = (from e in db.Expediente
                               join p in db.Promociones on e.id equals p.idNumExpediente
@@ -214,7 +214,7 @@ namespace Reexpediciones.Controllers
                               select e).FirstOrDefault();
 
             if (expediente == null)
-                return Json(new Nornevel.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = expediente.id;
 
             var numExpediente = expediente.numExpediente;
@@ -223,7 +223,7 @@ namespace Reexpediciones.Controllers
             string encoding = "";
             string fileNameExtension = "";
             string[] streams = null;
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            Warning[] warnings = null;
 
             try
             {
@@ -234,7 +234,7 @@ namespace Reexpediciones.Controllers
                 var rpts_autoridad = db.csp_rpt_AcuseAutoridades(idExpediente).ToList();
                 var rpts_cuadernoEjecucion = db.csp_ListaCuadernoEjecucion(idPromocion).ToList();
                 var rpts_tercero = db.csp_rpt_AcuseTerceros(idExpediente).ToList();
-                var urlChange = "~/Acuses/";
+                var rutaAcuses = "~/Acuses/";
 
 
                 //Data QR Ejecucion
@@ -276,7 +276,7 @@ namespace Reexpediciones.Controllers
                 var pdf = reportViewer.LocalReport.Render("PDF", null, out mimeType, out encoding, out fileNameExtension, out streams, out warnings);
                 // The name depends only on the case number, so later covers for the same case
                 // overwrite earlier ones.
-                var path = urlChange + "CaratulaCuadernoEjecucion_" + numExpediente.Replace("/", "_") + ".pdf";
+                var path = rutaAcuses + "CaratulaCuadernoEjecucion_" + numExpediente.Replace("/", "_") + ".pdf";
 
                 System.IO.File.WriteAllBytes(Server.MapPath(path), pdf);
                 result.Objeto = path.Replace("~/", "");
