@@ -5,6 +5,10 @@ using System.Web;
 using System.Web.Mvc;
 using Reexpediciones.Models;
 using System.Drawing;
+using System.IO;
+using Microsoft.Reporting.WebForms;
+using Oware.Util;
+using QRCoder;
 
 namespace Reexpediciones.Controllers
 {
@@ -12,8 +16,8 @@ namespace Reexpediciones.Controllers
     {
         public ActionResult GenerarCaratulaCuadAcum(int idPromocion)
         {
-            Microsoft.Reporting.WebForms.ReportViewer ros = new Microsoft.Reporting.WebForms.ReportViewer();
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            ReportViewer ros = new ReportViewer();
+            Resultado resultado = new Resultado();
 
             Expediente objExp = db.Expediente.Join(
                 db.Promociones,
@@ -25,12 +29,12 @@ namespace Reexpediciones.Controllers
             // The lookup runs before the try: when no promotion matches idPromocion, a Resultado
             // with Correcto false says so.
             if (objExp == null)
-                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = objExp.id;
 
             string nombreExp = objExp.numExpediente;
-            string param2 = "", param3 = "", param4 = "";
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            string mimeType = "", encoding = "", fileNameExtension = "";
+            Warning[] warnings = null;
             string[] streamids = null;
 
             try
@@ -53,12 +57,12 @@ namespace Reexpediciones.Controllers
 
                 // Each data source name must match a dataset name declared in the .rdlc file.
                 // Renaming one side alone makes Render fail.
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAct = new Microsoft.Reporting.WebForms.ReportDataSource("DsActores", GetActor(lstActor));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAut = new Microsoft.Reporting.WebForms.ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAnx = new Microsoft.Reporting.WebForms.ReportDataSource("DsAnexos", GetAnexo(lstAnexo));
+                ReportDataSource rdsAct = new ReportDataSource("DsActores", GetActor(lstActor));
+                ReportDataSource rdsAut = new ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
+                ReportDataSource rdsAnx = new ReportDataSource("DsAnexos", GetAnexo(lstAnexo));
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdsCuad = new Microsoft.Reporting.WebForms.ReportDataSource("DsCuaderno", GetCuadernoAcumulacion(lstCuaderno));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsTerc = new Microsoft.Reporting.WebForms.ReportDataSource("DsTerceros", GetTercero(lstTercero));
+                ReportDataSource rdsCuad = new ReportDataSource("DsCuaderno", GetCuadernoAcumulacion(lstCuaderno));
+                ReportDataSource rdsTerc = new ReportDataSource("DsTerceros", GetTercero(lstTercero));
 
                 // The QR text is built only from the first row of the sub-file list. If the stored
                 // procedure returns no rows, indexing throws inside the try, and the caller gets
@@ -73,7 +77,7 @@ namespace Reexpediciones.Controllers
 
                 // The QR image goes in as a one-row typed DataTable because the report reads the
                 // picture from a dataset field, not from a parameter.
-                Microsoft.Reporting.WebForms.ReportDataSource dsQR2 = new Microsoft.Reporting.WebForms.ReportDataSource();
+                ReportDataSource dsQR2 = new ReportDataSource();
                 dsQR2.Name = "DsQR";
                 dsQR2.Value = dsQR.QRCode;
 
@@ -88,7 +92,7 @@ namespace Reexpediciones.Controllers
                 byte[] bytes = null;
                 // Only the PDF bytes are used. Mime type, encoding, extension, stream ids and
                 // warnings are received but ignored.
-                bytes = ros.LocalReport.Render("PDF", null, out param2, out param3, out param4, out streamids, out warnings);
+                bytes = ros.LocalReport.Render("PDF", null, out mimeType, out encoding, out fileNameExtension, out streamids, out warnings);
                 // Slashes in the case number become underscores so it can be used as a single file
                 // name. For example, case "123/2020" gives
                 // "CaratulaCuadernoAcumulacion_123_2020.pdf". A sheet for the same case and sheet
@@ -118,8 +122,8 @@ namespace Reexpediciones.Controllers
 
         public ActionResult GenerarCaratulaCuadIncNotif(int idPromocion)
         {
-            Microsoft.Reporting.WebForms.ReportViewer ros = new Microsoft.Reporting.WebForms.ReportViewer();
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            ReportViewer ros = new ReportViewer();
+            Resultado resultado = new Resultado();
 
             Expediente objExp = db.Expediente.Join(
                 db.Promociones,
@@ -129,12 +133,12 @@ namespace Reexpediciones.Controllers
                 ).Where(h => h.p.id == idPromocion).Select(h => h.e).FirstOrDefault();
 
             if (objExp == null)
-                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = objExp.id;
 
             string nombreExp = objExp.numExpediente;
-            string param2 = "", param3 = "", param4 = "";
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            string mimeType = "", encoding = "", fileNameExtension = "";
+            Warning[] warnings = null;
             string[] streamids = null;
 
             try
@@ -153,12 +157,12 @@ namespace Reexpediciones.Controllers
                 ros.LocalReport.ReportPath = "";
                 ros.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadIncidenteNotif.rdlc");
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAct = new Microsoft.Reporting.WebForms.ReportDataSource("DsActores", GetActor(lstActor));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAut = new Microsoft.Reporting.WebForms.ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAnx = new Microsoft.Reporting.WebForms.ReportDataSource("DsAnexos", GetAnexo(lstAnexo));
+                ReportDataSource rdsAct = new ReportDataSource("DsActores", GetActor(lstActor));
+                ReportDataSource rdsAut = new ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
+                ReportDataSource rdsAnx = new ReportDataSource("DsAnexos", GetAnexo(lstAnexo));
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdsCuad = new Microsoft.Reporting.WebForms.ReportDataSource("DsCuaderno", GetCuadernoIncNotif(lstCuaderno));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsTerc = new Microsoft.Reporting.WebForms.ReportDataSource("DsTerceros", GetTercero(lstTercero));
+                ReportDataSource rdsCuad = new ReportDataSource("DsCuaderno", GetCuadernoIncNotif(lstCuaderno));
+                ReportDataSource rdsTerc = new ReportDataSource("DsTerceros", GetTercero(lstTercero));
 
                 // The first sub-file row supplies the QR text. An empty result throws here and is
                 // reported as Correcto = false.
@@ -170,7 +174,7 @@ namespace Reexpediciones.Controllers
                 dr.Image = ObtenerQR(cadenaQR);
                 dsQR.QRCode.AddQRCodeRow(dr);
 
-                Microsoft.Reporting.WebForms.ReportDataSource dsQR2 = new Microsoft.Reporting.WebForms.ReportDataSource();
+                ReportDataSource dsQR2 = new ReportDataSource();
                 dsQR2.Name = "DsQR";
                 dsQR2.Value = dsQR.QRCode;
 
@@ -184,7 +188,7 @@ namespace Reexpediciones.Controllers
 
                 ros.LocalReport.Refresh();
                 byte[] bytes = null;
-                bytes = ros.LocalReport.Render("PDF", null, out param2, out param3, out param4, out streamids, out warnings);
+                bytes = ros.LocalReport.Render("PDF", null, out mimeType, out encoding, out fileNameExtension, out streamids, out warnings);
                 // The case number with "/" replaced by "_" makes the file name, so rendering again
                 // for the same case overwrites the earlier PDF.
                 string filePath = rutaAcuses + "CaratulaCuadernoIncNotif_" + nombreExp.Replace("/", "_") + ".pdf";
@@ -207,7 +211,7 @@ namespace Reexpediciones.Controllers
 
         public ActionResult ExisteCuadernoInter(int idPromocion)
         {
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            Resultado resultado = new Resultado();
 
             try
             {
@@ -236,8 +240,8 @@ namespace Reexpediciones.Controllers
 
         public ActionResult GenerarCaratulaCuadIncInter(int idPromocion)
         {
-            Microsoft.Reporting.WebForms.ReportViewer ros = new Microsoft.Reporting.WebForms.ReportViewer();
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            ReportViewer ros = new ReportViewer();
+            Resultado resultado = new Resultado();
 
             Expediente objExp = db.Expediente.Join(
                 db.Promociones,
@@ -247,12 +251,12 @@ namespace Reexpediciones.Controllers
                 ).Where(h => h.p.id == idPromocion).Select(h => h.e).FirstOrDefault();
 
             if (objExp == null)
-                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "La promoción no existe" }, JsonRequestBehavior.AllowGet);
             int idExpediente = objExp.id;
 
             string nombreExp = objExp.numExpediente;
-            string param2 = "", param3 = "", param4 = "";
-            Microsoft.Reporting.WebForms.Warning[] warnings = null;
+            string mimeType = "", encoding = "", fileNameExtension = "";
+            Warning[] warnings = null;
             string[] streamids = null;
 
             try
@@ -271,12 +275,12 @@ namespace Reexpediciones.Controllers
                 ros.LocalReport.ReportPath = "";
                 ros.LocalReport.ReportPath = Server.MapPath("~/Reportes/Cuadernos/rptCaratulaCuadIncidenteInter.rdlc");
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAct = new Microsoft.Reporting.WebForms.ReportDataSource("DsActores", GetActor(lstActor));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAut = new Microsoft.Reporting.WebForms.ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsAnx = new Microsoft.Reporting.WebForms.ReportDataSource("DsAnexos", GetAnexo(lstAnexo));
+                ReportDataSource rdsAct = new ReportDataSource("DsActores", GetActor(lstActor));
+                ReportDataSource rdsAut = new ReportDataSource("DsAutoridades", GetAutoridad(lstAutoridad));
+                ReportDataSource rdsAnx = new ReportDataSource("DsAnexos", GetAnexo(lstAnexo));
 
-                Microsoft.Reporting.WebForms.ReportDataSource rdsCuad = new Microsoft.Reporting.WebForms.ReportDataSource("DsCuaderno", GetCuadernoIncInter(lstCuaderno));
-                Microsoft.Reporting.WebForms.ReportDataSource rdsTerc = new Microsoft.Reporting.WebForms.ReportDataSource("DsTerceros", GetTercero(lstTercero));
+                ReportDataSource rdsCuad = new ReportDataSource("DsCuaderno", GetCuadernoIncInter(lstCuaderno));
+                ReportDataSource rdsTerc = new ReportDataSource("DsTerceros", GetTercero(lstTercero));
 
                 // The QR text uses the first row's case number, sub-file number and start date.
                 // The date is formatted as dd/MM/yyyy, for example 05/03/2021.
@@ -288,7 +292,7 @@ namespace Reexpediciones.Controllers
                 dr.Image = ObtenerQR(cadenaQR);
                 dsQR.QRCode.AddQRCodeRow(dr);
 
-                Microsoft.Reporting.WebForms.ReportDataSource dsQR2 = new Microsoft.Reporting.WebForms.ReportDataSource();
+                ReportDataSource dsQR2 = new ReportDataSource();
                 dsQR2.Name = "DsQR";
                 dsQR2.Value = dsQR.QRCode;
 
@@ -302,7 +306,7 @@ namespace Reexpediciones.Controllers
 
                 ros.LocalReport.Refresh();
                 byte[] bytes = null;
-                bytes = ros.LocalReport.Render("PDF", null, out param2, out param3, out param4, out streamids, out warnings);
+                bytes = ros.LocalReport.Render("PDF", null, out mimeType, out encoding, out fileNameExtension, out streamids, out warnings);
                 // The file name is the prefix plus the case number with "/" replaced by "_". An
                 // earlier file with the same name is overwritten.
                 string filePath = rutaAcuses + "CaratulaCuadernoIncInter_" + nombreExp.Replace("/", "_") + ".pdf";
@@ -328,13 +332,13 @@ namespace Reexpediciones.Controllers
         public byte[] ObtenerQR(string texto)
         {
 
-            QRCoder.QRCodeGenerator qrGenerator = new QRCoder.QRCodeGenerator();
+            QRCodeGenerator qrGenerator = new QRCodeGenerator();
 
             // Error correction level Q lets the code be read with roughly a quarter of it damaged.
             // The cost is a denser symbol for the same text.
-            QRCoder.QRCodeData qrCodeData = qrGenerator.CreateQrCode(texto, QRCoder.QRCodeGenerator.ECCLevel.Q);
+            QRCodeData qrCodeData = qrGenerator.CreateQrCode(texto, QRCodeGenerator.ECCLevel.Q);
 
-            QRCoder.QRCode qrCode = new QRCoder.QRCode(qrCodeData);
+            QRCode qrCode = new QRCode(qrCodeData);
 
 
             // Each QR module is drawn as 7×7 pixels. For example, a version 5 symbol (37 modules)
@@ -345,7 +349,7 @@ namespace Reexpediciones.Controllers
             byte[] bitmapData;
 
             //MemoryStream que nos servirá para guardar la imagen del BitMap en formato Bmp.
-            using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
+            using (MemoryStream memoryStream = new MemoryStream())
             {
 
                 // BMP keeps the image lossless, so module edges stay sharp when the report scales
