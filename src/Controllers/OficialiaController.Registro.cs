@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Reexpediciones.Models;
+using Oware.Util;
 using System.Data.Entity.Migrations;
 using System.Net.Http;
 using Newtonsoft.Json;
@@ -18,10 +19,10 @@ namespace Reexpediciones.Controllers
     {
         public ActionResult ObtenerExpedienteProy(int idUsuario, string NumExpediente = "", string TOCA="")
         {
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            Resultado resultado = new Resultado();
             // Only the user who logged in (Sentencias/Login keeps the id in the session) sees the cases turned to him.
             if (Convert.ToInt64(Session["idUsuario"]) != idUsuario)
-                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "La sesión no es de este usuario" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "La sesión no es de este usuario" }, JsonRequestBehavior.AllowGet);
             if (NumExpediente.Split('y').Count() > 1)
             {
                 NumExpediente = NumExpediente.Split('y')[0].Trim();
@@ -42,28 +43,28 @@ namespace Reexpediciones.Controllers
                     resultado.Correcto = false;
                 }
                 else {
-                    Reexpediciones.Models.csp_InformacionExpedienteProy_Result expediente = db.csp_InformacionExpedienteProy(exptem.id).FirstOrDefault();
+                    csp_InformacionExpedienteProy_Result expediente = db.csp_InformacionExpedienteProy(exptem.id).FirstOrDefault();
                     if (expediente == null) {
                         resultado.Mensaje = "El expediente no existe";
                         resultado.Correcto = false;
                     }
                     else {
-                        var querytipo = db.Primera_Instancia.Where(p => p.idExpediente == exptem.id).FirstOrDefault();
-                        if (querytipo == null)
+                        var primeraInstancia = db.Primera_Instancia.Where(p => p.idExpediente == exptem.id).FirstOrDefault();
+                        if (primeraInstancia == null)
                         {
                             resultado.Mensaje = "El expediente no está asignado a primera instancia";
                             resultado.Correcto = false;
                         }
                         else {
 
-                            if (querytipo.Secretario_Edo == idUsuario)
+                            if (primeraInstancia.Secretario_Edo == idUsuario)
                             {
                                 List<object> lstRes = new List<object>();
                                 resultado.Correcto = true;
                                 lstRes.Add(expediente);
-                                long idaux = querytipo.idExpediente;
+                                long idaux = primeraInstancia.idExpediente;
 
-                                List<Reexpediciones.Models.DocumentosSent> documentos = (from doc in db.DocumentosSent
+                                List<DocumentosSent> documentos = (from doc in db.DocumentosSent
                                                                                   join p in db.Promociones
                                                                                   on doc.idPromocion equals p.id
                                                                                   where p.idNumExpediente == idaux
@@ -76,12 +77,12 @@ namespace Reexpediciones.Controllers
                                 #endregion
 
                                 #region Salas
-                                List<Reexpediciones.Models.Magistrados> salaM = db.Magistrados.Where(m => m.idArea == expediente.idSala).ToList();
+                                List<Magistrados> salaM = db.Magistrados.Where(m => m.idArea == expediente.idSala).ToList();
                                 lstRes.Add(salaM);
                                 #endregion
 
                                 #region Segunda Instancia
-                                var instanciaUnitaria = db.Segunda_Instancia.Where(s => s.idNumExpediente == querytipo.id).ToList();
+                                var instanciaUnitaria = db.Segunda_Instancia.Where(s => s.idNumExpediente == primeraInstancia.id).ToList();
                                 if (instanciaUnitaria.Count>0) {
                                     lstRes.Add(instanciaUnitaria);
                                 }
@@ -109,7 +110,7 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerExpAcumulador(string NumExpediente)
         {
 
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            Resultado resultado = new Resultado();
             if (NumExpediente.Split('y').Count() > 1)
             {
                 NumExpediente = NumExpediente.Split('y')[0].Trim();
@@ -122,7 +123,7 @@ namespace Reexpediciones.Controllers
             }
             else
             {
-                Reexpediciones.Models.csp_InformacionExpediente_Result exptemp = db.csp_InformacionExpediente(expediente.id).FirstOrDefault();
+                csp_InformacionExpediente_Result exptemp = db.csp_InformacionExpediente(expediente.id).FirstOrDefault();
                 if (exptemp == null)
                 {
                     resultado.Mensaje = "El número de expediente no existe";
@@ -148,7 +149,7 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerExpediente(int idExpediente)
         {
 
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            Resultado resultado = new Resultado();
             
             var expediente = db.Expediente.Where(ex => ex.id == idExpediente).FirstOrDefault();
             if (expediente == null)
@@ -157,7 +158,7 @@ namespace Reexpediciones.Controllers
             }
             else
             {
-                Reexpediciones.Models.csp_InformacionExpediente_Result expedientetemp = db.csp_InformacionExpediente(expediente.id).FirstOrDefault();
+                csp_InformacionExpediente_Result expedientetemp = db.csp_InformacionExpediente(expediente.id).FirstOrDefault();
                 resultado.Mensaje = expediente.id + "";
                 resultado.Objeto = expedientetemp;
                 
@@ -169,7 +170,7 @@ namespace Reexpediciones.Controllers
 
         public ActionResult ObtenerBoletin(int idAcuerdo)
         {
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            Resultado resultado = new Resultado();
             db.Configuration.ProxyCreationEnabled = false;
             try
             {
@@ -213,7 +214,7 @@ namespace Reexpediciones.Controllers
                 db.BoletinJurisdiccional.Add(boletin);
             }
             
-            Oware.Util.Resultado resultado = new Oware.Util.Resultado();
+            Resultado resultado = new Resultado();
             try
             {
                 db.SaveChanges();
@@ -243,10 +244,10 @@ namespace Reexpediciones.Controllers
 
         public ActionResult GuardarExhorto(Exhorto exhorto, List<AnexoExhorto> lstAnexos, int idUsuario)
         {
-            List<Reexpediciones.Models.Exhorto> aux = db.Exhorto.Select(e => e).ToList();
+            List<Exhorto> exhortos = db.Exhorto.Select(e => e).ToList();
             int consecutivo = 1;
-            if (aux.Count > 0) {
-                consecutivo = aux.Max(i => i.Consecutivo) + 1;
+            if (exhortos.Count > 0) {
+                consecutivo = exhortos.Max(i => i.Consecutivo) + 1;
             }
             exhorto.FechaAlta = DateTime.Now;
             exhorto.Activo = true;
@@ -256,12 +257,12 @@ namespace Reexpediciones.Controllers
             db.SaveChanges();
             int idexhorto = exhorto.id;
             AnexoExhorto anexo = new AnexoExhorto();
-            int iAuxA =1;
+            int consecutivoAnexo =1;
             foreach (var temp in lstAnexos ?? new List<AnexoExhorto>())
             {
                 anexo.Activo = true;
                 anexo.Cantidad = temp.Cantidad;
-                anexo.Consecutivo = iAuxA;
+                anexo.Consecutivo = consecutivoAnexo;
                 anexo.Copias = temp.Copias;
                 anexo.FechaAnexo = temp.FechaAnexo;
                 anexo.FechaAlta = DateTime.Now;
@@ -272,7 +273,7 @@ namespace Reexpediciones.Controllers
                 db.AnexoExhorto.Add(anexo);
                 db.SaveChanges();
                 anexo = new AnexoExhorto();
-                iAuxA++;
+                consecutivoAnexo++;
 
             }
             return GenerarAcuseExhorto(idexhorto);
@@ -289,7 +290,7 @@ namespace Reexpediciones.Controllers
         {
             // Checked before the sala and the number are taken, so a refused filing leaves nothing behind.
             if (lstAutoridad == null || lstResponsable == null || lstAnexos == null)
-                return Json(new Oware.Util.Resultado { Correcto = false, Mensaje = "Faltan la autoridad, el presunto responsable o los anexos" }, JsonRequestBehavior.AllowGet);
+                return Json(new Resultado { Correcto = false, Mensaje = "Faltan la autoridad, el presunto responsable o los anexos" }, JsonRequestBehavior.AllowGet);
 
             int idExpediente = asignarSalaPRA(exp.idActoImpugnado, Fecha);
             foreach (var autoridad in lstAutoridad)
