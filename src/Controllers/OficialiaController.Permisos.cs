@@ -11,7 +11,7 @@ namespace Reexpediciones.Controllers
         /// because the flags live on this controller's ViewBag for the current request. A null
         /// array throws on the Length access. An empty array sets no flag.
         /// </summary>
-        public Boolean AsignarPermisos(string[] permiso)
+        public bool AsignarPermisos(string[] permiso)
         {
 
             // The order of the codes does not matter, and repeated codes are harmless. Each code
