@@ -491,17 +491,17 @@ namespace Reexpediciones.Controllers
         public List<csp_Lista_Expedienteversion2_Result> GetExpedientes(DateTime Fecha, int idSala = 0)
         {
 
-            var a = new List<csp_Lista_Expedienteversion2_Result>();
+            var expedientes = new List<csp_Lista_Expedienteversion2_Result>();
             if (idSala == 0)
             {
-                a = db.csp_Lista_Expedienteversion2(null, Fecha).ToList();
+                expedientes = db.csp_Lista_Expedienteversion2(null, Fecha).ToList();
             }
             else
             {
-                a = db.csp_Lista_Expedienteversion2(idSala, Fecha).ToList();
+                expedientes = db.csp_Lista_Expedienteversion2(idSala, Fecha).ToList();
             }
             
-            return a;
+            return expedientes;
         }
         public List<EtapaProcesal> GetEtapaProcesal(int id = 0)
         {

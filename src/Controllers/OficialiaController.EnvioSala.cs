@@ -93,8 +93,8 @@ namespace Reexpediciones.Controllers
 
             if (Etapa == "CORRESPONDENCIA")
             {
-                Correspondencia lstAnexos = db.Correspondencia.Where(c => c.id == idExpediente).FirstOrDefault();
-                lstAnexos.FechaEnvioSala = fechaActual;
+                Correspondencia correspondencia = db.Correspondencia.Where(c => c.id == idExpediente).FirstOrDefault();
+                correspondencia.FechaEnvioSala = fechaActual;
 
             }
             else

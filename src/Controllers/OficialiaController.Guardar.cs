@@ -40,7 +40,7 @@ namespace Reexpediciones.Controllers
             return idExpediente;
         }
 
-        public ActionResult ReasignarExpedientes(Reexpediciones.Models.Reasignar reasignar)
+        public ActionResult ReasignarExpedientes(Reasignar reasignar)
         {
             Resultado resultado = new Resultado();
             Expediente exp = db.Expediente.Where(e => e.id == reasignar.idExpediente).FirstOrDefault();
@@ -550,8 +550,8 @@ namespace Reexpediciones.Controllers
         public ActionResult GenerarAcumularExpediente(int idNumExpedienteP, int idNumExpedienteA, int idUsuario)
         {
             Resultado resultado = new Resultado();
-            var relNumExp = AcumularExpediente(idNumExpedienteP, idNumExpedienteA, idUsuario);
-            if (relNumExp == true)
+            var acumulado = AcumularExpediente(idNumExpedienteP, idNumExpedienteA, idUsuario);
+            if (acumulado == true)
             {
                 resultado.Correcto = true;
             }
@@ -663,8 +663,8 @@ namespace Reexpediciones.Controllers
             {
                 try
                 {
-                    List<Audiencia> lstC = db.Audiencia.Where(a => a.idAnexo == idAnexo).ToList();
-                    foreach (Audiencia item in lstC)
+                    List<Audiencia> audiencias = db.Audiencia.Where(a => a.idAnexo == idAnexo).ToList();
+                    foreach (Audiencia item in audiencias)
                     {
                         item.Activo = false;
                     }
