@@ -127,10 +127,10 @@ namespace Reexpediciones.Controllers
                     {
                         promocion.Activo = true;
                         promocion.idNumExpediente = idNumExpediente;
-                        promocion.FechaAlta = System.DateTime.Now;
-                        promocion.FechaEnvioSala = System.DateTime.Now;
-                        promocion.FechaRececionSala = System.DateTime.Now;
-                        promocion.FechaRecepcion = System.DateTime.Now;
+                        promocion.FechaAlta = DateTime.Now;
+                        promocion.FechaEnvioSala = DateTime.Now;
+                        promocion.FechaRececionSala = DateTime.Now;
+                        promocion.FechaRecepcion = DateTime.Now;
                         promocion.idParte = 3;
                         promocion.idEtapaProcesal = Etapa;
                         promocion.idActor = null;
@@ -164,7 +164,7 @@ namespace Reexpediciones.Controllers
             bool res = false;
             ExpedienteUbicacion eu = new ExpedienteUbicacion();
             eu.Activo = true;
-            eu.FechaAlta = System.DateTime.Now;
+            eu.FechaAlta = DateTime.Now;
             eu.idExpediente = idNumExpediente;
             eu.idUbicacion = idUbicacion;
             eu.IdUsuarioAlta = idUsuario;
@@ -407,7 +407,7 @@ namespace Reexpediciones.Controllers
                     aDom.Activo = true;
                     aDom.Correo = Correo;
                     aDom.Domicilio = Domicilio;
-                    aDom.FechaAlta = System.DateTime.Now;
+                    aDom.FechaAlta = DateTime.Now;
                     aDom.idAutoridad = idAutoridad;
                     aDom.IdUsuarioAlta = idUsuario;
                     db.AutoridadDomicilio.Add(aDom);
@@ -616,17 +616,17 @@ namespace Reexpediciones.Controllers
             }
             else
             {
-                AutoridadSubstanciadoraDomicilio pRD = new AutoridadSubstanciadoraDomicilio();
+                AutoridadSubstanciadoraDomicilio aSD = new AutoridadSubstanciadoraDomicilio();
                 try
                 {
                     if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
-                    pRD.Activo = true;
-                    pRD.Correo = Correo;
-                    pRD.Domicilio = Domicilio;
-                    pRD.FechaAlta = DateTime.Now;
-                    pRD.idAutoridadSubstanciadora = idAutoridadSubstanciadora;
-                    pRD.IdUsuarioAlta = idUsuario;
-                    db.AutoridadSubstanciadoraDomicilio.Add(pRD);
+                    aSD.Activo = true;
+                    aSD.Correo = Correo;
+                    aSD.Domicilio = Domicilio;
+                    aSD.FechaAlta = DateTime.Now;
+                    aSD.idAutoridadSubstanciadora = idAutoridadSubstanciadora;
+                    aSD.IdUsuarioAlta = idUsuario;
+                    db.AutoridadSubstanciadoraDomicilio.Add(aSD);
                     db.SaveChanges();
                     res.Correcto = true;
                 }
