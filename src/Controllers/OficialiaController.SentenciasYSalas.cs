@@ -167,19 +167,19 @@ namespace Reexpediciones.Controllers
         {
             SentenciasEntities db = new SentenciasEntities();
             db.Configuration.ProxyCreationEnabled = false;
-            List<Tipo_Documento> td = new List<Tipo_Documento>();
+            List<Tipo_Documento> tipos = new List<Tipo_Documento>();
             if (id == 0)
             {
-                td = db.Tipo_Documento.Select(t => t).ToList();
+                tipos = db.Tipo_Documento.Select(t => t).ToList();
             }
             else
             {
-                td = (from t in db.Tipo_Documento
+                tipos = (from t in db.Tipo_Documento
                       where t.id == id
                       select t).ToList();
             }
 
-            return td;
+            return tipos;
 
         }
 
@@ -366,10 +366,10 @@ namespace Reexpediciones.Controllers
             else
             {
                 vuelta = ultimaAsignacion.Max(m => m.Vuelta);
-                int[] arr = ultimaAsignacion.Where(sx => sx.Vuelta == vuelta).Select(v => v.idSala).ToArray();
+                int[] salasVuelta = ultimaAsignacion.Where(sx => sx.Vuelta == vuelta).Select(v => v.idSala).ToArray();
                 //Comparar las vueltas
                 //Si las vueltas son iguales 
-                if (salas.Count() == arr.Count())
+                if (salas.Count() == salasVuelta.Count())
                 {
                     //Si la última vuelta terminó, se comienza a asignar una nueva vuelta
                     vuelta++;
@@ -378,7 +378,7 @@ namespace Reexpediciones.Controllers
                 }//En caso contrario(la vuelta no ha terminado)
                 else
                 {
-                    foreach (var item in arr)
+                    foreach (var item in salasVuelta)
                     {
                         salas = salas.Where(sa => sa != item).ToArray();
                         idsala = salas[0];
@@ -395,13 +395,13 @@ namespace Reexpediciones.Controllers
             Expediente exp = new Expediente();
             DateTime fechaI = new DateTime(FechaRadicado.Year, 1, 1, 0, 0, 1);
             DateTime fechaF = new DateTime(FechaRadicado.Year, 12, 31, 23, 59, 59);
-            List<Expediente> l = db.Expediente.Where(e => e.idTipoDemanda == 4 && e.idActoImpugnado == idTipoActo && e.FechaRadicacion >= fechaI && e.FechaRadicacion < fechaF).ToList();
+            List<Expediente> expedientes = db.Expediente.Where(e => e.idTipoDemanda == 4 && e.idActoImpugnado == idTipoActo && e.FechaRadicacion >= fechaI && e.FechaRadicacion < fechaF).ToList();
             int ultimo= 1;
             int id = 0;
 
-            if (l.Count > 0)
+            if (expedientes.Count > 0)
             {
-                ultimo = l.Max(z => z.Consecutivo) + 1;
+                ultimo = expedientes.Max(z => z.Consecutivo) + 1;
             }
             var numexp = FormarNumExediente(idsala, mesa, idTipoActo, ultimo, FechaRadicado.Year);
 
@@ -434,11 +434,11 @@ namespace Reexpediciones.Controllers
             Random rnd = new Random();
             long idsala = 0;
             long salaSeleccionada = 0;
-            int max = 0;
+            int vuelta = 0;
             long[] salas = new long[] { 1, 2, 3, 4 };
-            var rpta = db.Asignacion.Select(a => a).ToList();
+            var asignaciones = db.Asignacion.Select(a => a).ToList();
             //Si es la primera asignación, entonces
-            if (rpta.Count == 0)
+            if (asignaciones.Count == 0)
             {
                 salaSeleccionada = salas[0];
                 Asignacion a = new Asignacion();
@@ -452,25 +452,25 @@ namespace Reexpediciones.Controllers
             else
             {
 
-                max = rpta.Max(m => m.Vuelta);
+                vuelta = asignaciones.Max(m => m.Vuelta);
                 int salaPresidencia = int.Parse(ConfigurationManager.AppSettings.Get("SalaPresidencia"));
                 //Si es par la vuelta, la sala de presidencia debe quedar fuera de la asignación
-                if (max % 2 == 0)
+                if (vuelta % 2 == 0)
                 {
                     salas = salas.Where(sa => sa != salaPresidencia).ToArray();
                 }
 
-                int[] arr = rpta.Where(sx => sx.Vuelta == max).Select(v => v.idSala).ToArray();
+                int[] salasVuelta = asignaciones.Where(sx => sx.Vuelta == vuelta).Select(v => v.idSala).ToArray();
 
 
                 //Comparar las vueltas
                 //Si las vueltas son iguales 
-                if (salas.Count() == arr.Count())
+                if (salas.Count() == salasVuelta.Count())
                 {
                     //Si la última vuelta terminó, se comienza a asignar una nueva vuelta, con todas las salas
-                    max++;
+                    vuelta++;
                     salas = new long[] { 1, 2, 3, 4 };
-                    if (max % 2 == 0)
+                    if (vuelta % 2 == 0)
                     {
                         salas = salas.Where(sa => sa != salaPresidencia).ToArray();
                     }
@@ -478,7 +478,7 @@ namespace Reexpediciones.Controllers
                 }//En caso contrario(la vuelta no ha terminado)
                 else
                 {
-                    foreach (var item in arr)
+                    foreach (var item in salasVuelta)
                     {
                         salas = salas.Where(sa => sa != item).ToArray();
                     }
@@ -489,7 +489,7 @@ namespace Reexpediciones.Controllers
                 Asignacion asigna = new Asignacion();
                 asigna.idExpediente = 0;
                 asigna.idSala = int.Parse(salaSeleccionada.ToString());
-                asigna.Vuelta = max;
+                asigna.Vuelta = vuelta;
                 db.Asignacion.Add(asigna);
                 db.SaveChanges();
             }
