@@ -168,7 +168,7 @@ namespace Reexpediciones.Controllers
                     libro.NumExpediente = db.Expediente.Where(e => e.id == cuaderno.idExpediente).FirstOrDefault().numExpediente;
                     libro.FechaAcuerdo = cuaderno.FechaInicio;
                     libro.FechaAlta = DateTime.Now;
-                    libro.idSala = Int32.Parse(db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault().idArea.ToString());
+                    libro.idSala = int.Parse(db.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault().idArea.ToString());
                     libro.IdUsuarioAlta = idUsuario;
                     libro.NumOficio = cuaderno.NumOficio;
                     libro.Observaciones = cuaderno.Observaciones;
@@ -336,7 +336,7 @@ namespace Reexpediciones.Controllers
 
         public List<DocumentoJson> ConvertirDoc(List<DocumentosSent> docs2)
         {
-            List<DocumentoJson> d1 = new List<DocumentoJson>();
+            List<DocumentoJson> documentos = new List<DocumentoJson>();
             DocumentoJson d = new DocumentoJson();
             foreach (DocumentosSent doc in docs2)
             {
@@ -348,10 +348,10 @@ namespace Reexpediciones.Controllers
                 d.RutaRemotaPub = doc.RutaRemotaPub;
                 d.FechaAregado = doc.FechaAregado;
                 d.IdUsuarioAgregado = doc.IdUsuarioAgregado;
-                d1.Add(d);
+                documentos.Add(d);
                 d = new DocumentoJson();
             }
-            return d1;
+            return documentos;
         }
 
         public List<csp_ListaCuadernoAntecedentes_Result> GetCuadernoAntecedente(int? idPromocion = null)
@@ -495,7 +495,7 @@ namespace Reexpediciones.Controllers
         {
             objFirel pfx = new objFirel();
             byte[] bytes = null;
-            String passFirel ="";
+            string passFirel ="";
             try
             {
                 var firel = db.Certificados.Where(c => c.idUsuario == idUsuario && c.Activo == true && c.Tipo == 2).FirstOrDefault();
@@ -578,13 +578,13 @@ namespace Reexpediciones.Controllers
         }
 
         [HttpPost]
-        public JsonResult FirmarSolicitud(Base64File pfx, String passFirel, Base64File pdfDocumento) {
+        public JsonResult FirmarSolicitud(Base64File pfx, string passFirel, Base64File pdfDocumento) {
             string res = "";
             byte[] bytes = Convert.FromBase64String(pfx.base64);
             pdfDocumento.filename = Path.GetFileName(pdfDocumento.filename); // kept inside Temporal
             ValidarRuta(Server.MapPath("/Temporal"));
-            String fecha = DateTime.Now.ToString("hhssddMMyyyy");
-            String stringPath = Path.Combine(Server.MapPath("/Temporal"), pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
+            string fecha = DateTime.Now.ToString("hhssddMMyyyy");
+            string stringPath = Path.Combine(Server.MapPath("/Temporal"), pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
             pdfDocumento.Guardar(stringPath);
             stringPath = Server.MapPath("~/Temporal/" + pdfDocumento.filename.Replace(".pdf", "") + fecha + Path.GetExtension(pdfDocumento.filename.Replace("/", "_")));
 
@@ -593,8 +593,8 @@ namespace Reexpediciones.Controllers
             if (resultado.Correcto)
             {
                 r.Correcto = true;
-                CertificateResponse p = (CertificateResponse)resultado.Objeto;
-                r.Objeto = p.PdfBase64;
+                CertificateResponse respuesta = (CertificateResponse)resultado.Objeto;
+                r.Objeto = respuesta.PdfBase64;
             }
             else {
                 r.Correcto = false;
