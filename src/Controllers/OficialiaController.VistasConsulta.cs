@@ -43,13 +43,13 @@ namespace Reexpediciones.Controllers
             ViewBag.Logeado = true;
             ViewBag.token = token;
             ViewBag.idUsuario = User[0].Split(':')[1];
-            var lstUsuario = ObtenerUsuario(Int32.Parse(User[0].Split(':')[1]));
+            var lstUsuario = ObtenerUsuario(int.Parse(User[0].Split(':')[1]));
             if (lstUsuario.Count == 0)
                 return RedirectToAction("Index", "Sentencias");
             ViewBag.Usuario = lstUsuario[0].Nombre;
             ViewBag.Sala = User[3].Split(':')[1];
             ViewBag.idSala = User[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(Int32.Parse(User[0].Split(':')[1])).Nombre;
+            ViewBag.Rol = ObtenerRol(int.Parse(User[0].Split(':')[1])).Nombre;
             ViewBag.idRol = lstUsuario[0].idRol;
 
             if (Datos.Length <= 1) return View();
@@ -100,13 +100,13 @@ namespace Reexpediciones.Controllers
             ViewBag.Logeado = true;
             ViewBag.token = token;
             ViewBag.idUsuario = User[0].Split(':')[1];
-            var lstUsuario = ObtenerUsuario(Int32.Parse(User[0].Split(':')[1]));
+            var lstUsuario = ObtenerUsuario(int.Parse(User[0].Split(':')[1]));
             if (lstUsuario.Count==0)
                 return RedirectToAction("Index", "Sentencias");
             ViewBag.Usuario = lstUsuario[0].Nombre;
             ViewBag.Sala = User[3].Split(':')[1];
             ViewBag.idSala = User[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(Int32.Parse(User[0].Split(':')[1])).Nombre;
+            ViewBag.Rol = ObtenerRol(int.Parse(User[0].Split(':')[1])).Nombre;
 
             if (Datos.Length <= 1) return View();
 

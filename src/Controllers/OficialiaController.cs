@@ -20,8 +20,8 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string url = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] vectorUsuario = url.Split(';');
+            string tokenDesencriptado = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] vectorUsuario = tokenDesencriptado.Split(';');
 
             if (vectorUsuario.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -31,18 +31,18 @@ namespace Reexpediciones.Controllers
             ViewBag.token = token;
             ViewBag.idUsuario = auxUsuario[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(Int32.Parse(auxUsuario[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(auxUsuario[0].Split(':')[1]));
             if (usuario.Count == 0)
                 return RedirectToAction("Index", "Sentencias");
 
             ViewBag.Usuario = usuario[0].Nombre;
             ViewBag.Sala = auxUsuario[3].Split(':')[1];
             ViewBag.idSala = auxUsuario[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(Int32.Parse(auxUsuario[0].Split(':')[1])).Nombre;
+            ViewBag.Rol = ObtenerRol(int.Parse(auxUsuario[0].Split(':')[1])).Nombre;
 
             if (vectorUsuario.Length > 1)
             {
-                String[] permisos = vectorUsuario[1].Split(',');
+                string[] permisos = vectorUsuario[1].Split(',');
                 this.AsignarPermisos(permisos);
             }
 
@@ -55,8 +55,8 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string url = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] vectorUsuario = url.Split(';');
+            string tokenDesencriptado = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] vectorUsuario = tokenDesencriptado.Split(';');
 
             if (vectorUsuario.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -66,18 +66,18 @@ namespace Reexpediciones.Controllers
             ViewBag.token = token;
             ViewBag.idUsuario = auxUsuario[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(Int32.Parse(auxUsuario[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(auxUsuario[0].Split(':')[1]));
             if (usuario.Count == 0)
                 return RedirectToAction("Index", "Sentencias");
 
             ViewBag.Usuario = usuario[0].Nombre;
             ViewBag.Sala = auxUsuario[3].Split(':')[1];
             ViewBag.idSala = auxUsuario[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(Int32.Parse(auxUsuario[0].Split(':')[1])).Nombre;
+            ViewBag.Rol = ObtenerRol(int.Parse(auxUsuario[0].Split(':')[1])).Nombre;
 
             if (vectorUsuario.Length > 1)
             {
-                String[] permisos = vectorUsuario[1].Split(',');
+                string[] permisos = vectorUsuario[1].Split(',');
                 this.AsignarPermisos(permisos);
             }
 
@@ -91,8 +91,8 @@ namespace Reexpediciones.Controllers
             if (string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            string url = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] vectorUsuario = url.Split(';');
+            string tokenDesencriptado = Seguridad.Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] vectorUsuario = tokenDesencriptado.Split(';');
 
             if (vectorUsuario.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
@@ -102,18 +102,18 @@ namespace Reexpediciones.Controllers
             ViewBag.token = token;
             ViewBag.idUsuario = auxUsuario[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(Int32.Parse(auxUsuario[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(auxUsuario[0].Split(':')[1]));
             if (usuario.Count == 0)
                 return RedirectToAction("Index", "Sentencias");
 
             ViewBag.Usuario = usuario[0].Nombre;
             ViewBag.Sala = auxUsuario[3].Split(':')[1];
             ViewBag.idSala = auxUsuario[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(Int32.Parse(auxUsuario[0].Split(':')[1])).Nombre;
+            ViewBag.Rol = ObtenerRol(int.Parse(auxUsuario[0].Split(':')[1])).Nombre;
 
             if (vectorUsuario.Length > 1)
             {
-                String[] permisos = vectorUsuario[1].Split(',');
+                string[] permisos = vectorUsuario[1].Split(',');
                 this.AsignarPermisos(permisos);
             }
 
