@@ -14,62 +14,62 @@ namespace Reexpediciones.Controllers
     public partial class OficialiaController : Controller
     {
         public ActionResult CapturarExpedienteOficalia(string token) {
-            if(String.IsNullOrEmpty(token))
+            if(string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            String toke = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            String[] datosPrincipales = toke.Split(';');
+            string tokenDesencriptado = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] datosPrincipales = tokenDesencriptado.Split(';');
             if (datosPrincipales.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
-            String[] idUsuario = datosPrincipales[0].Split(',');
+            string[] datosUsuario = datosPrincipales[0].Split(',');
 
             ViewBag.Logeado = true;
             ViewBag.token = token;
-            ViewBag.idUsuario = idUsuario[0].Split(':')[1];
+            ViewBag.idUsuario = datosUsuario[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> u = ObtenerUsuario(int.Parse(idUsuario[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> u = ObtenerUsuario(int.Parse(datosUsuario[0].Split(':')[1]));
             if (u.Count == 0)
                 return RedirectToAction("Index", "Sentencias");
 
             ViewBag.Usuario = u[0].Nombre;
-            ViewBag.Sala = idUsuario[3].Split(':')[1];
-            ViewBag.idSala = idUsuario[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(idUsuario[0].Split(':')[1])).Nombre;
+            ViewBag.Sala = datosUsuario[3].Split(':')[1];
+            ViewBag.idSala = datosUsuario[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(datosUsuario[0].Split(':')[1])).Nombre;
 
             if (datosPrincipales.Length > 1) {
-                String[] datosPersmisos = datosPrincipales[1].Split(',');
-                AsignarPermisos(datosPersmisos);
+                string[] datosPermisos = datosPrincipales[1].Split(',');
+                AsignarPermisos(datosPermisos);
             }
             return View();
         }
 
         public ActionResult CapturarExpediente(string token)
         {
-            if(String.IsNullOrEmpty(token))
+            if(string.IsNullOrEmpty(token))
                 return RedirectToAction("Index", "Sentencias");
 
-            String toke = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            String[] datosPrincipales = toke.Split(';');
+            string tokenDesencriptado = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] datosPrincipales = tokenDesencriptado.Split(';');
             if (datosPrincipales.Length == 0)
                 return RedirectToAction("Index", "Sentencias");
-            String[] idUsuario = datosPrincipales[0].Split(',');
+            string[] datosUsuario = datosPrincipales[0].Split(',');
 
             ViewBag.Logeado = true;
             ViewBag.token = token;
-            ViewBag.idUsuario = idUsuario[0].Split(':')[1];
+            ViewBag.idUsuario = datosUsuario[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> u = ObtenerUsuario(int.Parse(idUsuario[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> u = ObtenerUsuario(int.Parse(datosUsuario[0].Split(':')[1]));
             if (u.Count == 0)
                 return RedirectToAction("Index", "Sentencias");
 
             ViewBag.Usuario = u[0].Nombre;
-            ViewBag.Sala = idUsuario[3].Split(':')[1];
-            ViewBag.idSala = idUsuario[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(idUsuario[0].Split(':')[1])).Nombre;
+            ViewBag.Sala = datosUsuario[3].Split(':')[1];
+            ViewBag.idSala = datosUsuario[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(datosUsuario[0].Split(':')[1])).Nombre;
 
             if (datosPrincipales.Length > 1) {
-                String[] datosPersmisos = datosPrincipales[1].Split(',');
-                AsignarPermisos(datosPersmisos);
+                string[] datosPermisos = datosPrincipales[1].Split(',');
+                AsignarPermisos(datosPermisos);
             }
             
             return View();
@@ -82,14 +82,14 @@ namespace Reexpediciones.Controllers
         }
 
         public Rol_seguridad ObtenerRol(int id) {
-            var users = ((from u in db.Usuarios
+            var rolUsuario = ((from u in db.Usuarios
                           join rol in db.Rol_seguridad on u.idRol equals rol.id
                           where u.id == id
                           select new {
                               u,
                               rol
                           }).Select(h => h.rol)).FirstOrDefault();
-            return users;
+            return rolUsuario;
         }
 
         public ActionResult ObtenerExpedienteModif(int idExpediente) {
