@@ -69,12 +69,12 @@ namespace Reexpediciones.Controllers
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
-        public List<Models.Oficialia.rpt_CuadInej> GetCuaderno(List<Models.csp_ListaCuadernoInejecucion_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadInej> GetCuaderno(List<csp_ListaCuadernoInejecucion_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadInej> reporte = new List<Models.Oficialia.rpt_CuadInej>();
             Models.Oficialia.rpt_CuadInej res = new Models.Oficialia.rpt_CuadInej();
-            foreach (Models.csp_ListaCuadernoInejecucion_Result core in rpt)
+            foreach (csp_ListaCuadernoInejecucion_Result core in rpt)
             {
                 res.Acto = core.Acto;
                 res.Actores = core.Actores;
@@ -95,12 +95,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoEjecucion(List<Models.csp_ListaCuadernoEjecucion_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoEjecucion(List<csp_ListaCuadernoEjecucion_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadEjec> reporte = new List<Models.Oficialia.rpt_CuadEjec>();
             Models.Oficialia.rpt_CuadEjec res = new Models.Oficialia.rpt_CuadEjec();
-            foreach (Models.csp_ListaCuadernoEjecucion_Result core in rpt)
+            foreach (csp_ListaCuadernoEjecucion_Result core in rpt)
             {
                 res.Acto = core.Acto;
                 res.Actores = core.Actores;
@@ -121,12 +121,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoAcumulacion(List<Models.csp_ListaCuadernoAcumulacion_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoAcumulacion(List<csp_ListaCuadernoAcumulacion_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadEjec> reporte = new List<Models.Oficialia.rpt_CuadEjec>();
             Models.Oficialia.rpt_CuadEjec res = new Models.Oficialia.rpt_CuadEjec();
-            foreach (Models.csp_ListaCuadernoAcumulacion_Result core in rpt)
+            foreach (csp_ListaCuadernoAcumulacion_Result core in rpt)
             {
                 res.Acto = core.Acto;
                 res.Actores = core.Actores;
@@ -146,12 +146,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoIncNotif(List<Models.csp_ListaCuadernoIncidenteNotif_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoIncNotif(List<csp_ListaCuadernoIncidenteNotif_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadEjec> reporte = new List<Models.Oficialia.rpt_CuadEjec>();
             Models.Oficialia.rpt_CuadEjec res = new Models.Oficialia.rpt_CuadEjec();
-            foreach (Models.csp_ListaCuadernoIncidenteNotif_Result core in rpt)
+            foreach (csp_ListaCuadernoIncidenteNotif_Result core in rpt)
             {
                 res.Acto = core.Acto;
                 res.Actores = core.Actores;
@@ -172,12 +172,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoIncInter(List<Models.csp_ListaCuadernoIncInterrup_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadEjec> GetCuadernoIncInter(List<csp_ListaCuadernoIncInterrup_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadEjec> reporte = new List<Models.Oficialia.rpt_CuadEjec>();
             Models.Oficialia.rpt_CuadEjec res = new Models.Oficialia.rpt_CuadEjec();
-            foreach (Models.csp_ListaCuadernoIncInterrup_Result core in rpt)
+            foreach (csp_ListaCuadernoIncInterrup_Result core in rpt)
             {
                 res.Acto = core.Acto;
                 res.Actores = core.Actores;
@@ -196,12 +196,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_expediente> GetExpediente(List<Models.csp_rpt_AcuseExpediente_Result> rpt)
+        public List<Models.Oficialia.rpt_expediente> GetExpediente(List<csp_rpt_AcuseExpediente_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_expediente> reporte = new List<Models.Oficialia.rpt_expediente>();
             Models.Oficialia.rpt_expediente res = new Models.Oficialia.rpt_expediente();
-            foreach (Models.csp_rpt_AcuseExpediente_Result core in rpt)
+            foreach (csp_rpt_AcuseExpediente_Result core in rpt)
             {
                 res.ActoImpugnado = core.ActoImpugnado;
                 res.Area = core.Area;
@@ -224,12 +224,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_Anexo> GetAnexo(List<Models.csp_rpt_AcuseAnexos_Etapa_Result> rpt)
+        public List<Models.Oficialia.rpt_Anexo> GetAnexo(List<csp_rpt_AcuseAnexos_Etapa_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_Anexo> reporte = new List<Models.Oficialia.rpt_Anexo>();
             Models.Oficialia.rpt_Anexo res = new Models.Oficialia.rpt_Anexo();
-            foreach (Models.csp_rpt_AcuseAnexos_Etapa_Result core in rpt)
+            foreach (csp_rpt_AcuseAnexos_Etapa_Result core in rpt)
             {
                 res.Cantidad = core.Cantidad;
                 res.Etapa = core.Etapa;
@@ -248,11 +248,11 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_Terceros> GetTercero(List<Models.csp_rpt_AcuseTerceros_Result> rpt)
+        public List<Models.Oficialia.rpt_Terceros> GetTercero(List<csp_rpt_AcuseTerceros_Result> rpt)
         {
             List<Models.Oficialia.rpt_Terceros> reporte = new List<Models.Oficialia.rpt_Terceros>();
             Models.Oficialia.rpt_Terceros res = new Models.Oficialia.rpt_Terceros();
-            foreach (Models.csp_rpt_AcuseTerceros_Result core in rpt)
+            foreach (csp_rpt_AcuseTerceros_Result core in rpt)
             {
                 res.idExpediente = core.idExpediente;
                 res.Tercero = core.Tercero;
@@ -262,12 +262,12 @@ namespace Reexpediciones.Controllers
             }
             return reporte;
         }
-        public List<Models.Oficialia.rpt_Actor> GetActor(List<Models.csp_rpt_AcuseActores_Result> rpt)
+        public List<Models.Oficialia.rpt_Actor> GetActor(List<csp_rpt_AcuseActores_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_Actor> reporte = new List<Models.Oficialia.rpt_Actor>();
             Models.Oficialia.rpt_Actor res = new Models.Oficialia.rpt_Actor();
-            foreach (Models.csp_rpt_AcuseActores_Result core in rpt)
+            foreach (csp_rpt_AcuseActores_Result core in rpt)
             {
                 res.Actor = core.Actor;
                 res.idExpediente = core.idExpediente;
@@ -279,12 +279,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_Autoridad> GetAutoridad(List<Models.csp_rpt_AcuseAutoridades_Result> rpt)
+        public List<Models.Oficialia.rpt_Autoridad> GetAutoridad(List<csp_rpt_AcuseAutoridades_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_Autoridad> reporte = new List<Models.Oficialia.rpt_Autoridad>();
             Models.Oficialia.rpt_Autoridad res = new Models.Oficialia.rpt_Autoridad();
-            foreach (Models.csp_rpt_AcuseAutoridades_Result core in rpt)
+            foreach (csp_rpt_AcuseAutoridades_Result core in rpt)
             {
                 res.Autoridad = core.Autoridad;
                 res.Dependencia = core.Dependencia;
@@ -296,12 +296,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_AnexosExhorto> GetrptAnexoExhorto(List<Models.csp_rpt_AcuseAnexos_Exhorto_Result> rpt)
+        public List<Models.Oficialia.rpt_AnexosExhorto> GetrptAnexoExhorto(List<csp_rpt_AcuseAnexos_Exhorto_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_AnexosExhorto> reporte = new List<Models.Oficialia.rpt_AnexosExhorto>();
             Models.Oficialia.rpt_AnexosExhorto res = new Models.Oficialia.rpt_AnexosExhorto();
-            foreach (Models.csp_rpt_AcuseAnexos_Exhorto_Result core in rpt)
+            foreach (csp_rpt_AcuseAnexos_Exhorto_Result core in rpt)
             {
                 res.Anexo = core.Anexo;
                 res.Cantidad = core.Cantidad;
@@ -316,12 +316,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_Exhorto> GetrptExhorto(List<Models.csp_rpt_AcuseExhorto_Result> rpt)
+        public List<Models.Oficialia.rpt_Exhorto> GetrptExhorto(List<csp_rpt_AcuseExhorto_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_Exhorto> reporte = new List<Models.Oficialia.rpt_Exhorto>();
             Models.Oficialia.rpt_Exhorto res = new Models.Oficialia.rpt_Exhorto();
-            foreach (Models.csp_rpt_AcuseExhorto_Result core in rpt)
+            foreach (csp_rpt_AcuseExhorto_Result core in rpt)
             {
                 res.Actor = core.Actor;
                 res.Consecutivo = core.Consecutivo;
@@ -340,12 +340,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadAnte> GetrptCuadAnte(List<Models.csp_ListaCuadernoAntecedentes_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadAnte> GetrptCuadAnte(List<csp_ListaCuadernoAntecedentes_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadAnte> reporte = new List<Models.Oficialia.rpt_CuadAnte>();
             Models.Oficialia.rpt_CuadAnte res = new Models.Oficialia.rpt_CuadAnte();
-            foreach (Models.csp_ListaCuadernoAntecedentes_Result core in rpt)
+            foreach (csp_ListaCuadernoAntecedentes_Result core in rpt)
             {
                 res.FechaSentencia = core.FechaSentencia;
                 res.idCuaderno = core.idCuaderno;
@@ -365,12 +365,12 @@ namespace Reexpediciones.Controllers
             }
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadAmpDir> GetCuadAmpDir(List<Models.csp_ListaCuadernoAmparoDirecto_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadAmpDir> GetCuadAmpDir(List<csp_ListaCuadernoAmparoDirecto_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadAmpDir> reporte = new List<Models.Oficialia.rpt_CuadAmpDir>();
             Models.Oficialia.rpt_CuadAmpDir res = new Models.Oficialia.rpt_CuadAmpDir();
-            foreach (Models.csp_ListaCuadernoAmparoDirecto_Result core in rpt)
+            foreach (csp_ListaCuadernoAmparoDirecto_Result core in rpt)
             {
                 res.Asunto = core.Asunto;
                 res.FechaInicio = core.FechaInicio;
@@ -395,12 +395,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Oficialia.rpt_CuadAmpInd> GetCuadAmpInd(List<Models.csp_ListaCuadernoAmparoIndirecto_Result> rpt)
+        public List<Models.Oficialia.rpt_CuadAmpInd> GetCuadAmpInd(List<csp_ListaCuadernoAmparoIndirecto_Result> rpt)
         {
 
             List<Models.Oficialia.rpt_CuadAmpInd> reporte = new List<Models.Oficialia.rpt_CuadAmpInd>();
             Models.Oficialia.rpt_CuadAmpInd res = new Models.Oficialia.rpt_CuadAmpInd();
-            foreach (Models.csp_ListaCuadernoAmparoIndirecto_Result core in rpt)
+            foreach (csp_ListaCuadernoAmparoIndirecto_Result core in rpt)
             {
                 res.Asunto = core.Asunto;
                 res.FechaInicio = core.FechaInicio;
@@ -424,12 +424,12 @@ namespace Reexpediciones.Controllers
 
             return reporte;
         }
-        public List<Models.Criterios.rpt_AcuseCorrespondencia> GetrptAcuseCorrespondencia(List<Models.csp_rpt_AcuseCorrespondencia_Result> rpt)
+        public List<Models.Criterios.rpt_AcuseCorrespondencia> GetrptAcuseCorrespondencia(List<csp_rpt_AcuseCorrespondencia_Result> rpt)
         {
 
             List<Models.Criterios.rpt_AcuseCorrespondencia> reporte = new List<Models.Criterios.rpt_AcuseCorrespondencia>();
             Models.Criterios.rpt_AcuseCorrespondencia res = new Models.Criterios.rpt_AcuseCorrespondencia();
-            foreach (Models.csp_rpt_AcuseCorrespondencia_Result core in rpt)
+            foreach (csp_rpt_AcuseCorrespondencia_Result core in rpt)
             {
                 res.concepto = core.concepto;
                 res.Descripcion = core.Descripcion;
@@ -445,12 +445,12 @@ namespace Reexpediciones.Controllers
             }
             return reporte;
         }
-        public List<Models.Oficialia.rpt_AutoridadSustanciadora> GetrptAcuseAutoridadSustanciadora(List<Models.csp_rpt_AcuseAutoridadSustanciadora_Result> rpt)
+        public List<Models.Oficialia.rpt_AutoridadSustanciadora> GetrptAcuseAutoridadSustanciadora(List<csp_rpt_AcuseAutoridadSustanciadora_Result> rpt)
         {
 
             Models.Oficialia.rpt_AutoridadSustanciadora res = new Models.Oficialia.rpt_AutoridadSustanciadora();
             List<Models.Oficialia.rpt_AutoridadSustanciadora> reporte = new List<Models.Oficialia.rpt_AutoridadSustanciadora>();
-            foreach (Models.csp_rpt_AcuseAutoridadSustanciadora_Result core in rpt)
+            foreach (csp_rpt_AcuseAutoridadSustanciadora_Result core in rpt)
             {
                 res.idExpediente = core.idExpediente;
                 res.Nombre = core.Nombre;
@@ -459,11 +459,11 @@ namespace Reexpediciones.Controllers
             }
             return reporte;
         }
-        public List<Models.Oficialia.rpt_PresuntoResponsable> GetrptPresuntoResponasble(List<Models.csp_rpt_AcusePresuntoResponsable_Result> rpt)
+        public List<Models.Oficialia.rpt_PresuntoResponsable> GetrptPresuntoResponasble(List<csp_rpt_AcusePresuntoResponsable_Result> rpt)
         {
             Models.Oficialia.rpt_PresuntoResponsable res = new Models.Oficialia.rpt_PresuntoResponsable();
             List<Models.Oficialia.rpt_PresuntoResponsable> reporte = new List<Models.Oficialia.rpt_PresuntoResponsable>();
-            foreach (Models.csp_rpt_AcusePresuntoResponsable_Result core in rpt)
+            foreach (csp_rpt_AcusePresuntoResponsable_Result core in rpt)
             {
                 res.idExpediente = core.idExpediente;
                 res.Nombre = core.Nombre;
@@ -486,7 +486,7 @@ namespace Reexpediciones.Controllers
 
             try
             {
-                List<Models.csp_rpt_AcuseCorrespondencia_Result> rpt = db.csp_rpt_AcuseCorrespondencia(idCorrespondencia).ToList();
+                List<csp_rpt_AcuseCorrespondencia_Result> rpt = db.csp_rpt_AcuseCorrespondencia(idCorrespondencia).ToList();
 
                 string repo = "~/Acuses/";
 
