@@ -180,16 +180,16 @@ namespace Reexpediciones.Controllers
                         db.DocumentosSent.Add(doc);
                         db.SaveChanges();
 
-                        Segunda_Instancia TSegunda2 = new Segunda_Instancia();
-                        TSegunda2.idAreaPonete = 10;
-                        TSegunda2.idNumExpediente = idPri;
-                        TSegunda2.idUsuario_Asigno = idUsuario;
-                        TSegunda2.Fecha_Asigno = DateTime.Now;
-                        db.Segunda_Instancia.Add(TSegunda2);
+                        Segunda_Instancia segunda = new Segunda_Instancia();
+                        segunda.idAreaPonete = 10;
+                        segunda.idNumExpediente = idPri;
+                        segunda.idUsuario_Asigno = idUsuario;
+                        segunda.Fecha_Asigno = DateTime.Now;
+                        db.Segunda_Instancia.Add(segunda);
                         db.SaveChanges();
 
                         TOCAS toc = new TOCAS();
-                        int idSegunda = int.Parse(TSegunda2.id.ToString());
+                        int idSegunda = int.Parse(segunda.id.ToString());
                         toc.TOCA = toca;
                         toc.idSegunda = idSegunda;
                         toc.idParte = 3;
