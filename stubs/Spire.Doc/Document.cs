@@ -1,4 +1,4 @@
-// Stand-in for Spire.Doc's Document (the library is not served): CedulaController.6 loads a .docx with
+// Stand-in for Spire.Doc's Document (the library is not served): CedulaController.SentenciasYUsuarios (VersionPublicaSentencias) loads a .docx with
 // LoadFromFile and saves it as PDF with SaveToFile(ruta, FileFormat.PDF). This one reads the text of the
 // document's paragraphs with DocumentFormat.OpenXml and writes one PDF paragraph per paragraph with iTextSharp.
 using System.Collections.Generic;
