@@ -17,36 +17,36 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var passwordTemp = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            var _request = passwordTemp.Split(';');
+            var tokenD = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            var tokenSplit = tokenD.Split(';');
 
-            if (_request.Length == 0)
+            if (tokenSplit.Length == 0)
             {
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var _listAtributosToken = _request[0].Split(',');
+            var atributos = tokenSplit[0].Split(',');
 
             this.ViewBag.Logeado = true;
             this.ViewBag.token = token;
-            this.ViewBag.idUsuario = _listAtributosToken[0].Split(':')[1];
+            this.ViewBag.idUsuario = atributos[0].Split(':')[1];
 
 
-            var usuarios = ObtenerUsuario(int.Parse(_listAtributosToken[0].Split(':')[1]));
+            var usuarios = ObtenerUsuario(int.Parse(atributos[0].Split(':')[1]));
 
             if (usuarios.Count == 0) { return RedirectToAction("Index", "Sentencias"); }
 
             this.ViewBag.Usuario = usuarios[0].Nombre;
-            this.ViewBag.Sala = _listAtributosToken[3].Split(':')[1];
-            this.ViewBag.idSala = _listAtributosToken[2].Split(':')[1];
+            this.ViewBag.Sala = atributos[3].Split(':')[1];
+            this.ViewBag.idSala = atributos[2].Split(':')[1];
 
             //obtener el nombre del rol
-            this.ViewBag.Rol = ObtenerRol(int.Parse(_listAtributosToken[0].Split(':')[1])).Nombre;
+            this.ViewBag.Rol = ObtenerRol(int.Parse(atributos[0].Split(':')[1])).Nombre;
 
-            if (_request.Length > 1)
+            if (tokenSplit.Length > 1)
             {
-                var _listaPermisosToken = _request[1].Split(',');
-                AsignarPermisos(_listaPermisosToken);
+                var permisos = tokenSplit[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
             return View();
@@ -59,36 +59,36 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var passwordTemp = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            var _request = passwordTemp.Split(';');
+            var tokenD = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            var tokenSplit = tokenD.Split(';');
 
-            if (_request.Length == 0)
+            if (tokenSplit.Length == 0)
             {
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var _listAtributosToken = _request[0].Split(',');
+            var atributos = tokenSplit[0].Split(',');
 
             this.ViewBag.Logeado = true;
             this.ViewBag.token = token;
-            this.ViewBag.idUsuario = _listAtributosToken[0].Split(':')[1];
+            this.ViewBag.idUsuario = atributos[0].Split(':')[1];
 
 
-            var usuarios = ObtenerUsuario(int.Parse(_listAtributosToken[0].Split(':')[1]));
+            var usuarios = ObtenerUsuario(int.Parse(atributos[0].Split(':')[1]));
 
             if (usuarios.Count == 0) { return RedirectToAction("Index", "Sentencias"); }
 
             this.ViewBag.Usuario = usuarios[0].Nombre;
-            this.ViewBag.Sala = _listAtributosToken[3].Split(':')[1];
-            this.ViewBag.idSala = _listAtributosToken[2].Split(':')[1];
+            this.ViewBag.Sala = atributos[3].Split(':')[1];
+            this.ViewBag.idSala = atributos[2].Split(':')[1];
 
             //obtener el nombre del rol
-            this.ViewBag.Rol = ObtenerRol(int.Parse(_listAtributosToken[0].Split(':')[1])).Nombre;
+            this.ViewBag.Rol = ObtenerRol(int.Parse(atributos[0].Split(':')[1])).Nombre;
 
-            if (_request.Length > 1)
+            if (tokenSplit.Length > 1)
             {
-                var _listaPermisosToken = _request[1].Split(',');
-                AsignarPermisos(_listaPermisosToken);
+                var permisos = tokenSplit[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
             return View();
@@ -101,36 +101,36 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var passwordTemp = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            var _request = passwordTemp.Split(';');
+            var tokenD = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            var tokenSplit = tokenD.Split(';');
 
-            if (_request.Length == 0)
+            if (tokenSplit.Length == 0)
             {
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var _listAtributosToken = _request[0].Split(',');
+            var atributos = tokenSplit[0].Split(',');
 
             this.ViewBag.Logeado = true;
             this.ViewBag.token = token;
-            this.ViewBag.idUsuario = _listAtributosToken[0].Split(':')[1];
+            this.ViewBag.idUsuario = atributos[0].Split(':')[1];
 
 
-            var usuarios = ObtenerUsuario(int.Parse(_listAtributosToken[0].Split(':')[1]));
+            var usuarios = ObtenerUsuario(int.Parse(atributos[0].Split(':')[1]));
 
             if (usuarios.Count == 0) { return RedirectToAction("Index", "Sentencias"); }
 
             this.ViewBag.Usuario = usuarios[0].Nombre;
-            this.ViewBag.Sala = _listAtributosToken[3].Split(':')[1];
-            this.ViewBag.idSala = _listAtributosToken[2].Split(':')[1];
+            this.ViewBag.Sala = atributos[3].Split(':')[1];
+            this.ViewBag.idSala = atributos[2].Split(':')[1];
 
             //obtener el nombre del rol
-            this.ViewBag.Rol = ObtenerRol(int.Parse(_listAtributosToken[0].Split(':')[1])).Nombre;
+            this.ViewBag.Rol = ObtenerRol(int.Parse(atributos[0].Split(':')[1])).Nombre;
 
-            if (_request.Length > 1)
+            if (tokenSplit.Length > 1)
             {
-                var _listaPermisosToken = _request[1].Split(',');
-                AsignarPermisos(_listaPermisosToken);
+                var permisos = tokenSplit[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
             return View();

@@ -71,13 +71,13 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var permisos = pares[0].Split(',');
+            var atributos = pares[0].Split(',');
 
             ViewBag.Logeado = true;
             ViewBag.token = token;
-            ViewBag.idUsuario = permisos[0].Split(':')[1];
+            ViewBag.idUsuario = atributos[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(permisos[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(atributos[0].Split(':')[1]));
 
             if (usuario.Count == 0)
             {
@@ -86,16 +86,16 @@ namespace Reexpediciones.Controllers
 
             ViewBag.Usuario = usuario[0].Nombre;
 
-            ViewBag.Sala = permisos[3].Split(':')[1];
+            ViewBag.Sala = atributos[3].Split(':')[1];
 
 
-            ViewBag.idSala = permisos[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(permisos[0].Split(':')[1])).Nombre;
+            ViewBag.idSala = atributos[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(atributos[0].Split(':')[1])).Nombre;
 
             if (pares.Length > 1)
             {
-                var permisosSecundarios = pares[1].Split(',');
-                AsignarPermisos(permisosSecundarios);
+                var permisos = pares[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
 
@@ -119,13 +119,13 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var permisos = pares[0].Split(',');
+            var atributos = pares[0].Split(',');
 
             ViewBag.Logeado = true;
             ViewBag.token = token;
-            ViewBag.idUsuario = permisos[0].Split(':')[1];
+            ViewBag.idUsuario = atributos[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(permisos[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(atributos[0].Split(':')[1]));
 
             if (usuario.Count == 0)
             {
@@ -134,15 +134,15 @@ namespace Reexpediciones.Controllers
 
             ViewBag.Usuario = usuario[0].Nombre;
 
-            ViewBag.Sala = permisos[3].Split(':')[1];
+            ViewBag.Sala = atributos[3].Split(':')[1];
 
 
-            ViewBag.idSala = permisos[2].Split(':')[1];
+            ViewBag.idSala = atributos[2].Split(':')[1];
 
             if (pares.Length > 1)
             {
-                var permisosSecundarios = pares[1].Split(',');
-                AsignarPermisos(permisosSecundarios);
+                var permisos = pares[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
 
@@ -166,13 +166,13 @@ namespace Reexpediciones.Controllers
                 return RedirectToAction("Index", "Sentencias");
             }
 
-            var permisos = pares[0].Split(',');
+            var atributos = pares[0].Split(',');
 
             ViewBag.Logeado = true;
             ViewBag.token = token;
-            ViewBag.idUsuario = permisos[0].Split(':')[1];
+            ViewBag.idUsuario = atributos[0].Split(':')[1];
 
-            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(permisos[0].Split(':')[1]));
+            List<csp_Obtener_Usuario_Result> usuario = ObtenerUsuario(int.Parse(atributos[0].Split(':')[1]));
 
             if (usuario.Count == 0)
             {
@@ -181,16 +181,16 @@ namespace Reexpediciones.Controllers
 
             ViewBag.Usuario = usuario[0].Nombre;
 
-            ViewBag.Sala = permisos[3].Split(':')[1];
+            ViewBag.Sala = atributos[3].Split(':')[1];
 
 
-            ViewBag.idSala = permisos[2].Split(':')[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(permisos[0].Split(':')[1])).Nombre;
+            ViewBag.idSala = atributos[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(atributos[0].Split(':')[1])).Nombre;
 
             if (pares.Length > 1)
             {
-                var permisosSecundarios = pares[1].Split(',');
-                AsignarPermisos(permisosSecundarios);
+                var permisos = pares[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
 
