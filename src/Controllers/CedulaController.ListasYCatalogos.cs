@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
@@ -17,21 +18,17 @@ namespace Reexpediciones.Controllers
             SentenciasEntities context;
             context = new SentenciasEntities();
             context.Configuration.ProxyCreationEnabled = false;
-            List<csp_Obtener_Usuario_Result> data;
-            data = context.csp_Obtener_Usuario(id).ToList();
-            return data;
+            return context.csp_Obtener_Usuario(id).ToList();
         }
         public Rol_seguridad ObtenerRol(int id)
         {
             SentenciasEntities context;
             context = new SentenciasEntities();
             context.Configuration.ProxyCreationEnabled = false;
-            Rol_seguridad data;
-            data = (from u in context.Usuarios
+            return (from u in context.Usuarios
                     join rol in context.Rol_seguridad on u.idRol equals rol.id
                     where u.id == id
                     select rol).FirstOrDefault();
-            return data;
         }
         [HttpPost]
         public ActionResult ActualizarContrasena(string Contrasena, int idUsuario)
@@ -44,7 +41,7 @@ namespace Reexpediciones.Controllers
             try
             {
                 // Only the user who logged in (Sentencias/Login keeps the id in the session) changes his own password.
-                if (System.Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new System.UnauthorizedAccessException("La sesión no es de este usuario");
+                if (Convert.ToInt64(Session["idUsuario"]) != idUsuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
                 Usuarios usuario;
                 usuario = context.Usuarios.Where(u => u.id == idUsuario).FirstOrDefault();
                 if (usuario == null)
@@ -61,15 +58,13 @@ namespace Reexpediciones.Controllers
                     resultado.Correcto = true;
                 }
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
                 resultado.Mensaje = "No se pudo realizar la actualización de la contraseña";
             }
-            ActionResult data;
-            data = Json(resultado, JsonRequestBehavior.AllowGet);
-            return data;
+            return Json(resultado, JsonRequestBehavior.AllowGet);
         }
         public string GetSplit(string respuesta)
         {
@@ -89,10 +84,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -110,10 +105,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -131,10 +126,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -152,10 +147,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -173,10 +168,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -194,10 +189,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -215,10 +210,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -236,10 +231,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -257,10 +252,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -278,10 +273,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -299,10 +294,10 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = data;
             }
-            catch (System.Exception obj)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
-                resultado.Excepcion = obj;
+                resultado.Excepcion = ex;
             }
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -333,7 +328,7 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = lista;
             }
-            catch (System.Exception e)
+            catch (Exception e)
             {
                 resultado.Correcto = false;
                 resultado.Excepcion = e;
@@ -354,7 +349,7 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = lista;
             }
-            catch (System.Exception e)
+            catch (Exception e)
             {
                 resultado.Correcto = false;
                 resultado.Excepcion = e;
@@ -386,7 +381,7 @@ namespace Reexpediciones.Controllers
                 ((List<Usuarios>)resultado.Objeto).ForEach(u => u.Contrasena = null);
                 resultado.Correcto = true;
             }
-            catch (System.Exception e)
+            catch (Exception e)
             {
                 resultado.Correcto = false;
                 resultado.Excepcion = e;
@@ -408,7 +403,7 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = documentos;
             }
-            catch (System.Exception ex)
+            catch (Exception ex)
             {
                 resultado.Correcto = false;
                 resultado.Excepcion = ex;
@@ -430,7 +425,7 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = salas;
             }
-            catch (System.Exception e)
+            catch (Exception e)
             {
                 resultado.Correcto = false;
                 resultado.Excepcion = e;
@@ -452,7 +447,7 @@ namespace Reexpediciones.Controllers
                 resultado.Correcto = true;
                 resultado.Objeto = salas;
             }
-            catch (System.Exception e)
+            catch (Exception e)
             {
                 resultado.Correcto = false;
                 resultado.Excepcion = e;
