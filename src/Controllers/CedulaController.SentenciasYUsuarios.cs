@@ -79,16 +79,16 @@ namespace Reexpediciones.Controllers
                     
      
                     //GUARDAR ARCHIVO
-                    string rax = Server.MapPath("~/Docs/");
-                    var arrayEx = pri.Expediente.numExpediente.Split('/');
-                    var ra = arrayEx[1] + @"\" + ObtenerSalaStr(Int32.Parse(arrayEx[2].Substring(0, 1))) + @"\" + pri.Expediente.numExpediente.Split('-')[0].Replace("/", "_") + @"\" + @"Sentencias\";
-                    var dir = rax + ra;
+                    string rutaDocs = Server.MapPath("~/Docs/");
+                    var partes = pri.Expediente.numExpediente.Split('/');
+                    var rutaRelativa = partes[1] + @"\" + ObtenerSalaStr(Int32.Parse(partes[2].Substring(0, 1))) + @"\" + pri.Expediente.numExpediente.Split('-')[0].Replace("/", "_") + @"\" + @"Sentencias\";
+                    var dir = rutaDocs + rutaRelativa;
                     ValidarRuta(dir);
 
                     var NomDoc = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(3)[0].Descrpcion + (".") + "pdf";
                     doc.idPromocion = pro.id;
                     doc.IdUsuarioAgregado = idUsuario;
-                    doc.RutaRemota = ra + NomDoc;
+                    doc.RutaRemota = rutaRelativa + NomDoc;
                     doc.idTipoDoc = 22;
                     doc.FechaAregado = DateTime.Now;
 
@@ -129,9 +129,9 @@ namespace Reexpediciones.Controllers
 
             try
             {
-                var c = db.Rol_seguridad.Select(a => a).ToList();
+                var perfiles = db.Rol_seguridad.Select(a => a).ToList();
                 result.Correcto = true;
-                result.Objeto = c;
+                result.Objeto = perfiles;
             }
 
             catch (Exception ex)
@@ -180,14 +180,14 @@ namespace Reexpediciones.Controllers
             SentenciasEntities db = new SentenciasEntities();
             Usuarios user = new Usuarios();
 
-            Usuarios userL = new Usuarios();
+            Usuarios usuarioExistente = new Usuarios();
 
             db.Configuration.ProxyCreationEnabled = false;
 
             try
             {
-                userL = db.Usuarios.Where(u => u.Usuario == Usuario).FirstOrDefault();
-                if (userL != null)
+                usuarioExistente = db.Usuarios.Where(u => u.Usuario == Usuario).FirstOrDefault();
+                if (usuarioExistente != null)
                 {
                     result.Correcto = false;
                     result.Mensaje = "El nombre de usuario ya esta asignado a otro usuario";
@@ -333,17 +333,17 @@ namespace Reexpediciones.Controllers
 
                     //GUARDAR ARCHIVO
 
-                    string rax = Server.MapPath("~/Docs/");
-                    var arrayEx = pri.Expediente.numExpediente.Split('/');
-                    var ra = arrayEx[1] + @"\" + ObtenerSalaStr(Int32.Parse(arrayEx[2].Substring(0, 1))) + @"\" + pri.Expediente.numExpediente.Split('-')[0].Replace("/", "_") + @"\" + @"Sentencias\";
-                    var dir = rax + ra;
+                    string rutaDocs = Server.MapPath("~/Docs/");
+                    var partes = pri.Expediente.numExpediente.Split('/');
+                    var rutaRelativa = partes[1] + @"\" + ObtenerSalaStr(Int32.Parse(partes[2].Substring(0, 1))) + @"\" + pri.Expediente.numExpediente.Split('-')[0].Replace("/", "_") + @"\" + @"Sentencias\";
+                    var dir = rutaDocs + rutaRelativa;
                     ValidarRuta(dir);
 
                     var NomDoc = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(2)[0].Descrpcion + (".") + "pdf";
 
                     doc.idPromocion = pro.id;
                     doc.IdUsuarioAgregado = idUsuario;
-                    doc.RutaRemota = ra + NomDoc;
+                    doc.RutaRemota = rutaRelativa + NomDoc;
                     doc.idTipoDoc = 7;
                     doc.idAnexo = 7;
                     doc.FechaAregado = DateTime.Now;
@@ -420,8 +420,8 @@ namespace Reexpediciones.Controllers
                     ValidarRuta(dir);
 
                     // The copy under the web root is the Word document opened below (.docx), whatever the client's name for it.
-                    var ex = "docx";
-                    var nomArch = pri.id.ToString().Replace("/", "_") + "_" + GetTipoDoc(Int32.Parse(idTipoDoc))[0].Descrpcion + "_Pub" + "." + ex;
+                    var extension = "docx";
+                    var nomArch = pri.id.ToString().Replace("/", "_") + "_" + GetTipoDoc(Int32.Parse(idTipoDoc))[0].Descrpcion + "_Pub" + "." + extension;
 
                     //SE GUARDA EL ARCHIVO
                     archivo.Guardar(dir + "/" + nomArch);
@@ -442,12 +442,12 @@ namespace Reexpediciones.Controllers
                             //SE REALIZA REPLACE
                             if (documentText.IndexOf("||") > 0)
                             {
-                                int f = documentText.IndexOf("||");
-                                int w = documentText.IndexOf("||", f + 1);
+                                int inicio = documentText.IndexOf("||");
+                                int fin = documentText.IndexOf("||", inicio + 1);
                                 //SI SE ENCUENTRA EL SEGUNDO CIERRE SE HACE REPLACE
-                                if (w > -1)
+                                if (fin > -1)
                                 {
-                                    string txtBlanco = documentText.Substring(f, (w - f) + 2);
+                                    string txtBlanco = documentText.Substring(inicio, (fin - inicio) + 2);
                                     documentText = documentText.Replace(txtBlanco, "********");
                                 }
                                 else
@@ -466,11 +466,11 @@ namespace Reexpediciones.Controllers
 
                         Spire.Doc.Document documentDoc = new Spire.Doc.Document();
                         documentDoc.LoadFromFile(dir + "/" + nomArch);
-                        documentDoc.SaveToFile(dir + "/" + nomArch.Replace(ex, "pdf"), Spire.Doc.FileFormat.PDF);
+                        documentDoc.SaveToFile(dir + "/" + nomArch.Replace(extension, "pdf"), Spire.Doc.FileFormat.PDF);
 
                     }
 
-                    doc.RutaRemotaPub = pri.id.ToString().Replace("/", "_") + "/" + nomArch.Replace(ex, "pdf");
+                    doc.RutaRemotaPub = pri.id.ToString().Replace("/", "_") + "/" + nomArch.Replace(extension, "pdf");
                     db.SaveChanges();
                     result.Correcto = true;
                 }
@@ -533,8 +533,8 @@ namespace Reexpediciones.Controllers
                     db.SaveChanges();
 
                     //GUARDAR ARCHIVO
-                    string rax = Server.MapPath("~/Expedientes/") + pri.Expediente.numExpediente.ToString().Replace("/", "_");
-                    ValidarRuta(rax);
+                    string dir = Server.MapPath("~/Expedientes/") + pri.Expediente.numExpediente.ToString().Replace("/", "_");
+                    ValidarRuta(dir);
 
                     var NomDoc = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(5)[0].Descrpcion + (".") + "pdf";
 
@@ -545,7 +545,7 @@ namespace Reexpediciones.Controllers
                     doc.FechaAregado = DateTime.Now;
 
                     //GUARDAR ARCHIVO
-                    Doc.Guardar(rax + "/" + NomDoc);
+                    Doc.Guardar(dir + "/" + NomDoc);
 
                     //DOCUMENTO
                     db.DocumentosSent.Add(doc);
