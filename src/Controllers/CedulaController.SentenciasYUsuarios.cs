@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using DocumentFormat.OpenXml.Packaging;
+using Oware.Util;
 using Reexpediciones.Models;
 
 
@@ -19,7 +20,7 @@ namespace Reexpediciones.Controllers
         public ActionResult AgregarSegundaInstancia(int idNumExpediente, string idSentido, string PuntosResolutivos, string Criterios, string Sintesis
             , HttpPostedFileBase archivo, DateTime FechaResolucion, string Aprobado, string votos, int idUsuario)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             Segunda_Instancia si = new Segunda_Instancia();
             DocumentosSent doc = new DocumentosSent();
@@ -123,7 +124,7 @@ namespace Reexpediciones.Controllers
         //OBTENER PERFILES
         public ActionResult Cat_Perfiles()
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             db.Configuration.ProxyCreationEnabled = false;
 
@@ -145,7 +146,7 @@ namespace Reexpediciones.Controllers
         //ELIMINAR USUARIO
         public ActionResult EliminarUsuario(int idUsuario)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             Usuarios u = new Usuarios();
 
@@ -176,7 +177,7 @@ namespace Reexpediciones.Controllers
         //GUARDAR USUARIO
         public ActionResult GuardarUsuario(string Usuario, string Contrasena, string Nombre, int idArea, int idPerfil)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             Usuarios user = new Usuarios();
 
@@ -243,7 +244,7 @@ namespace Reexpediciones.Controllers
         //RECIBIR EXPEDIENTE SALA ANTERIOR
         public ActionResult RecibirExpedienteSalaS(int idExpediente, int idUsuario)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             Primera_Instancia pri = new Primera_Instancia();
             try
@@ -277,7 +278,7 @@ namespace Reexpediciones.Controllers
         public ActionResult AgregarPrimeraInstancia(int idNumExpediente, string idSentido, string PuntosResolutivos, string Criterios, string OtrosCriterios, string Sintesis
             , HttpPostedFileBase archivo, DateTime FechaResolucion, int idUsuario)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             Primera_Instancia pri = new Primera_Instancia();
             DocumentosSent doc = new DocumentosSent();
@@ -397,7 +398,7 @@ namespace Reexpediciones.Controllers
         //GUARDAR VERSIÓN PÚBLICA SENTENCIA
         public ActionResult VersionPublicaSentencias(Base64File archivo, int idNumExpediente, string idTipoDoc)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             result.Correcto = false;
             try
             {
@@ -492,7 +493,7 @@ namespace Reexpediciones.Controllers
         //GUARDAR SENTENCIA AMPARO EN REVISIÓN
         public ActionResult GuardarSentenciaAmparo(int idNumExpediente, Base64File Doc, DateTime FechaSentenciaCump, int idAprobado, int votos, int idUsuario)
         {
-            Oware.Util.Resultado result = new Oware.Util.Resultado();
+            Resultado result = new Resultado();
             SentenciasEntities db = new SentenciasEntities();
             Recurso_Amparo ra = new Recurso_Amparo();
             DocumentosSent doc = new DocumentosSent();
