@@ -81,9 +81,9 @@ namespace Reexpediciones.Controllers {
             //Guardar en segunda instancia
             try {
                 //Validar si está repetido
-                var UltimaTOCA=db.TOCAS.Where(toc => toc.TOCA==TOCA.TOCA).FirstOrDefault();
+                var tocaExistente=db.TOCAS.Where(toc => toc.TOCA==TOCA.TOCA).FirstOrDefault();
 
-                if (UltimaTOCA != null) {
+                if (tocaExistente != null) {
                     r.Correcto = false;
                     r.Mensaje = "El número de TOCA ya está asignado";
                 } else {
@@ -124,9 +124,9 @@ namespace Reexpediciones.Controllers {
 
             //Validar si está repetido
             try {
-                var UltimaTOCA = db.TOCAS.Where(toc => toc.TOCA == toca.TOCA).FirstOrDefault();
+                var tocaExistente = db.TOCAS.Where(toc => toc.TOCA == toca.TOCA).FirstOrDefault();
 
-                if (UltimaTOCA != null) {
+                if (tocaExistente != null) {
                     r.Correcto = false;
                     r.Mensaje = "El número de TOCA ya está asignado";
                 } else {
@@ -195,8 +195,6 @@ namespace Reexpediciones.Controllers {
                     db.Primera_Instancia.Add(model);
                     db.SaveChanges();
 
-                    int sentenciaId = int.Parse(model.id.ToString());
-
                     //Guardar documento
                     Promociones p = db.Promociones.Where(x => x.idNumExpediente == idExpediente && x.idEtapaProcesal == 7).FirstOrDefault();
 
@@ -256,29 +254,29 @@ namespace Reexpediciones.Controllers {
                 List<Object> Lista = new List<Object>();
                 resp.Correcto = true;
                 Lista.Add(result);
-                long idaux = result[0].id;
-                int exp = result[0].idExpediente;
+                long idPrimeraInstancia = result[0].id;
+                int idExpediente = result[0].idExpediente;
                 var Documentos = db.DocumentosSent.Join(db.Promociones, doc => doc.idPromocion, p => p.id, (doc, p) => new { doc, p })
-                                                  .Where(h => h.p.idNumExpediente == exp)
+                                                  .Where(h => h.p.idNumExpediente == idExpediente)
                                                   .Select(h => h.doc)
                                                   .OrderBy(s => s.idTipoDoc)
                                                   .ToList();
 
-                long idauxd = result[0].idArea;
+                long idArea = result[0].idArea;
                 Lista.Add(Documentos);
 
-                List<Reexpediciones.Models.Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idauxd)
+                List<Reexpediciones.Models.Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idArea)
                                                        .ToList();
                 Lista.Add(magistrados);
-                List<Segunda_Instancia> Segunda_Instancia = db.Segunda_Instancia.Where(s => s.idNumExpediente == idaux).ToList();
+                List<Segunda_Instancia> Segunda_Instancia = db.Segunda_Instancia.Where(s => s.idNumExpediente == idPrimeraInstancia).ToList();
 
                 if (Segunda_Instancia.Count > 0) {
                     String TOCAS = "";
                     int id = int.Parse(Segunda_Instancia[0].id.ToString());
 
-                    var T = db.TOCAS.Where(t => t.idSegunda == id).ToList();
+                    var listaTocas = db.TOCAS.Where(t => t.idSegunda == id).ToList();
                     id = 0;
-                    foreach (var item in T) {
+                    foreach (var item in listaTocas) {
                         if (id == 1) {
                             TOCAS += " y sus acumulados ";
                         } else if (id > 1) {
@@ -294,7 +292,7 @@ namespace Reexpediciones.Controllers {
 
                     Lista.Add(Segunda_Instancia);
 
-                    List<Recurso_Amparo> ListaRecAmp = db.Recurso_Amparo.Where(a => a.idNumExpediente == idaux).ToList();
+                    List<Recurso_Amparo> ListaRecAmp = db.Recurso_Amparo.Where(a => a.idNumExpediente == idPrimeraInstancia).ToList();
                     if (ListaRecAmp.Count>0) {
                         Lista.Add(ListaRecAmp);
                     }
@@ -331,10 +329,10 @@ namespace Reexpediciones.Controllers {
                                                   .OrderBy(s => s.idTipoDoc)
                                                   .ToList();
 
-                    int idauxd = result[0].idSala;
+                    int idArea = result[0].idSala;
                     Lista.Add(Documentos);
 
-                    List<Reexpediciones.Models.Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idauxd)
+                    List<Reexpediciones.Models.Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idArea)
                                                            .ToList();
                     Lista.Add(magistrados);
                     idaux = result[0].id;
@@ -342,15 +340,15 @@ namespace Reexpediciones.Controllers {
                     if (Segunda_Instancia.Count > 0) {
                         idaux = Segunda_Instancia[0].id;
                         db.Configuration.ProxyCreationEnabled = false;
-                        var aud = db.TOCAS.Where(t => t.idSegunda == idaux).ToList();
+                        var listaTocas = db.TOCAS.Where(t => t.idSegunda == idaux).ToList();
 
                         String TOCAS = "";
-                        if (aud.Count > 0) {
+                        if (listaTocas.Count > 0) {
                             int i = 1;
-                            foreach (var item in aud) {
+                            foreach (var item in listaTocas) {
 
                                 if (i == 2) {
-                                    if (aud.Count > 2) {
+                                    if (listaTocas.Count > 2) {
                                     TOCAS += " y sus acumulados ";
                                     } else {
                                     TOCAS += " y su acumulado ";
