@@ -226,11 +226,11 @@ namespace Reexpediciones.Controllers {
             return Json(r, JsonRequestBehavior.AllowGet);
         }
         
-        public List<Reexpediciones.Models.Tipo_Documento> GetTipoDoc(int id = 0) {
+        public List<Tipo_Documento> GetTipoDoc(int id = 0) {
             SentenciasEntities db = new SentenciasEntities();
             db.Configuration.ProxyCreationEnabled = false;
 
-            List<Reexpediciones.Models.Tipo_Documento> t = new List<Tipo_Documento>();
+            List<Tipo_Documento> t = new List<Tipo_Documento>();
 
             if (id == 0) {
                 t = db.Tipo_Documento.
@@ -244,7 +244,7 @@ namespace Reexpediciones.Controllers {
         }
 
         public ActionResult ConultaExpedientesRecAmp(String Cadena) {
-            Oware.Util.Resultado resp = new Oware.Util.Resultado();
+            Resultado resp = new Resultado();
 
             SentenciasEntities db = new SentenciasEntities();
             db.Configuration.ProxyCreationEnabled = false;
@@ -265,7 +265,7 @@ namespace Reexpediciones.Controllers {
                 long idArea = result[0].idArea;
                 Lista.Add(Documentos);
 
-                List<Reexpediciones.Models.Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idArea)
+                List<Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idArea)
                                                        .ToList();
                 Lista.Add(magistrados);
                 List<Segunda_Instancia> Segunda_Instancia = db.Segunda_Instancia.Where(s => s.idNumExpediente == idPrimeraInstancia).ToList();
@@ -332,7 +332,7 @@ namespace Reexpediciones.Controllers {
                     int idArea = result[0].idSala;
                     Lista.Add(Documentos);
 
-                    List<Reexpediciones.Models.Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idArea)
+                    List<Magistrados> magistrados = db.Magistrados.Where(m => m.idArea == idArea)
                                                            .ToList();
                     Lista.Add(magistrados);
                     idaux = result[0].id;
