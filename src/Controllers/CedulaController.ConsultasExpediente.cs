@@ -19,29 +19,29 @@ namespace Reexpediciones.Controllers
             var result = new SentenciasEntities().csp_Buscar_Expediente_seg_recAmp_proy_new(Cadena, idUsuario).ToList();
             if (result.Count > 0)
             {
-                List<object> a = new List<object>();
+                List<object> lista = new List<object>();
                 res.Correcto = true;
-                a.Add(result);
-                long idaux = result[0].id;
-                int exp = result[0].idExpediente;
+                lista.Add(result);
+                long idPrimeraInstancia = result[0].id;
+                int idExpediente = result[0].idExpediente;
                 List<DocumentosSent> documentos;
                     var qry =
               from doc in db.DocumentosSent
               join p in db.Promociones on doc.idPromocion equals p.id
-              where p.idNumExpediente == exp 
+              where p.idNumExpediente == idExpediente
               orderby doc.idTipoDoc
               select doc;
 
                    documentos = qry.ToList();
                 
-                long idauxd = result[0].idArea;
-                a.Add(documentos);
-                List<Magistrados> mag = db.Magistrados.Where(m => m.idArea == idauxd).ToList();
-                a.Add(mag);
-                List<Segunda_Instancia> sa = db.Segunda_Instancia.Where(s => s.idNumExpediente == idaux).ToList();
+                long idArea = result[0].idArea;
+                lista.Add(documentos);
+                List<Magistrados> mag = db.Magistrados.Where(m => m.idArea == idArea).ToList();
+                lista.Add(mag);
+                List<Segunda_Instancia> sa = db.Segunda_Instancia.Where(s => s.idNumExpediente == idPrimeraInstancia).ToList();
                 if (sa.Count > 0)
                 {
-                    string auxiliar = "";
+                    string textoTocas = "";
                     int aux = int.Parse(sa[0].id.ToString());
                     List<TOCAS> toc = db.TOCAS.Where(t => t.idSegunda == aux).ToList();
                     aux = 0;
@@ -49,25 +49,25 @@ namespace Reexpediciones.Controllers
                     {
                         if (aux == 1)
                         {
-                            auxiliar = auxiliar + " y sus acumulados ";
+                            textoTocas = textoTocas + " y sus acumulados ";
                         }
                         else if (aux > 1)
                         {
-                            auxiliar = auxiliar + ", ";
+                            textoTocas = textoTocas + ", ";
                         }
-                        auxiliar = auxiliar + tt.TOCA;
+                        textoTocas = textoTocas + tt.TOCA;
                         aux++;
                     }
-                    sa[0].TOCA = auxiliar;
+                    sa[0].TOCA = textoTocas;
                     sa[0].TOCAS = null;
-                    a.Add(sa);
-                    List<Recurso_Amparo> ra = db.Recurso_Amparo.Where(a1 => a1.idNumExpediente == idaux).ToList();
+                    lista.Add(sa);
+                    List<Recurso_Amparo> ra = db.Recurso_Amparo.Where(a1 => a1.idNumExpediente == idPrimeraInstancia).ToList();
                     if (ra.Count > 0)
                     {
-                        a.Add(ra);
+                        lista.Add(ra);
                     }
                 }
-                res.Objeto = a;
+                res.Objeto = lista;
 
                 res.Mensaje = "1";
             }
@@ -86,10 +86,10 @@ namespace Reexpediciones.Controllers
             var result = new SentenciasEntities().csp_Buscar_Expediente_Seg_proy_new(Cadena, idUsuario).ToList();
             if (result.Count > 0)
             {
-                List<object> a = new List<object>();
+                List<object> lista = new List<object>();
                 res.Correcto = true;
-                a.Add(result);
-                long idaux = result[0].id;
+                lista.Add(result);
+                long idPrimeraInstancia = result[0].id;
                 int idExpediente = result[0].idExpediente;
                 List<DocumentosSent> documentos;
                 var qry =
@@ -101,14 +101,14 @@ namespace Reexpediciones.Controllers
 
                 documentos = qry.ToList();
 
-                long idauxd = result[0].idSala;
-                a.Add(documentos);
-                List<Magistrados> mag = db.Magistrados.Where(m => m.idArea == idauxd).ToList();
-                a.Add(mag);
-                List<Segunda_Instancia> sa = db.Segunda_Instancia.Where(s => s.idNumExpediente == idaux).ToList();
+                long idArea = result[0].idSala;
+                lista.Add(documentos);
+                List<Magistrados> mag = db.Magistrados.Where(m => m.idArea == idArea).ToList();
+                lista.Add(mag);
+                List<Segunda_Instancia> sa = db.Segunda_Instancia.Where(s => s.idNumExpediente == idPrimeraInstancia).ToList();
                 if (sa.Count > 0)
                 {
-                    string auxiliar = "";
+                    string textoTocas = "";
                     int aux = int.Parse(sa[0].id.ToString());
                     List<TOCAS> toc = db.TOCAS.Where(t => t.idSegunda == aux).ToList();
                     aux = 0;
@@ -116,20 +116,20 @@ namespace Reexpediciones.Controllers
                     {
                         if (aux == 1)
                         {
-                            auxiliar = auxiliar + " y sus acumulados ";
+                            textoTocas = textoTocas + " y sus acumulados ";
                         }
                         else if (aux > 1)
                         {
-                            auxiliar = auxiliar + ", ";
+                            textoTocas = textoTocas + ", ";
                         }
-                        auxiliar = auxiliar + tt.TOCA;
+                        textoTocas = textoTocas + tt.TOCA;
                         aux++;
                     }
-                    sa[0].TOCA = auxiliar;
+                    sa[0].TOCA = textoTocas;
                     sa[0].TOCAS = null;
-                    a.Add(sa);
+                    lista.Add(sa);
                 }
-                res.Objeto = a;
+                res.Objeto = lista;
                 res.Mensaje = "1";
             }
             else
@@ -146,10 +146,10 @@ namespace Reexpediciones.Controllers
             var result = new SentenciasEntities().csp_Buscar_Expediente_proy_new(Cadena, idUsuario).ToList();
             if (result.Count > 0)
             {
-                List<object> a = new List<object>();
+                List<object> lista = new List<object>();
                 res.Correcto = true;
-                a.Add(result);
-                long idaux = result[0].id;
+                lista.Add(result);
+                long idPrimeraInstancia = result[0].id;
                 int idExpediente = result[0].idExpediente;
                 List<DocumentosSent> documentos;
                 var qry =
@@ -161,15 +161,15 @@ namespace Reexpediciones.Controllers
 
                 documentos = qry.ToList();
 
-                long idauxd = result[0].idArea;
-                a.Add(ConvertirDoc(documentos));
+                long idArea = result[0].idArea;
+                lista.Add(ConvertirDoc(documentos));
 
-                List<Magistrados> mag = db.Magistrados.Where(m => m.idArea == idauxd).ToList();
-                a.Add(mag);
-                List<Segunda_Instancia> sa = db.Segunda_Instancia.Where(s => s.idNumExpediente == idaux).ToList();
+                List<Magistrados> mag = db.Magistrados.Where(m => m.idArea == idArea).ToList();
+                lista.Add(mag);
+                List<Segunda_Instancia> sa = db.Segunda_Instancia.Where(s => s.idNumExpediente == idPrimeraInstancia).ToList();
                 if (sa.Count > 0)
                 {
-                    string auxiliar = "";
+                    string textoTocas = "";
                     int aux = int.Parse(sa[0].id.ToString());
                     List<TOCAS> toc = db.TOCAS.Where(t => t.idSegunda == aux).ToList();
                     aux = 0;
@@ -177,20 +177,20 @@ namespace Reexpediciones.Controllers
                     {
                         if (aux == 1)
                         {
-                            auxiliar = auxiliar + " y sus acumulados ";
+                            textoTocas = textoTocas + " y sus acumulados ";
                         }
                         else if (aux > 1)
                         {
-                            auxiliar = auxiliar + ", ";
+                            textoTocas = textoTocas + ", ";
                         }
-                        auxiliar = auxiliar + tt.TOCA;
+                        textoTocas = textoTocas + tt.TOCA;
                         aux++;
                     }
-                    sa[0].TOCA = auxiliar;
+                    sa[0].TOCA = textoTocas;
                     sa[0].TOCAS = null;
-                    a.Add(sa);
+                    lista.Add(sa);
                 }
-                res.Objeto = a;
+                res.Objeto = lista;
                 res.Mensaje = "1";
             }
             else
