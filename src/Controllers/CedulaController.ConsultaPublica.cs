@@ -32,7 +32,7 @@ namespace Reexpediciones.Controllers
                 resp.Correcto = true;
                 ListaFinal.Add(sentencia);
                 //Obtenemos Documentos
-                var idaux = sentencia[0].id;
+                var idPrimeraInstancia = sentencia[0].id;
                 var idExpediente = sentencia[0].idExpediente;
                 var documentos = (from doc in EntityS.DocumentosSent
                                   join p in EntityS.Promociones
@@ -41,16 +41,16 @@ namespace Reexpediciones.Controllers
                                   p.idNumExpediente == idExpediente
                                   orderby doc.idTipoDoc
                                   select doc).ToList();
-                var idauxd = sentencia[0].idArea;
+                var idArea = sentencia[0].idArea;
                 ListaFinal.Add(documentos);
-                var magistrados = EntityS.Magistrados.Where(m => m.idArea == idauxd).ToList();
+                var magistrados = EntityS.Magistrados.Where(m => m.idArea == idArea).ToList();
                 ListaFinal.Add(magistrados);
                 //Obtenemos TOCA
-                var scp_tocas = EntityS.Segunda_Instancia.Where(s => s.idNumExpediente == idaux).ToList();
-                if(scp_tocas.Count > 0)
+                var segundaInstancia = EntityS.Segunda_Instancia.Where(s => s.idNumExpediente == idPrimeraInstancia).ToList();
+                if(segundaInstancia.Count > 0)
                 {
                     String label = "";
-                    int id = int.Parse(scp_tocas[0].id.ToString());
+                    int id = int.Parse(segundaInstancia[0].id.ToString());
                     var tocas = EntityS.TOCAS.Where(t => t.idSegunda == id).ToList();
                     id = 0;
                     foreach (TOCAS i in tocas)
@@ -66,9 +66,9 @@ namespace Reexpediciones.Controllers
                         label = label + i.TOCA;
                         id++;
                     }
-                    scp_tocas[0].TOCA = label;
-                    scp_tocas[0].TOCAS = null;
-                    ListaFinal.Add(scp_tocas);
+                    segundaInstancia[0].TOCA = label;
+                    segundaInstancia[0].TOCAS = null;
+                    ListaFinal.Add(segundaInstancia);
                 }
 
                 resp.Objeto = ListaFinal;
@@ -196,16 +196,15 @@ namespace Reexpediciones.Controllers
         public ActionResult Logeo(String usuario, String Contrasena)
         {
             CedulasProfEntities mcedulasbd = new CedulasProfEntities();
-            var expedientes = mcedulasbd.tb_usuarios.Where(u => u.Usuario == usuario && u.Contrasena == Contrasena).FirstOrDefault();
+            var usuarioEncontrado = mcedulasbd.tb_usuarios.Where(u => u.Usuario == usuario && u.Contrasena == Contrasena).FirstOrDefault();
             // The user's password does not go back to the client.
-            return Json(expedientes == null ? null : new { expedientes.id, expedientes.Usuario }, JsonRequestBehavior.AllowGet);
+            return Json(usuarioEncontrado == null ? null : new { usuarioEncontrado.id, usuarioEncontrado.Usuario }, JsonRequestBehavior.AllowGet);
         }
 
         //Función que regresa lista de Cedulas Profesionales
         public ActionResult BuscarListaCedula(string Cadena = "")
         {
             //Obtenemos datos de CEDULA PROF.
-            CedulasProfEntities Cedula = new CedulasProfEntities();
             var cedulaProf = new CedulasProfEntities().csp_Buscar_Cedula_lista(Cadena).ToList();
             return Json(cedulaProf, JsonRequestBehavior.AllowGet);
         }
@@ -234,7 +233,7 @@ namespace Reexpediciones.Controllers
         {
             ReportViewer reportViewer = new ReportViewer();
             List<csp_rpt_CedulaProf_Result> getReport = new List<csp_rpt_CedulaProf_Result>();
-            string newFile = "~/Temporal/";
+            string rutaTemporal = "~/Temporal/";
             getReport = GetCedula(Cedula);
             if (getReport.Count == 0)
             {
@@ -247,7 +246,7 @@ namespace Reexpediciones.Controllers
             reportViewer.LocalReport.DataSources.Add(source);
             reportViewer.LocalReport.Refresh();
             byte[] bytes = reportViewer.LocalReport.Render("PDF");
-            string sfile = newFile + getReport[0].CedulaProfesional.ToString() + "_Cedula.pdf";
+            string sfile = rutaTemporal + getReport[0].CedulaProfesional.ToString() + "_Cedula.pdf";
             System.IO.File.WriteAllBytes(Server.MapPath(sfile), bytes);
             //Mandamos Email
             string SVeredicto = "";
@@ -292,7 +291,7 @@ namespace Reexpediciones.Controllers
             ReportViewer reportViewer = new ReportViewer();
             List<csp_rpt_CedulaProf_Result> getReport = new List<csp_rpt_CedulaProf_Result>();
 
-            string newFile = "~/Temporal/";
+            string rutaTemporal = "~/Temporal/";
             getReport = GetCedula(Cedula);
 
             reportViewer.LocalReport.DataSources.Clear();
@@ -302,15 +301,14 @@ namespace Reexpediciones.Controllers
             reportViewer.LocalReport.DataSources.Add(source);
             reportViewer.LocalReport.Refresh();
             byte[] bytes = reportViewer.LocalReport.Render("PDF");
-            string sfile = newFile + getReport[0].CedulaProfesional.ToString() + "_Cedula.pdf";
+            string sfile = rutaTemporal + getReport[0].CedulaProfesional.ToString() + "_Cedula.pdf";
             System.IO.File.WriteAllBytes(Server.MapPath(sfile), bytes);
             ViewBag.RutaCedula = Url.Content(sfile) + "#zoom=100";
             return PartialView();
         }
         public List<csp_rpt_CedulaProf_Result> GetCedula(string NumCedula)
         {
-            var list = new CedulasProfEntities().csp_rpt_CedulaProf(NumCedula).ToList();
-            return list;
+            return new CedulasProfEntities().csp_rpt_CedulaProf(NumCedula).ToList();
         }
 
         [HttpPost]
@@ -355,19 +353,19 @@ namespace Reexpediciones.Controllers
             //Guardamos Archivo en Servidor
             String ruta_path = Server.MapPath("~/Archivos/REG-") + idCedula.ToString();
             ValidarRuta(ruta_path);
-            int Archivo = 3;
-            foreach (Base64File archi in archivos)
+            int tipoArchivo = 3;
+            foreach (Base64File archivo in archivos)
             {
-                string nombre = "Cedula_FTE" + DateTime.Now.ToString("hhmmssddMMyyyy") + "_" + Archivo + "_" + System.IO.Path.GetFileName(archi.filename);
+                string nombre = "Cedula_FTE" + DateTime.Now.ToString("hhmmssddMMyyyy") + "_" + tipoArchivo + "_" + Path.GetFileName(archivo.filename);
                 Documentos documento = new Documentos();
                 documento.idCedula = idCedula;
                 documento.dirRemota = "/REG-" + idCedula + "/" + nombre;
                 documento.fec_registro = DateTime.Now;
-                documento.idTipoArchivo = Archivo;
+                documento.idTipoArchivo = tipoArchivo;
                 documento.Activo = true;
-                archi.Guardar(ruta_path + "/" + nombre);
+                archivo.Guardar(ruta_path + "/" + nombre);
                 mcedulasbd.Documentos.Add(documento);
-                Archivo++;
+                tipoArchivo++;
             }
             mcedulasbd.SaveChanges();
             resp.Correcto = true;
@@ -422,8 +420,7 @@ namespace Reexpediciones.Controllers
             string path = Server.MapPath("~/Archivos/" + DirRemota);
 
             byte[] Bytes = System.IO.File.ReadAllBytes(path);
-            String Base64out = Convert.ToBase64String(Bytes);
-            return Base64out;
+            return Convert.ToBase64String(Bytes);
         }
         public Resultado EnviarEmail(string destinos, string asunto, string mensaje, string rutaPDF)
         {
