@@ -428,8 +428,8 @@ namespace Reexpediciones.Controllers
             mail.BodyEncoding = System.Text.Encoding.UTF8;
             mail.IsBodyHtml = true;
             mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
-            System.Net.Mail.Attachment attachment;
-            attachment = new System.Net.Mail.Attachment(Server.MapPath(rutaPDF), "application/octet-stream");
+            Attachment attachment;
+            attachment = new Attachment(Server.MapPath(rutaPDF), "application/octet-stream");
             //Add time stamp information for the file.
             ContentDisposition disposition = attachment.ContentDisposition;
             disposition.CreationDate = System.IO.File.GetCreationTime(Server.MapPath(rutaPDF));
