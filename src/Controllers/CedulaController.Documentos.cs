@@ -57,7 +57,7 @@ namespace Reexpediciones.Controllers
 
         public List<DocumentoJson> ConvertirDoc(List<DocumentosSent> docs2)
         {
-            List<DocumentoJson> listDos = new List<DocumentoJson>();
+            List<DocumentoJson> lista = new List<DocumentoJson>();
             DocumentoJson doc = new DocumentoJson();
             foreach (var item in docs2)
             {
@@ -73,14 +73,14 @@ namespace Reexpediciones.Controllers
                 doc.FechaAregado = item.FechaAregado;
                 doc.IdUsuarioAgregado = item.IdUsuarioAgregado;
 
-                listDos.Add(doc);
+                lista.Add(doc);
                 // A fresh instance is created after each Add so every list entry is a distinct
                 // object; without it all entries would reference the same object and end up
                 // holding the last record's values.
                 doc = new DocumentoJson();
             }
 
-            return listDos;
+            return lista;
         }
 
 
