@@ -44,17 +44,17 @@ namespace Reexpediciones.Controllers {
 
                     Promociones p = db.Promociones.Where(x => x.idNumExpediente == idNumExpediente && x.idEtapaProcesal == 20).FirstOrDefault();
 
-                    string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.ToString().Replace("/", "_");
+                    string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.Replace("/", "_");
 
                     ValidarRuta(savepath);
 
-                    string filename = p.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(4)[0].Descrpcion + ".pdf";
+                    string filename = p.Expediente.numExpediente.Replace("/", "_") + "_" + GetTipoDoc(4)[0].Descrpcion + ".pdf";
 
                     DocumentosSent d = new DocumentosSent();
 
                     d.idPromocion = p.id;
                     d.IdUsuarioAgregado = idUsuario;
-                    d.RutaRemota = p.Expediente.numExpediente.ToString().Replace("/", "_") + "/" + filename;
+                    d.RutaRemota = p.Expediente.numExpediente.Replace("/", "_") + "/" + filename;
                     d.idTipoDoc = 29;
                     d.FechaAregado = DateTime.Now;
 
@@ -198,15 +198,15 @@ namespace Reexpediciones.Controllers {
                     //Guardar documento
                     Promociones p = db.Promociones.Where(x => x.idNumExpediente == idExpediente && x.idEtapaProcesal == 7).FirstOrDefault();
 
-                    string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.ToString().Replace("/", "_");
+                    string savepath = Server.MapPath("~/Expedientes/") + p.Expediente.numExpediente.Replace("/", "_");
 
                     ValidarRuta(savepath);
 
-                    string filename = p.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(int.Parse(Tipo_Doc))[0].Descrpcion+".pdf";
+                    string filename = p.Expediente.numExpediente.Replace("/", "_") + "_" + GetTipoDoc(int.Parse(Tipo_Doc))[0].Descrpcion+".pdf";
 
                     doc.idPromocion = p.id;
                     doc.IdUsuarioAgregado = id_usuario;
-                    doc.RutaRemota = p.Expediente.numExpediente.ToString().Replace("/", "_")+"/"+filename;
+                    doc.RutaRemota = p.Expediente.numExpediente.Replace("/", "_")+"/"+filename;
                     doc.idTipoDoc = int.Parse(Tipo_Doc);
                     doc.FechaAregado = DateTime.Now;
 

@@ -86,7 +86,7 @@ namespace Reexpediciones.Controllers
                     var dir = rutaDocs + rutaRelativa;
                     ValidarRuta(dir);
 
-                    var NomDoc = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(3)[0].Descrpcion + (".") + "pdf";
+                    var NomDoc = pri.Expediente.numExpediente.Replace("/", "_") + "_" + GetTipoDoc(3)[0].Descrpcion + ".pdf";
                     doc.idPromocion = pro.id;
                     doc.IdUsuarioAgregado = idUsuario;
                     doc.RutaRemota = rutaRelativa + NomDoc;
@@ -340,7 +340,7 @@ namespace Reexpediciones.Controllers
                     var dir = rutaDocs + rutaRelativa;
                     ValidarRuta(dir);
 
-                    var NomDoc = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(2)[0].Descrpcion + (".") + "pdf";
+                    var NomDoc = pri.Expediente.numExpediente.Replace("/", "_") + "_" + GetTipoDoc(2)[0].Descrpcion + ".pdf";
 
                     doc.idPromocion = pro.id;
                     doc.IdUsuarioAgregado = idUsuario;
@@ -534,14 +534,14 @@ namespace Reexpediciones.Controllers
                     db.SaveChanges();
 
                     //GUARDAR ARCHIVO
-                    string dir = Server.MapPath("~/Expedientes/") + pri.Expediente.numExpediente.ToString().Replace("/", "_");
+                    string dir = Server.MapPath("~/Expedientes/") + pri.Expediente.numExpediente.Replace("/", "_");
                     ValidarRuta(dir);
 
-                    var NomDoc = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "_" + GetTipoDoc(5)[0].Descrpcion + (".") + "pdf";
+                    var NomDoc = pri.Expediente.numExpediente.Replace("/", "_") + "_" + GetTipoDoc(5)[0].Descrpcion + ".pdf";
 
                     doc.idPromocion = pro.id;
                     doc.IdUsuarioAgregado = idUsuario;
-                    doc.RutaRemota = pri.Expediente.numExpediente.ToString().Replace("/", "_") + "/" + NomDoc;
+                    doc.RutaRemota = pri.Expediente.numExpediente.Replace("/", "_") + "/" + NomDoc;
                     doc.idTipoDoc = 23;
                     doc.FechaAregado = DateTime.Now;
 
