@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using Reexpediciones.Models;
 using Seguridad;
 using Classes;
+using Oware.Util;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
@@ -14,9 +15,9 @@ namespace Reexpediciones.Controllers
 {
     public partial class AbogadosController : Controller
     {
-        public Oware.Util.Resultado GenerarAcuseConsultaExpedienteDelegado(int id)
+        public Resultado GenerarAcuseConsultaExpedienteDelegado(int id)
         {
-            var rs = new Oware.Util.Resultado();
+            var rs = new Resultado();
             String url = "";
             var datos = db.csp_Delegado_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
@@ -49,7 +50,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -183,9 +184,9 @@ namespace Reexpediciones.Controllers
 
         }
 
-        public Oware.Util.Resultado GenerarAcuseConsultaExpediente(int id)
+        public Resultado GenerarAcuseConsultaExpediente(int id)
         {
-            var rs = new Oware.Util.Resultado();
+            var rs = new Resultado();
             String url = "";
             var datos = db.csp_Abogado_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
@@ -218,7 +219,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -347,9 +348,9 @@ namespace Reexpediciones.Controllers
 
         }
 
-        public Oware.Util.Resultado GenerarAcuseConsultaExpedienteActor(int id)
+        public Resultado GenerarAcuseConsultaExpedienteActor(int id)
         {
-            var rs = new Oware.Util.Resultado();
+            var rs = new Resultado();
             String url = "";
             var datos = db.csp_ActorJL_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
@@ -382,7 +383,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -516,7 +517,7 @@ namespace Reexpediciones.Controllers
 
         public List<csp_Obtener_Usuario_Result> ObtenerUsuario(int id)
         {
-            List<csp_Obtener_Usuario_Result> result = db.csp_Obtener_Usuario((long)id).ToList();
+            List<csp_Obtener_Usuario_Result> result = db.csp_Obtener_Usuario(id).ToList();
             return result;
         }
 

@@ -24,6 +24,6 @@ namespace Reexpediciones.Controllers
         /// One Random per controller instance; ASP.NET MVC creates a controller per request, so
         /// this sequence is not shared across requests.
         /// </summary>
-        private readonly System.Random _random = new System.Random();
+        private readonly Random _random = new Random();
     }
 }

@@ -631,7 +631,7 @@ namespace Reexpediciones.Controllers
                 {
                     var readTask = request.Content.ReadAsStringAsync().Result;
 
-                    Reexpediciones.Models.API.Usuario user = JsonConvert.DeserializeObject<Reexpediciones.Models.API.Usuario>(readTask);
+                    Models.API.Usuario user = JsonConvert.DeserializeObject<Models.API.Usuario>(readTask);
 
                     tokenDatos = user.Token;
                 }
