@@ -88,9 +88,9 @@ namespace Reexpediciones.Controllers
                     document.Add(texto);
                     document.Add(Chunk.Newline);
 
-                    PdfPTable tablaFacRemis = new PdfPTable(2);
-                    tablaFacRemis.WidthPercentage = 80;
-                    tablaFacRemis.HorizontalAlignment = Element.ALIGN_CENTER;
+                    PdfPTable tablaAcceso = new PdfPTable(2);
+                    tablaAcceso.WidthPercentage = 80;
+                    tablaAcceso.HorizontalAlignment = Element.ALIGN_CENTER;
 
 
                     PdfPCell celda1 = new PdfPCell(new Phrase("Usuario", font2));
@@ -100,8 +100,8 @@ namespace Reexpediciones.Controllers
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
 
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
                     String contraseña = datos.Usuario;
                     celda1 = new PdfPCell(new Phrase(contraseña, font2));
@@ -116,10 +116,10 @@ namespace Reexpediciones.Controllers
                     celda2 = new PdfPCell(new Phrase(contraseña, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    document.Add(tablaFacRemis);
+                    document.Add(tablaAcceso);
                     document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Asimismo, hacemos de su conocimiento que la consulta de expediente(s) la puede realizar en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios – consulta de expedientes o en la aplicación para dispositivos móviles disponible en las tiendas de google play y App Store.", font2);
@@ -257,9 +257,9 @@ namespace Reexpediciones.Controllers
                     document.Add(texto);
                     document.Add(Chunk.Newline);
 
-                    PdfPTable tablaFacRemis = new PdfPTable(2);
-                    tablaFacRemis.WidthPercentage = 80;
-                    tablaFacRemis.HorizontalAlignment = Element.ALIGN_CENTER;
+                    PdfPTable tablaAcceso = new PdfPTable(2);
+                    tablaAcceso.WidthPercentage = 80;
+                    tablaAcceso.HorizontalAlignment = Element.ALIGN_CENTER;
 
 
                     PdfPCell celda1 = new PdfPCell(new Phrase("Usuario", font2));
@@ -269,8 +269,8 @@ namespace Reexpediciones.Controllers
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
 
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
                     String contraseña = datos.Usuario;
                     celda1 = new PdfPCell(new Phrase(contraseña, font2));
@@ -285,10 +285,10 @@ namespace Reexpediciones.Controllers
                     celda2 = new PdfPCell(new Phrase(contraseña, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    document.Add(tablaFacRemis);
+                    document.Add(tablaAcceso);
                     document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Así mismo, hacemos de su conocimiento que el ingreso a las aplicaciones se encuentra en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios. Finalmente le recordamos que la consulta de expediente está disponible a través de aplicación móvil de éste Tribunal.", font2);
@@ -421,9 +421,9 @@ namespace Reexpediciones.Controllers
                     document.Add(texto);
                     document.Add(Chunk.Newline);
 
-                    PdfPTable tablaFacRemis = new PdfPTable(2);
-                    tablaFacRemis.WidthPercentage = 80;
-                    tablaFacRemis.HorizontalAlignment = Element.ALIGN_CENTER;
+                    PdfPTable tablaAcceso = new PdfPTable(2);
+                    tablaAcceso.WidthPercentage = 80;
+                    tablaAcceso.HorizontalAlignment = Element.ALIGN_CENTER;
 
 
                     PdfPCell celda1 = new PdfPCell(new Phrase("Usuario", font2));
@@ -433,8 +433,8 @@ namespace Reexpediciones.Controllers
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
 
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
                     String contraseña = datos.Usuario;
                     celda1 = new PdfPCell(new Phrase(contraseña, font2));
@@ -449,10 +449,10 @@ namespace Reexpediciones.Controllers
                     celda2 = new PdfPCell(new Phrase(contraseña, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    document.Add(tablaFacRemis);
+                    document.Add(tablaAcceso);
                     document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Así mismo, hacemos de su conocimiento que el ingreso a las aplicaciones se encuentra en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios. Finalmente le recordamos que la consulta de expediente está disponible a través de aplicación móvil de éste Tribunal.", font2);

@@ -34,10 +34,10 @@ namespace Reexpediciones.Controllers
         public ActionResult BuscarActorJL(string texto)
         {
             Resultado resultado = new Resultado();
-            List<csp_ListaBuscarActorJL_Result> docs = db.csp_ListaBuscarActorJL(texto, true).ToList();
+            List<csp_ListaBuscarActorJL_Result> actores = db.csp_ListaBuscarActorJL(texto, true).ToList();
 
 
-            resultado.Objeto = docs;
+            resultado.Objeto = actores;
 
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -45,10 +45,10 @@ namespace Reexpediciones.Controllers
         {
             Resultado resultado = new Resultado();
 
-            List<csp_ListaBuscarDelegados_Result> docs = db.csp_ListaBuscarDelegados(texto,true).ToList();
+            List<csp_ListaBuscarDelegados_Result> delegados = db.csp_ListaBuscarDelegados(texto,true).ToList();
             
 
-            resultado.Objeto = docs;
+            resultado.Objeto = delegados;
 
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -57,9 +57,9 @@ namespace Reexpediciones.Controllers
         {
             Resultado resultado = new Resultado();
 
-            var docs = db.csp_ListaBuscarAbogados(texto, true);
+            var abogados = db.csp_ListaBuscarAbogados(texto, true);
 
-            resultado.Objeto = docs;
+            resultado.Objeto = abogados;
 
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
@@ -71,8 +71,8 @@ namespace Reexpediciones.Controllers
 
             try
             {
-                var dat = db.Usuarios.Where(u => u.Usuario == actor.usuario).FirstOrDefault();
-                if (dat != null)
+                var usuarioExistente = db.Usuarios.Where(u => u.Usuario == actor.usuario).FirstOrDefault();
+                if (usuarioExistente != null)
                 {
                     resultado.Correcto = false;
                     resultado.Mensaje = "El nombre de usuario ya existe";
@@ -130,8 +130,8 @@ namespace Reexpediciones.Controllers
 
             try
             {
-                var dat = db.Usuarios.Where(u => u.Usuario == delegado.usuario).FirstOrDefault();
-                if (dat != null)
+                var usuarioExistente = db.Usuarios.Where(u => u.Usuario == delegado.usuario).FirstOrDefault();
+                if (usuarioExistente != null)
                 {
                     resultado.Correcto = false;
                     resultado.Mensaje = "El nombre de usuario ya existe";
@@ -183,16 +183,16 @@ namespace Reexpediciones.Controllers
 
             try
             {
-                var dat = db.Abogado.Where(a => a.CedulaProfesional == abogado.CedulaProfesional).FirstOrDefault();
-                if (dat != null)
+                var abogadoExistente = db.Abogado.Where(a => a.CedulaProfesional == abogado.CedulaProfesional).FirstOrDefault();
+                if (abogadoExistente != null)
                 {
                     resultado.Correcto = false;
                     resultado.Mensaje = "El número de cédula ya se encuentra registrada";
                     return Json(resultado, JsonRequestBehavior.AllowGet);
                 }
 
-                var us = db.Usuarios.Where(u => u.Usuario == abogado.Usuario).FirstOrDefault();
-                if (us != null)
+                var usuarioExistente = db.Usuarios.Where(u => u.Usuario == abogado.Usuario).FirstOrDefault();
+                if (usuarioExistente != null)
                 {
                     resultado.Correcto = false;
                     resultado.Mensaje = "El nombre de usuario ya existe";
@@ -232,11 +232,11 @@ namespace Reexpediciones.Controllers
                         if (institucion)
                         {
                         
-                            foreach(AbogadoInstitucion intituto in instituciones)
+                            foreach(AbogadoInstitucion instituto in instituciones)
                             {
-                                intituto.idAbogado = idAbogado;
-                                intituto.IdUsuarioAlta = idusuario;
-                                intituto.FechaAlta = DateTime.Now;
+                                instituto.idAbogado = idAbogado;
+                                instituto.IdUsuarioAlta = idusuario;
+                                instituto.FechaAlta = DateTime.Now;
                             }
 
                             db.AbogadoInstitucion.AddRange(instituciones);
@@ -626,12 +626,12 @@ namespace Reexpediciones.Controllers
                 });
                 var result = client.PostAsync(client.BaseAddress, content);
                 result.Wait();
-                var request = result.Result;
-                if (request.IsSuccessStatusCode)
+                var respuesta = result.Result;
+                if (respuesta.IsSuccessStatusCode)
                 {
-                    var readTask = request.Content.ReadAsStringAsync().Result;
+                    var contenido = respuesta.Content.ReadAsStringAsync().Result;
 
-                    Models.API.Usuario user = JsonConvert.DeserializeObject<Models.API.Usuario>(readTask);
+                    Models.API.Usuario user = JsonConvert.DeserializeObject<Models.API.Usuario>(contenido);
 
                     tokenDatos = user.Token;
                 }
