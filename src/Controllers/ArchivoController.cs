@@ -219,7 +219,7 @@ namespace Reexpediciones.Controllers
         /// </summary>
         /// <param name="cita">Datos de la Cita</param>
         /// <returns>json</returns>
-        public ActionResult NegarCita(Models.CitasExpediente cita)
+        public ActionResult NegarCita(CitasExpediente cita)
         {
             Resultado res = new Resultado();
             try
@@ -254,7 +254,7 @@ namespace Reexpediciones.Controllers
         /// <param name="cita">Datos de la Cita</param>
         /// <param name="idHorario">Id del horario seleccionado</param>
         /// <returns>json</returns>
-        public ActionResult AsignarFecha(Models.csp_listaCitasExpedientes_Result cita, int idHorario)
+        public ActionResult AsignarFecha(csp_listaCitasExpedientes_Result cita, int idHorario)
         {
             Resultado res = new Resultado();
             try
@@ -363,7 +363,7 @@ namespace Reexpediciones.Controllers
             generarPDF.AddCreator("VELVARA");
             generarPDF.Open();
             
-            var imagen = iTextSharp.text.Image.GetInstance(Server.MapPath("~/Resources/logotejav.jpg"));
+            var imagen = Image.GetInstance(Server.MapPath("~/Resources/logotejav.jpg"));
             imagen.BorderWidth = 0;
             imagen.Alignment = Element.ALIGN_CENTER;
             float tamañoImagen = 150 / imagen.Width;
@@ -371,45 +371,45 @@ namespace Reexpediciones.Controllers
             imagen.ScalePercent(tamañoImagen * 100);
             generarPDF.Add(imagen);
             generarPDF.Add(new Chunk("\n"));
-            iTextSharp.text.Font info = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+            Font info = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
-            var encabezadoFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
+            var encabezadoFont = new Font(Font.TIMES_ROMAN);
             encabezadoFont.Size = 22;
             encabezadoFont.SetStyle("bold");
-            var tituloFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
+            var tituloFont = new Font(Font.TIMES_ROMAN);
             tituloFont.Size = 12;
 
             
-            var subTitulFont = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
+            var subTitulFont = new Font(Font.TIMES_ROMAN);
             subTitulFont.Size = 8;
-            var nombreText = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN);
+            var nombreText = new Font(Font.TIMES_ROMAN);
             nombreText.Size = 10;
             nombreText.SetStyle("bold");
             
-            var parrafoT = new iTextSharp.text.Paragraph("ACUSE DE CITA DE CONSULTA DE EXPEDIENTE", encabezadoFont);
+            var parrafoT = new Paragraph("ACUSE DE CITA DE CONSULTA DE EXPEDIENTE", encabezadoFont);
             parrafoT.Alignment = Element.ALIGN_CENTER;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
 
-            parrafoT = new iTextSharp.text.Paragraph("Estimado(a): ", tituloFont);
+            parrafoT = new Paragraph("Estimado(a): ", tituloFont);
             parrafoT.Alignment = Element.ALIGN_LEFT;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
-            parrafoT = new iTextSharp.text.Paragraph("En cumplimiento a lo señalado en el acuerdo VELVARA/8EXT/02/2020 aprobado por el Pleno del Órgano Jurisdiccional Ejemplo (VELVARA), le informa que ha sido registrada su cita para consulta de expediente ante este órgano jurisdiccional ubicado en Calle Ejemplo No. 100 Colonia Centro código postal 00000 Quinto Piso en la Ciudad Ejemplo. ", tituloFont);
+            parrafoT = new Paragraph("En cumplimiento a lo señalado en el acuerdo VELVARA/8EXT/02/2020 aprobado por el Pleno del Órgano Jurisdiccional Ejemplo (VELVARA), le informa que ha sido registrada su cita para consulta de expediente ante este órgano jurisdiccional ubicado en Calle Ejemplo No. 100 Colonia Centro código postal 00000 Quinto Piso en la Ciudad Ejemplo. ", tituloFont);
             parrafoT.Alignment = Element.ALIGN_JUSTIFIED;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
-            var cabeceraC = new iTextSharp.text.pdf.PdfPTable(3);
+            var cabeceraC = new PdfPTable(3);
             cabeceraC.WidthPercentage = 100;
-            iTextSharp.text.pdf.PdfPCell celdaHeader = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Nombre de la persona que consultará el expediente", tituloFont));
+            PdfPCell celdaHeader = new PdfPCell(new Phrase("Nombre de la persona que consultará el expediente", tituloFont));
             celdaHeader.BorderWidth = 1;
             celdaHeader.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
 
-            iTextSharp.text.pdf.PdfPCell celdaHeader1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Fecha y Hora de cita", tituloFont));
+            PdfPCell celdaHeader1 = new PdfPCell(new Phrase("Fecha y Hora de cita", tituloFont));
             celdaHeader1.BorderWidth = 1;
             celdaHeader1.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
 
-            iTextSharp.text.pdf.PdfPCell celdaHeader2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase("Número de Expediente", tituloFont));
+            PdfPCell celdaHeader2 = new PdfPCell(new Phrase("Número de Expediente", tituloFont));
             celdaHeader2.BorderWidth = 1;
             celdaHeader2.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
             cabeceraC.AddCell(celdaHeader);
@@ -417,17 +417,17 @@ namespace Reexpediciones.Controllers
             cabeceraC.AddCell(celdaHeader2);
 
             String texto = cita.Nombre;
-            celdaHeader = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(texto, tituloFont));
+            celdaHeader = new PdfPCell(new Phrase(texto, tituloFont));
             celdaHeader.BorderWidth = 1;
             celdaHeader.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
 
             texto = cita.Fecha?.ToString("dd/MM/yyy") + " " + cita.Hora;
-            celdaHeader1 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(texto, tituloFont));
+            celdaHeader1 = new PdfPCell(new Phrase(texto, tituloFont));
             celdaHeader1.BorderWidth = 1;
             celdaHeader1.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
 
             texto = cita.NumExpediente;
-            celdaHeader2 = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(texto, tituloFont));
+            celdaHeader2 = new PdfPCell(new Phrase(texto, tituloFont));
             celdaHeader2.BorderWidth = 1;
             celdaHeader2.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
             cabeceraC.AddCell(celdaHeader);
@@ -436,33 +436,33 @@ namespace Reexpediciones.Controllers
 
             generarPDF.Add(cabeceraC);
 
-            parrafoT = new iTextSharp.text.Paragraph("IMPORTANTE", encabezadoFont);
+            parrafoT = new Paragraph("IMPORTANTE", encabezadoFont);
             parrafoT.Alignment = Element.ALIGN_CENTER;
             generarPDF.Add(parrafoT);
             iTextSharp.text.List list = new iTextSharp.text.List(false);
-            list.Add(new iTextSharp.text.ListItem("Sólo podrán consultar las personas que acrediten la personalidad jurídica en dicho expediente.", tituloFont));
-            list.Add(new iTextSharp.text.ListItem("Al asistir a la consulta de expediente, deberás ingresar a la Torre con cubrebocas, por lo contrario, no será permitido el acceso al Tribunal.", tituloFont));
-            list.Add(new iTextSharp.text.ListItem("Si el día de la cita presentas síntomas de resfriado, se te invita a que no asistas con la finalidad de salvaguardar la salud de las personas.", tituloFont));
+            list.Add(new ListItem("Sólo podrán consultar las personas que acrediten la personalidad jurídica en dicho expediente.", tituloFont));
+            list.Add(new ListItem("Al asistir a la consulta de expediente, deberás ingresar a la Torre con cubrebocas, por lo contrario, no será permitido el acceso al Tribunal.", tituloFont));
+            list.Add(new ListItem("Si el día de la cita presentas síntomas de resfriado, se te invita a que no asistas con la finalidad de salvaguardar la salud de las personas.", tituloFont));
             generarPDF.Add(list);
             
             generarPDF.Add(new Chunk("\n"));
-            parrafoT = new iTextSharp.text.Paragraph("Aviso de Privacidad Simplificado de Usuarios del Sistema de Consulta de Expedientes", nombreText);
+            parrafoT = new Paragraph("Aviso de Privacidad Simplificado de Usuarios del Sistema de Consulta de Expedientes", nombreText);
             parrafoT.Alignment = Element.ALIGN_CENTER;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
-            parrafoT = new iTextSharp.text.Paragraph("El Órgano Jurisdiccional Ejemplo, es el responsable del tratamiento de los datos personales que nos proporcione.", subTitulFont);
+            parrafoT = new Paragraph("El Órgano Jurisdiccional Ejemplo, es el responsable del tratamiento de los datos personales que nos proporcione.", subTitulFont);
             parrafoT.Alignment = Element.ALIGN_JUSTIFIED;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
-            parrafoT = new iTextSharp.text.Paragraph("Sus datos personales, serán utilizados para las siguientes finalidades: a) Establecer la fecha y hora de la consulta para el acceso a las instalaciones del Tribunal;  b) Notificar vía electrónica la fecha y hora asignada; c) Localizar con la nomenclatura el expediente que desea consultar; d) En el caso de no estar autorizado en el expediente, conforme a las disposiciones aplicables en el Código de Procedimientos Administrativos del Estado Ejemplo, se comunicará la improcedencia de la consulta;  y e) Emitir estadísticas sin que se haga identificable al titular de los datos personales. Así mismo se comunica que no se efectuarán tratamientos adicionales.", subTitulFont);
+            parrafoT = new Paragraph("Sus datos personales, serán utilizados para las siguientes finalidades: a) Establecer la fecha y hora de la consulta para el acceso a las instalaciones del Tribunal;  b) Notificar vía electrónica la fecha y hora asignada; c) Localizar con la nomenclatura el expediente que desea consultar; d) En el caso de no estar autorizado en el expediente, conforme a las disposiciones aplicables en el Código de Procedimientos Administrativos del Estado Ejemplo, se comunicará la improcedencia de la consulta;  y e) Emitir estadísticas sin que se haga identificable al titular de los datos personales. Así mismo se comunica que no se efectuarán tratamientos adicionales.", subTitulFont);
             parrafoT.Alignment = Element.ALIGN_JUSTIFIED;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
-            parrafoT = new iTextSharp.text.Paragraph("Se informa que no se realizarán transferencias que requieran su consentimiento, salvo aquellas que sean necesarias para atender requerimientos de información de una autoridad competente, debidamente fundados y motivados.");
+            parrafoT = new Paragraph("Se informa que no se realizarán transferencias que requieran su consentimiento, salvo aquellas que sean necesarias para atender requerimientos de información de una autoridad competente, debidamente fundados y motivados.");
             parrafoT.Alignment = Element.ALIGN_JUSTIFIED;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
-            parrafoT = new iTextSharp.text.Paragraph("Para mayor información acerca del tratamiento y de los derechos que puede hacer valer, usted puede acceder al aviso de privacidad integral a través de la dirección electrónica: http://citas.example/avisosprivacidad.html.", subTitulFont);
+            parrafoT = new Paragraph("Para mayor información acerca del tratamiento y de los derechos que puede hacer valer, usted puede acceder al aviso de privacidad integral a través de la dirección electrónica: http://citas.example/avisosprivacidad.html.", subTitulFont);
             parrafoT.Alignment = Element.ALIGN_JUSTIFIED;
             generarPDF.Add(parrafoT);
             generarPDF.Add(new Chunk("\n"));
