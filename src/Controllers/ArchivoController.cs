@@ -403,15 +403,15 @@ namespace Reexpediciones.Controllers
             cabeceraC.WidthPercentage = 100;
             PdfPCell celdaHeader = new PdfPCell(new Phrase("Nombre de la persona que consultará el expediente", tituloFont));
             celdaHeader.BorderWidth = 1;
-            celdaHeader.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
+            celdaHeader.HorizontalAlignment = Element.ALIGN_CENTER;
 
             PdfPCell celdaHeader1 = new PdfPCell(new Phrase("Fecha y Hora de cita", tituloFont));
             celdaHeader1.BorderWidth = 1;
-            celdaHeader1.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
+            celdaHeader1.HorizontalAlignment = Element.ALIGN_CENTER;
 
             PdfPCell celdaHeader2 = new PdfPCell(new Phrase("Número de Expediente", tituloFont));
             celdaHeader2.BorderWidth = 1;
-            celdaHeader2.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
+            celdaHeader2.HorizontalAlignment = Element.ALIGN_CENTER;
             cabeceraC.AddCell(celdaHeader);
             cabeceraC.AddCell(celdaHeader1);
             cabeceraC.AddCell(celdaHeader2);
@@ -419,17 +419,17 @@ namespace Reexpediciones.Controllers
             String texto = cita.Nombre;
             celdaHeader = new PdfPCell(new Phrase(texto, tituloFont));
             celdaHeader.BorderWidth = 1;
-            celdaHeader.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
+            celdaHeader.HorizontalAlignment = Element.ALIGN_CENTER;
 
             texto = cita.Fecha?.ToString("dd/MM/yyy") + " " + cita.Hora;
             celdaHeader1 = new PdfPCell(new Phrase(texto, tituloFont));
             celdaHeader1.BorderWidth = 1;
-            celdaHeader1.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
+            celdaHeader1.HorizontalAlignment = Element.ALIGN_CENTER;
 
             texto = cita.NumExpediente;
             celdaHeader2 = new PdfPCell(new Phrase(texto, tituloFont));
             celdaHeader2.BorderWidth = 1;
-            celdaHeader2.HorizontalAlignment = 1;// 0-left, 1-centre, 2-right
+            celdaHeader2.HorizontalAlignment = Element.ALIGN_CENTER;
             cabeceraC.AddCell(celdaHeader);
             cabeceraC.AddCell(celdaHeader1);
             cabeceraC.AddCell(celdaHeader2);
