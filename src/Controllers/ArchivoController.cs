@@ -183,26 +183,26 @@ namespace Reexpediciones.Controllers
                 var query = dbCitas.HorarioExpediente.Select(h => h).ToList();
 
                 List<CitasDiaria> lstDias = new List<CitasDiaria>();
-                foreach (var hrs in query)
+                foreach (var horario in query)
                 {
-                    CitasDiaria d = new CitasDiaria();
-                    var aux = new DateTime(fecha.Year, fecha.Month, fecha.Day);
-                    var ex = dbCitas.CitasExpediente.Where(c => c.Fecha == aux && c.idHorario == hrs.id).ToList();
+                    CitasDiaria dia = new CitasDiaria();
+                    var fechaDia = new DateTime(fecha.Year, fecha.Month, fecha.Day);
+                    var citas = dbCitas.CitasExpediente.Where(c => c.Fecha == fechaDia && c.idHorario == horario.id).ToList();
 
-                    d.fecha = fecha;
-                    d.Horario = hrs.Hora;
-                    d.Hora = hrs.id;
-                    if (ex.Count < 3)
+                    dia.fecha = fecha;
+                    dia.Horario = horario.Hora;
+                    dia.Hora = horario.id;
+                    if (citas.Count < 3)
                     {
-                        d.ocupado = false;
+                        dia.ocupado = false;
                     }
                     else
                     {
-                        d.ocupado = true;
-                        d.Persona = ex.Count.ToString();
+                        dia.ocupado = true;
+                        dia.Persona = citas.Count.ToString();
                     }
 
-                    lstDias.Add(d);
+                    lstDias.Add(dia);
                 }
                 res.Objeto = lstDias;
                 res.Correcto = true;
@@ -224,15 +224,15 @@ namespace Reexpediciones.Controllers
             Resultado res = new Resultado();
             try
             {
-                var crit = dbCitas.CitasExpediente.Where(c => c.id == cita.id).FirstOrDefault();
+                var citaGuardada = dbCitas.CitasExpediente.Where(c => c.id == cita.id).FirstOrDefault();
                 string direccion = res.Objeto?.ToString();
 
                 string msg = "<html><body><center><h1><b>CONSULTA DE EXPEDIENTE</b></h1></center><br>";
-                msg += "<h2>Estimado(a): "+WebUtility.HtmlEncode(crit.Nombre)+"</h2><br>";
+                msg += "<h2>Estimado(a): "+WebUtility.HtmlEncode(citaGuardada.Nombre)+"</h2><br>";
                 msg+= "<h3>Por el momento el expediente solicitado no se encuentra en la secretaría. Recibiras la confirmación cuando el expediente regrese a la secretaría. </h3>";                
                 msg += "</body></html>";
                 // To the address the request holds, not to the one the form sends.
-                Resultado envio = EnviarEmail(crit.Correo, "Cita VELVARA", msg, direccion);
+                Resultado envio = EnviarEmail(citaGuardada.Correo, "Cita VELVARA", msg, direccion);
                
                 res.Correcto = envio.Correcto;
                 res.Mensaje = envio.Mensaje;
@@ -259,13 +259,13 @@ namespace Reexpediciones.Controllers
             Resultado res = new Resultado();
             try
             {
-                var crit = dbCitas.CitasExpediente.Where(c => c.id == cita.id).FirstOrDefault();
-                if (crit!= null)
+                var citaGuardada = dbCitas.CitasExpediente.Where(c => c.id == cita.id).FirstOrDefault();
+                if (citaGuardada!= null)
                 {
-                    crit.Fecha = cita.Fecha;
-                    crit.idHorario = idHorario;
-                    crit.Aceptado = true;
-                    crit.FechaAceptado = DateTime.Now;
+                    citaGuardada.Fecha = cita.Fecha;
+                    citaGuardada.idHorario = idHorario;
+                    citaGuardada.Aceptado = true;
+                    citaGuardada.FechaAceptado = DateTime.Now;
                     dbCitas.SaveChanges();
                     res = GenerarAcuseCitaExpediente(cita.id);
                     var hora = dbCitas.HorarioExpediente.Where(h => h.id == idHorario).FirstOrDefault();
@@ -288,7 +288,7 @@ namespace Reexpediciones.Controllers
                     msg += "<li>Si el día de la cita presentas síntomas de resfriado, se te invita a que no asistas con la finalidad de salvaguardar la salud de las personas. </li>";
                     msg += "</body></html>";
 
-                    Resultado envio = EnviarEmail(crit.Correo, "Cita VELVARA", msg,direccion);
+                    Resultado envio = EnviarEmail(citaGuardada.Correo, "Cita VELVARA", msg,direccion);
                     res.Correcto = envio.Correcto;
                     res.Mensaje = envio.Mensaje;
                 }
@@ -321,14 +321,14 @@ namespace Reexpediciones.Controllers
             try
             {
 
-                var crit = dbCitas.CitasExpediente.Where(c => c.id == idCita).FirstOrDefault();
-                if (crit == null)
+                var citaGuardada = dbCitas.CitasExpediente.Where(c => c.id == idCita).FirstOrDefault();
+                if (citaGuardada == null)
                 {
                     res.Correcto = false;
                     res.Mensaje = "La cita no existe";
                     return Json(res, JsonRequestBehavior.AllowGet);
                 }
-                crit.idUbicacion = idUbibcacion;
+                citaGuardada.idUbicacion = idUbibcacion;
                 dbCitas.SaveChanges();
                 res.Correcto = true;
                 
@@ -494,14 +494,14 @@ namespace Reexpediciones.Controllers
 
                 if (rutaPDF != null)
                 {
-                    Attachment data = new Attachment(Server.MapPath(rutaPDF), System.Net.Mime.MediaTypeNames.Application.Octet);
+                    Attachment adjunto = new Attachment(Server.MapPath(rutaPDF), System.Net.Mime.MediaTypeNames.Application.Octet);
 
-                    System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
+                    System.Net.Mime.ContentDisposition disposition = adjunto.ContentDisposition;
                     disposition.CreationDate = System.IO.File.GetCreationTime(Server.MapPath(rutaPDF));
                     disposition.ModificationDate = System.IO.File.GetLastWriteTime(Server.MapPath(rutaPDF));
                     disposition.ReadDate = System.IO.File.GetLastAccessTime(Server.MapPath(rutaPDF));
 
-                    email.Attachments.Add(data);
+                    email.Attachments.Add(adjunto);
                 }
                 using (SmtpClient clienteSmtp = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"])))
                 {
