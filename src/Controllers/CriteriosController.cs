@@ -174,22 +174,22 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerCriterios(int? idsala = null)
         {
             List<List<sp_ListaCriterios_Result>> lista = new List<List<sp_ListaCriterios_Result>>();
-            List<sp_ListaCriterios_Result> lista2 = new List<sp_ListaCriterios_Result>();
+            List<sp_ListaCriterios_Result> criteriosSala = new List<sp_ListaCriterios_Result>();
             var resultado = new Resultado();
             if (idsala == null)
             {
                 List<Areas> resultArea = ObtenerAreas();
-                foreach (var data in resultArea)
+                foreach (var area in resultArea)
                 {
-                    int idarea = int.Parse(data.id.ToString());
-                    lista2 = dbCriterios.sp_ListaCriterios(idarea, null).ToList();
-                    lista.Add(lista2);
+                    int idarea = int.Parse(area.id.ToString());
+                    criteriosSala = dbCriterios.sp_ListaCriterios(idarea, null).ToList();
+                    lista.Add(criteriosSala);
                 }
             }
             else
             {
-                lista2 = dbCriterios.sp_ListaCriterios(idsala, null).ToList();
-                lista.Add(lista2);
+                criteriosSala = dbCriterios.sp_ListaCriterios(idsala, null).ToList();
+                lista.Add(criteriosSala);
             }
 
             resultado.Objeto = lista;
@@ -221,7 +221,7 @@ namespace Reexpediciones.Controllers
         public ActionResult GuardarCriterio(Models.Criterios.Criterio criterio, int idUsuario, List<Models.Criterios.Precedentes_Superior> precedente_Superior, List<TesisJurisprudencia> tesis = null, List<Models.Criterios.Precedentes_Primera> precedente_Primera = null, List<Precedentes_Otros> precedentes_otros = null)
         {
             Resultado resultado = new Resultado();
-            Criterio bvj = new Criterio();
+            Criterio criterioGuardado = new Criterio();
             try
             {
                 // Only the user who logged in (Sentencias/Login keeps the id in the session) saves in his name.
@@ -229,28 +229,28 @@ namespace Reexpediciones.Controllers
 
                 if (criterio.id > 0)
                 {
-                    bvj = dbCriterios.Criterio.Where(c => c.id == criterio.id).FirstOrDefault();
-                    bvj.FechaModif = DateTime.Now;
-                    bvj.idUsuarioModif = idUsuario;
-                    bvj.Rubro = criterio.Rubro;
-                    bvj.Contenido = criterio.Contenido;
+                    criterioGuardado = dbCriterios.Criterio.Where(c => c.id == criterio.id).FirstOrDefault();
+                    criterioGuardado.FechaModif = DateTime.Now;
+                    criterioGuardado.idUsuarioModif = idUsuario;
+                    criterioGuardado.Rubro = criterio.Rubro;
+                    criterioGuardado.Contenido = criterio.Contenido;
 
                 }
                 else
                 {
-                    bvj.idProyectista = idUsuario;
-                    bvj.idUsuarioAlta = idUsuario;
-                    bvj.Activo = true;
-                    bvj.FechaAlta = DateTime.Now;
-                    bvj.Rubro = criterio.Rubro;
-                    bvj.Contenido = criterio.Contenido;
-                    bvj.Aprobado = false;
-                    bvj.Revisado = false;
-                    dbCriterios.Criterio.Add(bvj);
+                    criterioGuardado.idProyectista = idUsuario;
+                    criterioGuardado.idUsuarioAlta = idUsuario;
+                    criterioGuardado.Activo = true;
+                    criterioGuardado.FechaAlta = DateTime.Now;
+                    criterioGuardado.Rubro = criterio.Rubro;
+                    criterioGuardado.Contenido = criterio.Contenido;
+                    criterioGuardado.Aprobado = false;
+                    criterioGuardado.Revisado = false;
+                    dbCriterios.Criterio.Add(criterioGuardado);
                 }
                 dbCriterios.SaveChanges();
 
-                int idCriterio = bvj.id;
+                int idCriterio = criterioGuardado.id;
 
                 var path = Server.MapPath("~/Precedentes/");
 
@@ -260,8 +260,8 @@ namespace Reexpediciones.Controllers
                 ValidarRuta(path);
                 foreach (var pre in GetPrecedenteSuperior(idCriterio))
                 {
-                    var pruec = precedente_Superior.Find(y1 => y1.id == pre.id);
-                    if (pruec == null)
+                    var enviado = precedente_Superior.Find(y1 => y1.id == pre.id);
+                    if (enviado == null)
                     {
                         var res = dbCriterios.Precedente_SalaSuperior.Where(c1 => c1.id == pre.id).FirstOrDefault();
                         if (res != null)
@@ -315,8 +315,8 @@ namespace Reexpediciones.Controllers
                 {
                     foreach (var pre in GetPrecedentePrimera(idCriterio))
                 {
-                    var pruec = precedente_Primera.Find(y1 => y1.id == pre.id);
-                    if (pruec == null)
+                    var enviado = precedente_Primera.Find(y1 => y1.id == pre.id);
+                    if (enviado == null)
                     {
                         var res = dbCriterios.Precedente_PrimeraInstancia.Where(x1 => x1.id == pre.id).FirstOrDefault();
                         if (res != null)
@@ -378,8 +378,8 @@ namespace Reexpediciones.Controllers
                 {
                      foreach (var pre in GetPrecedenteTesis(idCriterio))
                 {
-                    var tese = tesis.Find(y1 => y1.id == pre.id);
-                    if (tese == null)
+                    var enviada = tesis.Find(y1 => y1.id == pre.id);
+                    if (enviada == null)
                     {
                             var res = dbCriterios.TesisJurisprudencia.Where(x1 => x1.id == pre.id).FirstOrDefault();
                             if (res != null)
@@ -422,8 +422,8 @@ namespace Reexpediciones.Controllers
                 {
                      foreach (var otro in GetPrecedenteOtros(idCriterio))
                 {
-                    var pruec = precedentes_otros.Find(y1 => y1.id == otro.id);
-                    if (pruec == null)
+                    var enviado = precedentes_otros.Find(y1 => y1.id == otro.id);
+                    if (enviado == null)
                     {
                             var res = dbCriterios.Precedentes_Otros.Where(x1 => x1.id == otro.id).FirstOrDefault();
                             if (res != null)
@@ -504,8 +504,8 @@ namespace Reexpediciones.Controllers
             ReportViewer Visualizador = new ReportViewer();
             Resultado resultado = new Resultado();
             string mimeType = "";
-            string mimeType2 = "";
-            string nombreArchivo = "";
+            string codificacion = "";
+            string extension = "";
             string[] streams;
             Warning[] warnings;
             try
@@ -535,7 +535,7 @@ namespace Reexpediciones.Controllers
                 Visualizador.LocalReport.Refresh();
                 byte[] bytes = null;
 
-                bytes = Visualizador.LocalReport.Render("PDF", null, out mimeType, out mimeType2, out nombreArchivo, out streams, out warnings);
+                bytes = Visualizador.LocalReport.Render("PDF", null, out mimeType, out codificacion, out extension, out streams, out warnings);
 
                 string path = url + idCriterio.ToString() + "_Acuse_Criterio" + ".pdf";
                 ValidarRuta(Server.MapPath(url));
@@ -603,14 +603,14 @@ namespace Reexpediciones.Controllers
             try
             {
                 if (!PuedeAprobar()) throw new UnauthorizedAccessException("Sin permiso para aprobar criterios");
-                var data = dbCriterios.Criterio.Where(c => c.id == idCriterio).FirstOrDefault();
-                if (data == null)
+                var criterio = dbCriterios.Criterio.Where(c => c.id == idCriterio).FirstOrDefault();
+                if (criterio == null)
                 {
                     resultado.Correcto = false;
                     resultado.Mensaje = "No existe Criterio";
                 } else
                 {
-                    data.Aprobado = true;
+                    criterio.Aprobado = true;
                     dbCriterios.SaveChanges();
                     resultado.Correcto = true;
                 }
@@ -632,15 +632,15 @@ namespace Reexpediciones.Controllers
             try
             {
                 if (!PuedeAprobar()) throw new UnauthorizedAccessException("Sin permiso para aprobar criterios");
-                var data = dbCriterios.Sesiones_Comite.Where(c => c.id == idsesion).FirstOrDefault();
-                if (data == null)
+                var sesion = dbCriterios.Sesiones_Comite.Where(c => c.id == idsesion).FirstOrDefault();
+                if (sesion == null)
                 {
                     resultado.Correcto = false;
                     resultado.Mensaje = "No existe Sesión";
                 }
                 else
                 {
-                    data.Revisada = true;
+                    sesion.Revisada = true;
                     dbCriterios.SaveChanges();
                     resultado.Correcto = true;
                 }
@@ -676,45 +676,45 @@ namespace Reexpediciones.Controllers
         public List<sp_ObtenerPrecedente_Otros_Result> GetPrecedenteOtros(int idCriterio)
         {
             dbCriterios.Configuration.ProxyCreationEnabled = false;
-            var lista2 = dbCriterios.sp_ObtenerPrecedente_Otros(idCriterio).ToList();
-            return lista2;
+            var precedentes = dbCriterios.sp_ObtenerPrecedente_Otros(idCriterio).ToList();
+            return precedentes;
         }
 
         public List<sp_ObtenerPrecedente_Tesis_Result> GetPrecedenteTesis(int idCriterio)
         {
             dbCriterios.Configuration.ProxyCreationEnabled = false;
-            var lista2 = dbCriterios.sp_ObtenerPrecedente_Tesis(idCriterio).ToList();
-            return lista2;
+            var precedentes = dbCriterios.sp_ObtenerPrecedente_Tesis(idCriterio).ToList();
+            return precedentes;
         }
 
         public List<sp_ObtenerPrecedente_Primera_Result> GetPrecedentePrimera(int idCriterio)
         {
             dbCriterios.Configuration.ProxyCreationEnabled = false;
-            var lista2 = dbCriterios.sp_ObtenerPrecedente_Primera(idCriterio).ToList();
-            foreach (var data in lista2)
+            var precedentes = dbCriterios.sp_ObtenerPrecedente_Primera(idCriterio).ToList();
+            foreach (var precedente in precedentes)
             {
-                data.archivo = ConvertirBase64(Server.MapPath("~/") + data.RutaRemota);
+                precedente.archivo = ConvertirBase64(Server.MapPath("~/") + precedente.RutaRemota);
             }
-            return lista2;
+            return precedentes;
         }
         public List<sp_ObtenerPrecedente_Superior_Result> GetPrecedenteSuperior (int idCriterio)
         {
             dbCriterios.Configuration.ProxyCreationEnabled = false;
-            var lista2 = dbCriterios.sp_ObtenerPrecedente_Superior(idCriterio).ToList();
-            foreach (var data in lista2)
+            var precedentes = dbCriterios.sp_ObtenerPrecedente_Superior(idCriterio).ToList();
+            foreach (var precedente in precedentes)
             {
-                data.archivo = ConvertirBase64(Server.MapPath("~/") + data.RutaRemota);
+                precedente.archivo = ConvertirBase64(Server.MapPath("~/") + precedente.RutaRemota);
             }
-            return lista2;
+            return precedentes;
         }
 
         public List<sp_ObterCriteriosAprobacion_Result> GetCriteriosAprobacion(int? idSesion, int? idSala)
         {
             
 
-            var lista2 = dbCriterios.sp_ObterCriteriosAprobacion(idSesion,idSala).ToList();
+            var criterios = dbCriterios.sp_ObterCriteriosAprobacion(idSesion,idSala).ToList();
 
-            return lista2;
+            return criterios;
         }
 
         public Criterio GetCriterio(int id)
