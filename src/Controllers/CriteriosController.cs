@@ -393,9 +393,7 @@ namespace Reexpediciones.Controllers
                     }
                     foreach (var tes in tesis)
                 {
-                    int? idCriterioTesis = tes.idCriterio;
-                    int minimo = 0;
-                    if(idCriterioTesis > minimo)
+                    if(tes.idCriterio > 0)
                     {
                         continue;
                     }
