@@ -86,9 +86,9 @@ namespace Reexpediciones.Controllers
             {
                 // Only the user who logged in (Sentencias/Login keeps the id in the session) reads his requests.
                 if (Convert.ToInt64(Session["idUsuario"]) != usuario) throw new UnauthorizedAccessException("La sesión no es de este usuario");
-                string us = dbSent.Usuarios.Where(u => u.id == usuario).FirstOrDefault().Nombre;
+                string nombreUsuario = dbSent.Usuarios.Where(u => u.id == usuario).FirstOrDefault().Nombre;
 
-                lista = db.Solicitud.Where(s => s.Usuario == us).ToList();
+                lista = db.Solicitud.Where(s => s.Usuario == nombreUsuario).ToList();
 
                 Datos.Objeto = lista;
                 Datos.Correcto = true;
@@ -142,11 +142,11 @@ namespace Reexpediciones.Controllers
                     db.SaveChanges();
                     idSolicitud = Solicitud.id;
 
-                    foreach(DetalleSolicitudes da in articulos)
+                    foreach(DetalleSolicitudes detalle in articulos)
                     {
-                        da.activo = true;
-                        da.idSolicitud = idSolicitud;
-                        db.DetalleSolicitudes.Add(da);
+                        detalle.activo = true;
+                        detalle.idSolicitud = idSolicitud;
+                        db.DetalleSolicitudes.Add(detalle);
                         db.SaveChanges();
                     }
                     transaccion.Commit();
