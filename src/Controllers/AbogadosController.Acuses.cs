@@ -103,17 +103,17 @@ namespace Reexpediciones.Controllers
                     tablaAcceso.AddCell(celda1);
                     tablaAcceso.AddCell(celda2);
 
-                    String contraseña = datos.Usuario;
-                    celda1 = new PdfPCell(new Phrase(contraseña, font2));
+                    String valor = datos.Usuario;
+                    celda1 = new PdfPCell(new Phrase(valor, font2));
                     celda1.BorderWidth = 1;
                     celda1.HorizontalAlignment = Element.ALIGN_CENTER;
 
                     if (y == 0)
-                        contraseña = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
+                        valor = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
                     else
-                        contraseña = "***********";
+                        valor = "***********";
 
-                    celda2 = new PdfPCell(new Phrase(contraseña, font2));
+                    celda2 = new PdfPCell(new Phrase(valor, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
                     tablaAcceso.AddCell(celda1);
@@ -272,17 +272,17 @@ namespace Reexpediciones.Controllers
                     tablaAcceso.AddCell(celda1);
                     tablaAcceso.AddCell(celda2);
 
-                    String contraseña = datos.Usuario;
-                    celda1 = new PdfPCell(new Phrase(contraseña, font2));
+                    String valor = datos.Usuario;
+                    celda1 = new PdfPCell(new Phrase(valor, font2));
                     celda1.BorderWidth = 1;
                     celda1.HorizontalAlignment = Element.ALIGN_CENTER;
 
                     if (y == 0)
-                        contraseña = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
+                        valor = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
                     else
-                        contraseña = "***********";
+                        valor = "***********";
 
-                    celda2 = new PdfPCell(new Phrase(contraseña, font2));
+                    celda2 = new PdfPCell(new Phrase(valor, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
                     tablaAcceso.AddCell(celda1);
@@ -436,17 +436,17 @@ namespace Reexpediciones.Controllers
                     tablaAcceso.AddCell(celda1);
                     tablaAcceso.AddCell(celda2);
 
-                    String contraseña = datos.Usuario;
-                    celda1 = new PdfPCell(new Phrase(contraseña, font2));
+                    String valor = datos.Usuario;
+                    celda1 = new PdfPCell(new Phrase(valor, font2));
                     celda1.BorderWidth = 1;
                     celda1.HorizontalAlignment = Element.ALIGN_CENTER;
 
                     if (y == 0)
-                        contraseña = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
+                        valor = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
                     else
-                        contraseña = "***********";
+                        valor = "***********";
 
-                    celda2 = new PdfPCell(new Phrase(contraseña, font2));
+                    celda2 = new PdfPCell(new Phrase(valor, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
                     tablaAcceso.AddCell(celda1);
