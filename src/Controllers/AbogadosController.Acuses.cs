@@ -7,6 +7,7 @@ using System.Web.Mvc;
 using Reexpediciones.Models;
 using Seguridad;
 using Classes;
+using Oware.Util;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
@@ -14,9 +15,9 @@ namespace Reexpediciones.Controllers
 {
     public partial class AbogadosController : Controller
     {
-        public Oware.Util.Resultado GenerarAcuseConsultaExpedienteDelegado(int id)
+        public Resultado GenerarAcuseConsultaExpedienteDelegado(int id)
         {
-            var rs = new Oware.Util.Resultado();
+            var rs = new Resultado();
             String url = "";
             var datos = db.csp_Delegado_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
@@ -49,7 +50,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -87,9 +88,9 @@ namespace Reexpediciones.Controllers
                     document.Add(texto);
                     document.Add(Chunk.Newline);
 
-                    PdfPTable tablaFacRemis = new PdfPTable(2);
-                    tablaFacRemis.WidthPercentage = 80;
-                    tablaFacRemis.HorizontalAlignment = Element.ALIGN_CENTER;
+                    PdfPTable tablaAcceso = new PdfPTable(2);
+                    tablaAcceso.WidthPercentage = 80;
+                    tablaAcceso.HorizontalAlignment = Element.ALIGN_CENTER;
 
 
                     PdfPCell celda1 = new PdfPCell(new Phrase("Usuario", font2));
@@ -99,26 +100,26 @@ namespace Reexpediciones.Controllers
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
 
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    String contraseña = datos.Usuario;
-                    celda1 = new PdfPCell(new Phrase(contraseña, font2));
+                    String valor = datos.Usuario;
+                    celda1 = new PdfPCell(new Phrase(valor, font2));
                     celda1.BorderWidth = 1;
                     celda1.HorizontalAlignment = Element.ALIGN_CENTER;
 
                     if (y == 0)
-                        contraseña = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
+                        valor = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
                     else
-                        contraseña = "***********";
+                        valor = "***********";
 
-                    celda2 = new PdfPCell(new Phrase(contraseña, font2));
+                    celda2 = new PdfPCell(new Phrase(valor, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    document.Add(tablaFacRemis);
+                    document.Add(tablaAcceso);
                     document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Asimismo, hacemos de su conocimiento que la consulta de expediente(s) la puede realizar en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios – consulta de expedientes o en la aplicación para dispositivos móviles disponible en las tiendas de google play y App Store.", font2);
@@ -183,9 +184,9 @@ namespace Reexpediciones.Controllers
 
         }
 
-        public Oware.Util.Resultado GenerarAcuseConsultaExpediente(int id)
+        public Resultado GenerarAcuseConsultaExpediente(int id)
         {
-            var rs = new Oware.Util.Resultado();
+            var rs = new Resultado();
             String url = "";
             var datos = db.csp_Abogado_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
@@ -218,7 +219,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -256,9 +257,9 @@ namespace Reexpediciones.Controllers
                     document.Add(texto);
                     document.Add(Chunk.Newline);
 
-                    PdfPTable tablaFacRemis = new PdfPTable(2);
-                    tablaFacRemis.WidthPercentage = 80;
-                    tablaFacRemis.HorizontalAlignment = Element.ALIGN_CENTER;
+                    PdfPTable tablaAcceso = new PdfPTable(2);
+                    tablaAcceso.WidthPercentage = 80;
+                    tablaAcceso.HorizontalAlignment = Element.ALIGN_CENTER;
 
 
                     PdfPCell celda1 = new PdfPCell(new Phrase("Usuario", font2));
@@ -268,26 +269,26 @@ namespace Reexpediciones.Controllers
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
 
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    String contraseña = datos.Usuario;
-                    celda1 = new PdfPCell(new Phrase(contraseña, font2));
+                    String valor = datos.Usuario;
+                    celda1 = new PdfPCell(new Phrase(valor, font2));
                     celda1.BorderWidth = 1;
                     celda1.HorizontalAlignment = Element.ALIGN_CENTER;
 
                     if (y == 0)
-                        contraseña = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
+                        valor = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
                     else
-                        contraseña = "***********";
+                        valor = "***********";
 
-                    celda2 = new PdfPCell(new Phrase(contraseña, font2));
+                    celda2 = new PdfPCell(new Phrase(valor, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    document.Add(tablaFacRemis);
+                    document.Add(tablaAcceso);
                     document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Así mismo, hacemos de su conocimiento que el ingreso a las aplicaciones se encuentra en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios. Finalmente le recordamos que la consulta de expediente está disponible a través de aplicación móvil de éste Tribunal.", font2);
@@ -347,9 +348,9 @@ namespace Reexpediciones.Controllers
 
         }
 
-        public Oware.Util.Resultado GenerarAcuseConsultaExpedienteActor(int id)
+        public Resultado GenerarAcuseConsultaExpedienteActor(int id)
         {
-            var rs = new Oware.Util.Resultado();
+            var rs = new Resultado();
             String url = "";
             var datos = db.csp_ActorJL_ObtenerPorID(id).FirstOrDefault();
             Document document = new Document(PageSize.Letter, 85.0394f, 85.0394f, 42.5197f, 70.8661f);
@@ -382,7 +383,7 @@ namespace Reexpediciones.Controllers
                     encabezado.SetAbsolutePosition(425, 630);
                     document.Add(encabezado);
 
-                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    Font fuente = new Font(Font.TIMES_ROMAN, 12, Font.NORMAL, BaseColor.Black);
 
                     BaseFont bf = BaseFont.CreateFont(@Server.MapPath("~/fonts/DinPro/DIN Pro Light.otf"), BaseFont.CP1252, BaseFont.EMBEDDED);
                     Font font = new Font(bf);
@@ -420,9 +421,9 @@ namespace Reexpediciones.Controllers
                     document.Add(texto);
                     document.Add(Chunk.Newline);
 
-                    PdfPTable tablaFacRemis = new PdfPTable(2);
-                    tablaFacRemis.WidthPercentage = 80;
-                    tablaFacRemis.HorizontalAlignment = Element.ALIGN_CENTER;
+                    PdfPTable tablaAcceso = new PdfPTable(2);
+                    tablaAcceso.WidthPercentage = 80;
+                    tablaAcceso.HorizontalAlignment = Element.ALIGN_CENTER;
 
 
                     PdfPCell celda1 = new PdfPCell(new Phrase("Usuario", font2));
@@ -432,26 +433,26 @@ namespace Reexpediciones.Controllers
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
 
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    String contraseña = datos.Usuario;
-                    celda1 = new PdfPCell(new Phrase(contraseña, font2));
+                    String valor = datos.Usuario;
+                    celda1 = new PdfPCell(new Phrase(valor, font2));
                     celda1.BorderWidth = 1;
                     celda1.HorizontalAlignment = Element.ALIGN_CENTER;
 
                     if (y == 0)
-                        contraseña = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
+                        valor = Security.DesEncriptar(datos.Contrasena, "<ENCRYPTION_KEY>");
                     else
-                        contraseña = "***********";
+                        valor = "***********";
 
-                    celda2 = new PdfPCell(new Phrase(contraseña, font2));
+                    celda2 = new PdfPCell(new Phrase(valor, font2));
                     celda2.BorderWidth = 1;
                     celda2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    tablaFacRemis.AddCell(celda1);
-                    tablaFacRemis.AddCell(celda2);
+                    tablaAcceso.AddCell(celda1);
+                    tablaAcceso.AddCell(celda2);
 
-                    document.Add(tablaFacRemis);
+                    document.Add(tablaAcceso);
                     document.Add(Chunk.Newline);
 
                     texto = new Paragraph("Así mismo, hacemos de su conocimiento que el ingreso a las aplicaciones se encuentra en la página electrónica oficial del Tribunal, (https://tribunal.example) en el apartado de servicios. Finalmente le recordamos que la consulta de expediente está disponible a través de aplicación móvil de éste Tribunal.", font2);
@@ -516,7 +517,7 @@ namespace Reexpediciones.Controllers
 
         public List<csp_Obtener_Usuario_Result> ObtenerUsuario(int id)
         {
-            List<csp_Obtener_Usuario_Result> result = db.csp_Obtener_Usuario((long)id).ToList();
+            List<csp_Obtener_Usuario_Result> result = db.csp_Obtener_Usuario(id).ToList();
             return result;
         }
 
