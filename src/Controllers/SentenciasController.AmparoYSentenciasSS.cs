@@ -12,48 +12,24 @@ namespace Reexpediciones.Controllers
         public ActionResult Lista_AmparoIndirecto(string token, int idTipo = 0)
         {
             if (string.IsNullOrEmpty(token)) return RedirectToAction("Index", "Sentencias");
-            string text = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] array = text.Split(new char[]
-            {
-                ';'
-            });
-            if (array.Length == 0) return RedirectToAction("Index", "Sentencias");
-            string[] array2 = array[0].Split(new char[]
-            {
-                ','
-            });
+            string cadenaSegura = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] paramUrls = cadenaSegura.Split(';');
+            if (paramUrls.Length == 0) return RedirectToAction("Index", "Sentencias");
+            string[] param = paramUrls[0].Split(',');
             ViewBag.Logeado = true;
             ViewBag.token = token;
             ViewBag.IdTipo = idTipo;
-            ViewBag.idUsuario = array2[0].Split(new char[]
+            ViewBag.idUsuario = param[0].Split(':')[1];
+            List<csp_Obtener_Usuario_Result> listaUsuario = ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
+            if (listaUsuario.Count == 0) return RedirectToAction("Index", "Sentencias");
+            ViewBag.Usuario = listaUsuario[0].Nombre;
+            ViewBag.Sala = param[3].Split(':')[1];
+            ViewBag.idSala = param[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(param[0].Split(':')[1])).Nombre;
+            if (paramUrls.Length > 1)
             {
-                ':'
-            })[1];
-            List<csp_Obtener_Usuario_Result> List = ObtenerUsuario(int.Parse(array2[0].Split(new char[]
-            {
-                ':'
-            })[1]));
-            if (List.Count == 0) return RedirectToAction("Index", "Sentencias");
-            ViewBag.Usuario = List[0].Nombre;
-            ViewBag.Sala = array2[3].Split(new char[]
-            {
-                ':'
-            })[1];
-            ViewBag.idSala = array2[2].Split(new char[]
-            {
-                ':'
-            })[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(array2[0].Split(new char[]
-            {
-                ':'
-            })[1])).Nombre;
-            if (array.Length > 1)
-            {
-                string[] data = array[1].Split(new char[]
-                {
-                    ','
-                });
-                AsignarPermisos(data);
+                string[] permisos = paramUrls[1].Split(',');
+                AsignarPermisos(permisos);
             }
             return View();
         }
@@ -62,48 +38,24 @@ namespace Reexpediciones.Controllers
         public ActionResult Lista_AmparoIndirectoRes(string token, int idTipo = 0)
         {
             if (string.IsNullOrEmpty(token)) return RedirectToAction("Index", "Sentencias");
-            string text = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] array = text.Split(new char[]
-            {
-                ';'
-            });
-            if (array.Length == 0) return RedirectToAction("Index", "Sentencias");
-            string[] array2 = array[0].Split(new char[]
-            {
-                ','
-            });
+            string cadenaSegura = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] paramUrls = cadenaSegura.Split(';');
+            if (paramUrls.Length == 0) return RedirectToAction("Index", "Sentencias");
+            string[] param = paramUrls[0].Split(',');
             ViewBag.Logeado = true;
             ViewBag.token = token;
             ViewBag.IdTipo = idTipo;
-            ViewBag.idUsuario = array2[0].Split(new char[]
+            ViewBag.idUsuario = param[0].Split(':')[1];
+            List<csp_Obtener_Usuario_Result> listaUsuario = ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
+            if (listaUsuario.Count == 0) return RedirectToAction("Index", "Sentencias");
+            ViewBag.Usuario = listaUsuario[0].Nombre;
+            ViewBag.Sala = param[3].Split(':')[1];
+            ViewBag.idSala = param[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(param[0].Split(':')[1])).Nombre;
+            if (paramUrls.Length > 1)
             {
-                ':'
-            })[1];
-            List<csp_Obtener_Usuario_Result> List = ObtenerUsuario(int.Parse(array2[0].Split(new char[]
-            {
-                ':'
-            })[1]));
-            if (List.Count == 0) return RedirectToAction("Index", "Sentencias");
-            ViewBag.Usuario = List[0].Nombre;
-            ViewBag.Sala = array2[3].Split(new char[]
-            {
-                ':'
-            })[1];
-            ViewBag.idSala = array2[2].Split(new char[]
-            {
-                ':'
-            })[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(array2[0].Split(new char[]
-            {
-                ':'
-            })[1])).Nombre;
-            if (array.Length > 1)
-            {
-                string[] data = array[1].Split(new char[]
-                {
-                    ','
-                });
-                AsignarPermisos(data);
+                string[] permisos = paramUrls[1].Split(',');
+                AsignarPermisos(permisos);
             }
             return View();
         }
@@ -111,47 +63,23 @@ namespace Reexpediciones.Controllers
         public ActionResult SentenciasSS(string token)
         {
             if (string.IsNullOrEmpty(token)) return RedirectToAction("Index", "Sentencias");
-            string text = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
-            string[] array = text.Split(new char[]
-            {
-                ';'
-            });
-            if (array.Length == 0) return RedirectToAction("Index", "Sentencias");
-            string[] array2 = array[0].Split(new char[]
-            {
-                ','
-            });
+            string cadenaSegura = Security.DesEncriptar(token, "<ENCRYPTION_KEY>");
+            string[] paramUrls = cadenaSegura.Split(';');
+            if (paramUrls.Length == 0) return RedirectToAction("Index", "Sentencias");
+            string[] param = paramUrls[0].Split(',');
             ViewBag.Logeado = true;
             ViewBag.token = token;
-            ViewBag.idUsuario = array2[0].Split(new char[]
+            ViewBag.idUsuario = param[0].Split(':')[1];
+            List<csp_Obtener_Usuario_Result> listaUsuario = ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
+            if (listaUsuario.Count == 0) return RedirectToAction("Index", "Sentencias");
+            ViewBag.Usuario = listaUsuario[0].Nombre;
+            ViewBag.Sala = param[3].Split(':')[1];
+            ViewBag.idSala = param[2].Split(':')[1];
+            ViewBag.Rol = ObtenerRol(int.Parse(param[0].Split(':')[1])).Nombre;
+            if (paramUrls.Length > 1)
             {
-                ':'
-            })[1];
-            List<csp_Obtener_Usuario_Result> List = ObtenerUsuario(int.Parse(array2[0].Split(new char[]
-            {
-                ':'
-            })[1]));
-            if (List.Count == 0) return RedirectToAction("Index", "Sentencias");
-            ViewBag.Usuario = List[0].Nombre;
-            ViewBag.Sala = array2[3].Split(new char[]
-            {
-                ':'
-            })[1];
-            ViewBag.idSala = array2[2].Split(new char[]
-            {
-                ':'
-            })[1];
-            ViewBag.Rol = ObtenerRol(int.Parse(array2[0].Split(new char[]
-            {
-                ':'
-            })[1])).Nombre;
-            if (array.Length > 1)
-            {
-                string[] data = array[1].Split(new char[]
-                {
-                    ','
-                });
-                AsignarPermisos(data);
+                string[] permisos = paramUrls[1].Split(',');
+                AsignarPermisos(permisos);
             }
                         
             return View();
