@@ -26,11 +26,11 @@ namespace Reexpediciones.Controllers
                 }
                 else
                 {
-                    var ProyectoItem = Datos[0].Split(',');
+                    var param = Datos[0].Split(',');
                     ViewBag.Logeado = true;
                     ViewBag.token = token;
-                    ViewBag.idUsuario = ProyectoItem[0].Split(':')[1];
-                    List<csp_Obtener_Usuario_Result> LstUsuario = ObtenerUsuario(int.Parse(ProyectoItem[0].Split(':')[1]));
+                    ViewBag.idUsuario = param[0].Split(':')[1];
+                    List<csp_Obtener_Usuario_Result> LstUsuario = ObtenerUsuario(int.Parse(param[0].Split(':')[1]));
                     if (LstUsuario.Count == 0)
                     {
                         return RedirectToAction("Index", "Sentencias");
@@ -38,9 +38,9 @@ namespace Reexpediciones.Controllers
                     else
                     {
                         ViewBag.Usuario = LstUsuario[0].Nombre;
-                        ViewBag.Sala = ProyectoItem[3].Split(':')[1];
-                        ViewBag.idSala = ProyectoItem[2].Split(':')[1];
-                        ViewBag.Rol = ObtenerRol(Int32.Parse(ProyectoItem[0].Split(':')[1])).Nombre;
+                        ViewBag.Sala = param[3].Split(':')[1];
+                        ViewBag.idSala = param[2].Split(':')[1];
+                        ViewBag.Rol = ObtenerRol(Int32.Parse(param[0].Split(':')[1])).Nombre;
                         if (Datos.Length > 1)
                         {
                             String[] Permisos = Datos[1].Split(',');

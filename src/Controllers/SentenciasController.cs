@@ -53,8 +53,8 @@ namespace Reexpediciones.Controllers
 
             if (paramUrls.Length > 1)
             {
-                var usearPermisos = paramUrls[1].Split(',');
-                AsignarPermisos(usearPermisos);
+                var permisos = paramUrls[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
             return View();
@@ -108,8 +108,8 @@ namespace Reexpediciones.Controllers
 
             if (paramUrls.Length > 1)
             {
-                var usearPermisos = paramUrls[1].Split(',');
-                AsignarPermisos(usearPermisos);
+                var permisos = paramUrls[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
             return View();
@@ -148,8 +148,8 @@ namespace Reexpediciones.Controllers
 
             if (paramUrls.Length > 1)
             {
-                var usearPermisos = paramUrls[1].Split(',');
-                AsignarPermisos(usearPermisos);
+                var permisos = paramUrls[1].Split(',');
+                AsignarPermisos(permisos);
             }
 
             return View();
