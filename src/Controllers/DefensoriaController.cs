@@ -26,7 +26,7 @@ namespace Reexpediciones.Controllers
         public ActionResult GuardarConsulta(string nombre, string email, string descripcion, string direccion, string telefono = null)
         {
             Resultado t_resultado = new Resultado();
-            Reexpediciones.Models.CedulasProfEntities db = new Reexpediciones.Models.CedulasProfEntities();
+            CedulasProfEntities db = new CedulasProfEntities();
             tb_defensoria_enlinea toAdd = new tb_defensoria_enlinea();
 
             try
@@ -74,7 +74,7 @@ namespace Reexpediciones.Controllers
         public Resultado EnviarEmail(string destinos, string asunto, string mensaje)
         {            
             MailMessage email = new MailMessage("registro@correo.example", destinos, asunto, mensaje);
-            email.BodyEncoding = System.Text.Encoding.UTF8;
+            email.BodyEncoding = Encoding.UTF8;
             email.IsBodyHtml = true;
             email.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
             SmtpClient smtpClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpServidor"], int.Parse(ConfigurationManager.AppSettings["SmtpPuerto"]));

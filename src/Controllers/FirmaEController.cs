@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Reexpediciones.Models;
+using Reexpediciones.Models.FirmaE;
 using System.Security.Cryptography.X509Certificates;
 using Nornevel.Util;
 
@@ -23,9 +24,9 @@ namespace Reexpediciones.Controllers
             return null;
 
         }
-        public Models.DatosCer ObtenerDatosFirma(byte[] archivocer)
+        public DatosCer ObtenerDatosFirma(byte[] archivocer)
         {
-            Models.DatosCer datosCer = new Models.DatosCer();
+            DatosCer datosCer = new DatosCer();
             X509Certificate2 certificado = new X509Certificate2(archivocer);
             datosCer.Persona = certificado.Subject; //subject del certificado
             datosCer.Emisor = certificado.Issuer; //emisor 
@@ -71,7 +72,7 @@ namespace Reexpediciones.Controllers
         public ActionResult ObtenerInformacion(int idTipo, int idDocumento)
         {
             Resultado resultado = new Resultado();
-            Models.FirmaE.DocumentoVM documento = new Models.FirmaE.DocumentoVM();
+            DocumentoVM documento = new DocumentoVM();
             documento.idTipoDocumento = idTipo;
             switch (idTipo)
             {
@@ -96,7 +97,7 @@ namespace Reexpediciones.Controllers
 
                     break;
                 case 2:
-                    Models.csp_ListaAcuerdo_Result acuerdo = ObtenerAcuerdo(idDocumento);
+                    csp_ListaAcuerdo_Result acuerdo = ObtenerAcuerdo(idDocumento);
                     if (acuerdo != null)
                     {
                         resultado.Correcto = true;
@@ -108,7 +109,7 @@ namespace Reexpediciones.Controllers
                     }
                     break;
                 case 3:
-                    Models.csp_ListaNotificacion_Result notificacion = db.csp_ListaNotificacion(idDocumento).FirstOrDefault();
+                    csp_ListaNotificacion_Result notificacion = db.csp_ListaNotificacion(idDocumento).FirstOrDefault();
                     if (notificacion != null)
                     {
                         resultado.Correcto = true;
@@ -123,9 +124,9 @@ namespace Reexpediciones.Controllers
             return Json(resultado, JsonRequestBehavior.AllowGet);
         }
 
-        public Models.csp_ListaAcuerdo_Result ObtenerAcuerdo(int idAcuerdo)
+        public csp_ListaAcuerdo_Result ObtenerAcuerdo(int idAcuerdo)
         {
-            Models.csp_ListaAcuerdo_Result acuerdo = db.csp_ListaAcuerdo(idAcuerdo).FirstOrDefault();
+            csp_ListaAcuerdo_Result acuerdo = db.csp_ListaAcuerdo(idAcuerdo).FirstOrDefault();
             return acuerdo;
         }
     }

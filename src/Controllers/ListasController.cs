@@ -171,7 +171,7 @@ namespace Reexpediciones.Controllers
 
 
             // A Word file is one whose extension is Word's, not any name that holds ".doc".
-            if (!new[] { ".doc", ".docx" }.Contains(System.IO.Path.GetExtension(archivos[0].filename).ToLower()))
+            if (!new[] { ".doc", ".docx" }.Contains(Path.GetExtension(archivos[0].filename).ToLower()))
             {
                 Resultado.Mensaje = "Solo se aceptan archivos de Word";
                 return Json(Resultado, JsonRequestBehavior.AllowGet);
@@ -181,9 +181,9 @@ namespace Reexpediciones.Controllers
             ServerPath = Server.MapPath("~/VersionesPublicas/");
             //guardando docx
             ValidarRuta(ServerPath);
-            string urd = DateTime.Now.ToString("hhmmssddMMyyyy") + System.IO.Path.GetFileName(archivos[0].filename);
+            string urd = DateTime.Now.ToString("hhmmssddMMyyyy") + Path.GetFileName(archivos[0].filename);
             archivos[0].Guardar(ServerPath + "/" + urd);
-            string mimeType = System.IO.Path.GetExtension(archivos[0].filename);
+            string mimeType = Path.GetExtension(archivos[0].filename);
 
             try
             {
@@ -300,9 +300,9 @@ namespace Reexpediciones.Controllers
         #region Metodos
         public bool ValidarRuta(string Ruta)
         {
-            if (!System.IO.Directory.Exists(Ruta))
+            if (!Directory.Exists(Ruta))
             {
-                System.IO.Directory.CreateDirectory(Ruta);
+                Directory.CreateDirectory(Ruta);
             }
             return true;
         }

@@ -1,6 +1,7 @@
 using Seguridad;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using Microsoft.Reporting.WebForms;
 using System.Web.Mvc;
@@ -28,9 +29,9 @@ namespace Reexpediciones.Controllers
         private string rutaRelativaTemporal = "~/Temporal/";
 
         // ftp externo
-        private string usuarioFtp = System.Configuration.ConfigurationManager.AppSettings["FtpUsuario"];
-        private string contrasenaFtp = System.Configuration.ConfigurationManager.AppSettings["FtpContrasena"];
-        private string ipFtp = System.Configuration.ConfigurationManager.AppSettings["FtpServidor"];
+        private string usuarioFtp = ConfigurationManager.AppSettings["FtpUsuario"];
+        private string contrasenaFtp = ConfigurationManager.AppSettings["FtpContrasena"];
+        private string ipFtp = ConfigurationManager.AppSettings["FtpServidor"];
 
         public ActionResult PendienteCarga(int idFolio = 0)
         {
@@ -385,7 +386,7 @@ namespace Reexpediciones.Controllers
                 byte[] file = null;
 
                 file = viewer.LocalReport.Render("PDF");
-                string stringparameter = System.Guid.NewGuid().ToString();
+                string stringparameter = Guid.NewGuid().ToString();
 
                 var rutaGatepass = ruta + proveedores[0].RFC.ToString() + "_oficio.pdf";
                 System.IO.File.WriteAllBytes(Server.MapPath(rutaGatepass), file);
@@ -445,7 +446,7 @@ namespace Reexpediciones.Controllers
 
 
             file = viewer.LocalReport.Render("PDF");
-            string stringparameter = System.Guid.NewGuid().ToString();
+            string stringparameter = Guid.NewGuid().ToString();
 
             var rutaGatepass = ruta + proveedores[0].RFC.ToString() + "_g.pdf";
             System.IO.File.WriteAllBytes(Server.MapPath(rutaGatepass), file);
