@@ -126,8 +126,7 @@ namespace Reexpediciones.Controllers
 
         public csp_ListaAcuerdo_Result ObtenerAcuerdo(int idAcuerdo)
         {
-            csp_ListaAcuerdo_Result acuerdo = db.csp_ListaAcuerdo(idAcuerdo).FirstOrDefault();
-            return acuerdo;
+            return db.csp_ListaAcuerdo(idAcuerdo).FirstOrDefault();
         }
     }
 }

@@ -27,9 +27,8 @@ namespace Reexpediciones.Controllers
         {
             SentenciasEntities sentencias = new SentenciasEntities();
             sentencias.Configuration.ProxyCreationEnabled = false;
-            var listUsuario = sentencias.csp_Obtener_Usuario(id).ToList();
+            return sentencias.csp_Obtener_Usuario(id).ToList();
 
-            return listUsuario;
           
 
         }
@@ -155,9 +154,8 @@ namespace Reexpediciones.Controllers
         {
             SentenciasEntities sentencias = new SentenciasEntities();
             sentencias.Configuration.ProxyCreationEnabled = false;
-            var listUsuario = sentencias.Usuarios.Join(sentencias.Rol_seguridad, u => u.idRol, rol => rol.id, (u, rol) => new { u = u, rol = rol }).Where(h => h.u.id == id).Select(h => h.rol).FirstOrDefault();
+            return sentencias.Usuarios.Join(sentencias.Rol_seguridad, u => u.idRol, rol => rol.id, (u, rol) => new { u = u, rol = rol }).Where(h => h.u.id == id).Select(h => h.rol).FirstOrDefault();
 
-            return listUsuario;
 
 
         }
@@ -286,13 +284,9 @@ namespace Reexpediciones.Controllers
         }
         public List<sp_buscaLista_Simple_mes_Result> GetLista_simple(int Sala, DateTime FechaI, DateTime FechaF)
         {
-            List<sp_buscaLista_Simple_mes_Result> Lista = new List<sp_buscaLista_Simple_mes_Result>();
-
             ListasAcuerdosEntities sentencias = new ListasAcuerdosEntities();
 
-            Lista = sentencias.sp_buscaLista_Simple_mes( idSala: Sala, FechaLista: FechaI, FechaLista_F: FechaF).ToList();
-
-            return Lista;
+            return sentencias.sp_buscaLista_Simple_mes( idSala: Sala, FechaLista: FechaI, FechaLista_F: FechaF).ToList();
 
         }
 

@@ -462,8 +462,7 @@ namespace Reexpediciones.Controllers
         public List<csp_Proveedores_Buscar_Result> BuscarProveedores(string cadena)
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_Proveedores_Buscar_Result> dtv = con.csp_Proveedores_Buscar(cadena).ToList();
-            return dtv;
+            return con.csp_Proveedores_Buscar(cadena).ToList();
         }
 
         /// <summary>
@@ -474,8 +473,7 @@ namespace Reexpediciones.Controllers
         public List<csp_VELVARA_Proveedores_Sel_Oficio_Result> GetOficioProveedor(int idProveedor)
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_VELVARA_Proveedores_Sel_Oficio_Result> dtv = con.csp_VELVARA_Proveedores_Sel_Oficio(idProveedor).ToList();
-            return dtv;
+            return con.csp_VELVARA_Proveedores_Sel_Oficio(idProveedor).ToList();
         }
 
         /// <summary>
@@ -485,8 +483,7 @@ namespace Reexpediciones.Controllers
         public List<csp_Proveedores_List_Result> GetProveedores()
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_Proveedores_List_Result> dtv = con.csp_Proveedores_List().ToList();
-            return dtv;
+            return con.csp_Proveedores_List().ToList();
         }
 
        
@@ -498,8 +495,7 @@ namespace Reexpediciones.Controllers
         public List<sp_buscaLista_Result> GetBuscarLista(int Sala, DateTime FechaI, DateTime FechaF, string Actor = null, string Autoridad = null, string Expediente = null)
         {
             var con = new ListasAcuerdosEntities();
-            List<sp_buscaLista_Result> dtv = con.sp_buscaLista(Sala, FechaI, FechaF, Actor, Autoridad, Expediente).ToList();
-            return dtv;
+            return con.sp_buscaLista(Sala, FechaI, FechaF, Actor, Autoridad, Expediente).ToList();
         }
 
 
@@ -511,8 +507,7 @@ namespace Reexpediciones.Controllers
         public List<csp_VELVARA_Proveedores_Sel_Result> GetProveedor(int idProveedor)
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_VELVARA_Proveedores_Sel_Result> dtv = con.csp_VELVARA_Proveedores_Sel(idProveedor).ToList();
-            return dtv;
+            return con.csp_VELVARA_Proveedores_Sel(idProveedor).ToList();
         }
 
         public List<csp_buscar_provedor_RFC> GetProveedor(string RFC, int id)
