@@ -179,15 +179,15 @@ namespace Reexpediciones.Controllers
             ServerPath = Server.MapPath("~/VersionesPublicas/");
             //guardando docx
             ValidarRuta(ServerPath);
-            string urd = DateTime.Now.ToString("hhmmssddMMyyyy") + Path.GetFileName(archivos[0].filename);
-            archivos[0].Guardar(ServerPath + "/" + urd);
-            string mimeType = Path.GetExtension(archivos[0].filename);
+            string nombreArchivo = DateTime.Now.ToString("hhmmssddMMyyyy") + Path.GetFileName(archivos[0].filename);
+            archivos[0].Guardar(ServerPath + "/" + nombreArchivo);
+            string extension = Path.GetExtension(archivos[0].filename);
 
             try
             {
               
 
-                using (WordprocessingDocument wordprocessingDocument = WordprocessingDocument.Open(ServerPath + "/" + urd, true))
+                using (WordprocessingDocument wordprocessingDocument = WordprocessingDocument.Open(ServerPath + "/" + nombreArchivo, true))
                 {
                     string docText = null;
                     using (StreamReader sr = new StreamReader(wordprocessingDocument.MainDocumentPart.GetStream()))
@@ -204,7 +204,7 @@ namespace Reexpediciones.Controllers
                             if (sf > -1)
                             {
                                 string busca = docText.Substring(si, sf - si + 2);
-                                int[] c = PalabrasCaracteres(busca);
+                                int[] conteo = PalabrasCaracteres(busca);
                                 // Color Negro de fondo
                                 string remplazar = "";
                                 if (Tipo == 1)
@@ -239,7 +239,7 @@ namespace Reexpediciones.Controllers
 
 
                 Resultado.Correcto = true;
-                Resultado.Objeto = urd;
+                Resultado.Objeto = nombreArchivo;
 
             }
             catch (Exception ex)
@@ -305,7 +305,7 @@ namespace Reexpediciones.Controllers
         {
             int Palabras = 0;
             int Caracteres = 0;
-            int[] c;
+            int[] conteo;
             for (int i = 0; i < frase.Length; i++)
             {
                 if (frase[i] == ' ' || frase[i] == '.')
@@ -313,11 +313,11 @@ namespace Reexpediciones.Controllers
                     Palabras++;
                 }
             }
-            c = new int[2];
+            conteo = new int[2];
             Caracteres = frase.Length - (Palabras);
-            c[0] = Palabras;
-            c[1] = Caracteres;
-            return c;
+            conteo[0] = Palabras;
+            conteo[1] = Caracteres;
+            return conteo;
         }
 
 
