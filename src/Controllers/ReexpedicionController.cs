@@ -108,14 +108,14 @@ namespace Reexpediciones.Controllers
         {
             Resultado resultado = new Resultado();
 
-            var num = NumProveedor.Split('-');
-            if (num.Length != 2) {
+            var partes = NumProveedor.Split('-');
+            if (partes.Length != 2) {
                 resultado.Correcto = false;
                 resultado.Mensaje = "El formato de número de proveedor es invalido";
             }
             else {
                 int numProveedor;
-                if (!int.TryParse(num[1], out numProveedor)) {
+                if (!int.TryParse(partes[1], out numProveedor)) {
                     resultado.Correcto = false;
                     resultado.Mensaje = "El formato de número de proveedor es invalido";
                 }
@@ -517,7 +517,7 @@ namespace Reexpediciones.Controllers
 
             List<csp_buscar_provedor_RFC_Result> ResultsProcedure = db.csp_buscar_provedor_RFC(RFC, id).ToList();
 
-            List<csp_buscar_provedor_RFC> List = new List<csp_buscar_provedor_RFC>();
+            List<csp_buscar_provedor_RFC> proveedores = new List<csp_buscar_provedor_RFC>();
 
             csp_buscar_provedor_RFC Modelo = new csp_buscar_provedor_RFC();
             foreach (var item in ResultsProcedure)
@@ -588,10 +588,10 @@ namespace Reexpediciones.Controllers
                 Modelo.Renovacion_2022 = item.Renovacion_2022;
                 Modelo.Validacion_2022 = item.Validacion_2022;
 
-                List.Add(Modelo);
+                proveedores.Add(Modelo);
                 Modelo = new csp_buscar_provedor_RFC();
             }
-            return List;
+            return proveedores;
         }
 
         public ActionResult AutorizarProveedor(string idProveedor)
@@ -836,8 +836,8 @@ namespace Reexpediciones.Controllers
     public ActionResult Logeo(string usuario, string password)
         {
             Resultado resultado = new Resultado();
-            var Presolicitud = new ListasAcuerdosEntities();
-            var usr = Presolicitud.Usuarios_Proveedores.Where(u => u.usuario == usuario && u.contrasena == password)
+            var db = new ListasAcuerdosEntities();
+            var usr = db.Usuarios_Proveedores.Where(u => u.usuario == usuario && u.contrasena == password)
                 .FirstOrDefault();
 
             if (usr == null)
