@@ -27,9 +27,8 @@ namespace Reexpediciones.Controllers
         {
             SentenciasEntities sentencias = new SentenciasEntities();
             sentencias.Configuration.ProxyCreationEnabled = false;
-            var listUsuario = sentencias.csp_Obtener_Usuario(id).ToList();
+            return sentencias.csp_Obtener_Usuario(id).ToList();
 
-            return listUsuario;
           
 
         }
@@ -155,9 +154,8 @@ namespace Reexpediciones.Controllers
         {
             SentenciasEntities sentencias = new SentenciasEntities();
             sentencias.Configuration.ProxyCreationEnabled = false;
-            var listUsuario = sentencias.Usuarios.Join(sentencias.Rol_seguridad, u => u.idRol, rol => rol.id, (u, rol) => new { u = u, rol = rol }).Where(h => h.u.id == id).Select(h => h.rol).FirstOrDefault();
+            return sentencias.Usuarios.Join(sentencias.Rol_seguridad, u => u.idRol, rol => rol.id, (u, rol) => new { u = u, rol = rol }).Where(h => h.u.id == id).Select(h => h.rol).FirstOrDefault();
 
-            return listUsuario;
 
 
         }
@@ -171,7 +169,7 @@ namespace Reexpediciones.Controllers
 
 
             // A Word file is one whose extension is Word's, not any name that holds ".doc".
-            if (!new[] { ".doc", ".docx" }.Contains(System.IO.Path.GetExtension(archivos[0].filename).ToLower()))
+            if (!new[] { ".doc", ".docx" }.Contains(Path.GetExtension(archivos[0].filename).ToLower()))
             {
                 Resultado.Mensaje = "Solo se aceptan archivos de Word";
                 return Json(Resultado, JsonRequestBehavior.AllowGet);
@@ -181,15 +179,15 @@ namespace Reexpediciones.Controllers
             ServerPath = Server.MapPath("~/VersionesPublicas/");
             //guardando docx
             ValidarRuta(ServerPath);
-            string urd = DateTime.Now.ToString("hhmmssddMMyyyy") + System.IO.Path.GetFileName(archivos[0].filename);
-            archivos[0].Guardar(ServerPath + "/" + urd);
-            string mimeType = System.IO.Path.GetExtension(archivos[0].filename);
+            string nombreArchivo = DateTime.Now.ToString("hhmmssddMMyyyy") + Path.GetFileName(archivos[0].filename);
+            archivos[0].Guardar(ServerPath + "/" + nombreArchivo);
+            string extension = Path.GetExtension(archivos[0].filename);
 
             try
             {
               
 
-                using (WordprocessingDocument wordprocessingDocument = WordprocessingDocument.Open(ServerPath + "/" + urd, true))
+                using (WordprocessingDocument wordprocessingDocument = WordprocessingDocument.Open(ServerPath + "/" + nombreArchivo, true))
                 {
                     string docText = null;
                     using (StreamReader sr = new StreamReader(wordprocessingDocument.MainDocumentPart.GetStream()))
@@ -206,7 +204,7 @@ namespace Reexpediciones.Controllers
                             if (sf > -1)
                             {
                                 string busca = docText.Substring(si, sf - si + 2);
-                                int[] c = PalabrasCaracteres(busca);
+                                int[] conteo = PalabrasCaracteres(busca);
                                 // Color Negro de fondo
                                 string remplazar = "";
                                 if (Tipo == 1)
@@ -241,7 +239,7 @@ namespace Reexpediciones.Controllers
 
 
                 Resultado.Correcto = true;
-                Resultado.Objeto = urd;
+                Resultado.Objeto = nombreArchivo;
 
             }
             catch (Exception ex)
@@ -286,13 +284,9 @@ namespace Reexpediciones.Controllers
         }
         public List<sp_buscaLista_Simple_mes_Result> GetLista_simple(int Sala, DateTime FechaI, DateTime FechaF)
         {
-            List<sp_buscaLista_Simple_mes_Result> Lista = new List<sp_buscaLista_Simple_mes_Result>();
-
             ListasAcuerdosEntities sentencias = new ListasAcuerdosEntities();
 
-            Lista = sentencias.sp_buscaLista_Simple_mes( idSala: Sala, FechaLista: FechaI, FechaLista_F: FechaF).ToList();
-
-            return Lista;
+            return sentencias.sp_buscaLista_Simple_mes( idSala: Sala, FechaLista: FechaI, FechaLista_F: FechaF).ToList();
 
         }
 
@@ -300,9 +294,9 @@ namespace Reexpediciones.Controllers
         #region Metodos
         public bool ValidarRuta(string Ruta)
         {
-            if (!System.IO.Directory.Exists(Ruta))
+            if (!Directory.Exists(Ruta))
             {
-                System.IO.Directory.CreateDirectory(Ruta);
+                Directory.CreateDirectory(Ruta);
             }
             return true;
         }
@@ -311,7 +305,7 @@ namespace Reexpediciones.Controllers
         {
             int Palabras = 0;
             int Caracteres = 0;
-            int[] c;
+            int[] conteo;
             for (int i = 0; i < frase.Length; i++)
             {
                 if (frase[i] == ' ' || frase[i] == '.')
@@ -319,11 +313,11 @@ namespace Reexpediciones.Controllers
                     Palabras++;
                 }
             }
-            c = new int[2];
+            conteo = new int[2];
             Caracteres = frase.Length - (Palabras);
-            c[0] = Palabras;
-            c[1] = Caracteres;
-            return c;
+            conteo[0] = Palabras;
+            conteo[1] = Caracteres;
+            return conteo;
         }
 
 

@@ -1,6 +1,7 @@
 using Seguridad;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using Microsoft.Reporting.WebForms;
 using System.Web.Mvc;
@@ -28,9 +29,9 @@ namespace Reexpediciones.Controllers
         private string rutaRelativaTemporal = "~/Temporal/";
 
         // ftp externo
-        private string usuarioFtp = System.Configuration.ConfigurationManager.AppSettings["FtpUsuario"];
-        private string contrasenaFtp = System.Configuration.ConfigurationManager.AppSettings["FtpContrasena"];
-        private string ipFtp = System.Configuration.ConfigurationManager.AppSettings["FtpServidor"];
+        private string usuarioFtp = ConfigurationManager.AppSettings["FtpUsuario"];
+        private string contrasenaFtp = ConfigurationManager.AppSettings["FtpContrasena"];
+        private string ipFtp = ConfigurationManager.AppSettings["FtpServidor"];
 
         public ActionResult PendienteCarga(int idFolio = 0)
         {
@@ -107,14 +108,14 @@ namespace Reexpediciones.Controllers
         {
             Resultado resultado = new Resultado();
 
-            var num = NumProveedor.Split('-');
-            if (num.Length != 2) {
+            var partes = NumProveedor.Split('-');
+            if (partes.Length != 2) {
                 resultado.Correcto = false;
                 resultado.Mensaje = "El formato de número de proveedor es invalido";
             }
             else {
                 int numProveedor;
-                if (!int.TryParse(num[1], out numProveedor)) {
+                if (!int.TryParse(partes[1], out numProveedor)) {
                     resultado.Correcto = false;
                     resultado.Mensaje = "El formato de número de proveedor es invalido";
                 }
@@ -385,7 +386,7 @@ namespace Reexpediciones.Controllers
                 byte[] file = null;
 
                 file = viewer.LocalReport.Render("PDF");
-                string stringparameter = System.Guid.NewGuid().ToString();
+                string stringparameter = Guid.NewGuid().ToString();
 
                 var rutaGatepass = ruta + proveedores[0].RFC.ToString() + "_oficio.pdf";
                 System.IO.File.WriteAllBytes(Server.MapPath(rutaGatepass), file);
@@ -445,7 +446,7 @@ namespace Reexpediciones.Controllers
 
 
             file = viewer.LocalReport.Render("PDF");
-            string stringparameter = System.Guid.NewGuid().ToString();
+            string stringparameter = Guid.NewGuid().ToString();
 
             var rutaGatepass = ruta + proveedores[0].RFC.ToString() + "_g.pdf";
             System.IO.File.WriteAllBytes(Server.MapPath(rutaGatepass), file);
@@ -461,8 +462,7 @@ namespace Reexpediciones.Controllers
         public List<csp_Proveedores_Buscar_Result> BuscarProveedores(string cadena)
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_Proveedores_Buscar_Result> dtv = con.csp_Proveedores_Buscar(cadena).ToList();
-            return dtv;
+            return con.csp_Proveedores_Buscar(cadena).ToList();
         }
 
         /// <summary>
@@ -473,8 +473,7 @@ namespace Reexpediciones.Controllers
         public List<csp_VELVARA_Proveedores_Sel_Oficio_Result> GetOficioProveedor(int idProveedor)
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_VELVARA_Proveedores_Sel_Oficio_Result> dtv = con.csp_VELVARA_Proveedores_Sel_Oficio(idProveedor).ToList();
-            return dtv;
+            return con.csp_VELVARA_Proveedores_Sel_Oficio(idProveedor).ToList();
         }
 
         /// <summary>
@@ -484,8 +483,7 @@ namespace Reexpediciones.Controllers
         public List<csp_Proveedores_List_Result> GetProveedores()
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_Proveedores_List_Result> dtv = con.csp_Proveedores_List().ToList();
-            return dtv;
+            return con.csp_Proveedores_List().ToList();
         }
 
        
@@ -497,8 +495,7 @@ namespace Reexpediciones.Controllers
         public List<sp_buscaLista_Result> GetBuscarLista(int Sala, DateTime FechaI, DateTime FechaF, string Actor = null, string Autoridad = null, string Expediente = null)
         {
             var con = new ListasAcuerdosEntities();
-            List<sp_buscaLista_Result> dtv = con.sp_buscaLista(Sala, FechaI, FechaF, Actor, Autoridad, Expediente).ToList();
-            return dtv;
+            return con.sp_buscaLista(Sala, FechaI, FechaF, Actor, Autoridad, Expediente).ToList();
         }
 
 
@@ -510,8 +507,7 @@ namespace Reexpediciones.Controllers
         public List<csp_VELVARA_Proveedores_Sel_Result> GetProveedor(int idProveedor)
         {
             var con = new ListasAcuerdosEntities();
-            List<csp_VELVARA_Proveedores_Sel_Result> dtv = con.csp_VELVARA_Proveedores_Sel(idProveedor).ToList();
-            return dtv;
+            return con.csp_VELVARA_Proveedores_Sel(idProveedor).ToList();
         }
 
         public List<csp_buscar_provedor_RFC> GetProveedor(string RFC, int id)
@@ -521,7 +517,7 @@ namespace Reexpediciones.Controllers
 
             List<csp_buscar_provedor_RFC_Result> ResultsProcedure = db.csp_buscar_provedor_RFC(RFC, id).ToList();
 
-            List<csp_buscar_provedor_RFC> List = new List<csp_buscar_provedor_RFC>();
+            List<csp_buscar_provedor_RFC> proveedores = new List<csp_buscar_provedor_RFC>();
 
             csp_buscar_provedor_RFC Modelo = new csp_buscar_provedor_RFC();
             foreach (var item in ResultsProcedure)
@@ -592,10 +588,10 @@ namespace Reexpediciones.Controllers
                 Modelo.Renovacion_2022 = item.Renovacion_2022;
                 Modelo.Validacion_2022 = item.Validacion_2022;
 
-                List.Add(Modelo);
+                proveedores.Add(Modelo);
                 Modelo = new csp_buscar_provedor_RFC();
             }
-            return List;
+            return proveedores;
         }
 
         public ActionResult AutorizarProveedor(string idProveedor)
@@ -840,8 +836,8 @@ namespace Reexpediciones.Controllers
     public ActionResult Logeo(string usuario, string password)
         {
             Resultado resultado = new Resultado();
-            var Presolicitud = new ListasAcuerdosEntities();
-            var usr = Presolicitud.Usuarios_Proveedores.Where(u => u.usuario == usuario && u.contrasena == password)
+            var db = new ListasAcuerdosEntities();
+            var usr = db.Usuarios_Proveedores.Where(u => u.usuario == usuario && u.contrasena == password)
                 .FirstOrDefault();
 
             if (usr == null)
