@@ -111,8 +111,6 @@ http {
     }
 }
 EOF
-    # The folders the program writes its PDFs into (git keeps none of their files).
-    mkdir -p "$ROOT/src/Acuses"
     MONO_IOMAP=all fastcgi-mono-server4 --applications=/:"$ROOT/src" --socket=tcp:127.0.0.1:9001 \
         >"$RUN/fastcgi.log" 2>&1 &
     echo $! >"$RUN/fastcgi.pid"
