@@ -1,0 +1,28 @@
+namespace Reexpediciones.Models
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class Ubicacion
+    {
+        public Ubicacion()
+        {
+            // Starting with an empty set lets a new instance take related rows before it is saved,
+            // without a null check.
+            this.ExpedienteUbicacion = new HashSet<ExpedienteUbicacion>();
+        }
+    
+        public int id { get; set; }
+        public string Lugar { get; set; }
+        public string Descripcion { get; set; }
+        public bool Activo { get; set; }
+        public System.DateTime FechaAlta { get; set; }
+        public Nullable<System.DateTime> FechaModificacion { get; set; }
+        public Nullable<System.DateTime> FechaEliminacion { get; set; }
+        public int IdUsuarioAlta { get; set; }
+        public Nullable<int> IdUsuarioModificacion { get; set; }
+        public Nullable<int> IdUsuarioEliminacion { get; set; }
+    
+        public virtual ICollection<ExpedienteUbicacion> ExpedienteUbicacion { get; set; }
+    }
+}
