@@ -3,25 +3,6 @@ namespace Reexpediciones.Models.Sala
     using System;
     using System.Collections.Generic;
     
-    public partial class CalendarioAud
-    {
-        /// <summary>
-        /// These lowercase names become the keys when the object is serialized by property name, so
-        /// renaming one changes the calendar feed. start and end are strings, so their date format
-        /// is whatever the caller writes into them.
-        /// </summary>
-        public string title { get; set; }
-        public string description { get; set; }
-        public string start { get; set; }
-        public string end { get; set; }
-    }
-}
-
-namespace Reexpediciones.Models.Sala
-{
-    using System;
-    using System.Collections.Generic;
-    
     public partial class rptListaSesion
     {
         public Nullable<long> numero { get; set; }
@@ -57,25 +38,5 @@ namespace Reexpediciones.Models.Sala
         public Nullable<int> idSesion { get; set; }
         public string Sesion { get; set; }
         public Nullable<int> idRelacion { get; set; }
-    }
-}
-
-namespace Reexpediciones.Models.Sala
-{
-    using System;
-    using System.Collections.Generic;
-    
-    public partial class SalaMagistradoHabilitado
-    {
-        /// <summary>
-        /// idSala is int here but long in rptListaSesion, so copying between the two needs a cast.
-        /// </summary>
-        public int idSala { get; set; }
-        public string Sala { get; set; }
-        /// <summary>
-        /// This list is not created here and stays null until assigned, so readers must check it
-        /// before iterating.
-        /// </summary>
-        public List<csp_MagistradoHabilitado_Result> usuarios { get; set; }
     }
 }
