@@ -1,0 +1,30 @@
+namespace Reexpediciones.Models
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class TipoPersona
+    {
+        /// <summary>
+        /// The key is named IdTipoPersona rather than id, matching
+        /// TerceroPerjudicado.IdTipoPersona.
+        /// </summary>
+        public int IdTipoPersona { get; set; }
+
+        public string Descripcion { get; set; }
+
+        public bool Activo { get; set; }
+
+        public System.DateTime FechaAlta { get; set; }
+
+        public Nullable<System.DateTime> FechaModificacion { get; set; }
+
+        public Nullable<System.DateTime> FechaEliminacion { get; set; }
+
+        public int IdUsuarioAlta { get; set; }
+
+        public Nullable<int> IdUsuarioModificacion { get; set; }
+
+        public Nullable<int> IdUsuarioEliminacion { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Reexpediciones.Models
+{
+    using System;
+
+    public partial class sp_ObtenerCriterio_Result
+    {
+        public int id { get; set; }
+
+        public int idProyectista { get; set; }
+
+        public string Rubro { get; set; }
+
+        public string Contenido { get; set; }
+
+        public bool Activo { get; set; }
+
+        public int idUsuarioAlta { get; set; }
+
+        public System.DateTime FechaAlta { get; set; }
+
+        public Nullable<int> idUsuarioModif { get; set; }
+
+        public Nullable<System.DateTime> FechaModif { get; set; }
+
+        public Nullable<int> idUsuarioElim { get; set; }
+
+        public Nullable<System.DateTime> FechaElim { get; set; }
+    }
+}
