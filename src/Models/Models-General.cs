@@ -6,10 +6,10 @@ namespace Reexpediciones.Models
     /// File received from the client as base64 text with its reported size, type and name.
     /// </summary>
     public class Base64File {
-        public System.Int64 filesize { get; set; }
-        public System.String filetype { get; set; }
-        public System.String filename { get; set; }
-        public System.String base64 { get; set; }
+        public long filesize { get; set; }
+        public string filetype { get; set; }
+        public string filename { get; set; }
+        public string base64 { get; set; }
         public Base64File() { }
         /// <summary>
         /// Overwrites any file already at destino; the folder must already exist.
