@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
 using System.Web;
 
@@ -32,38 +33,38 @@ namespace Reexpediciones.Models
         public virtual DbSet<ListaAcuerdo2014> ListaAcuerdo2014 { get; set; }
         public virtual DbSet<SISEJ_ListaAcuerdos> SISEJ_ListaAcuerdos { get; set; }
     
-        public virtual System.Data.Entity.Core.Objects.ObjectResult<sp_BOLObtieneListaFecha_Result> sp_BOLObtieneListaFecha(Nullable<System.DateTime> fechaAcuerdo, Nullable<int> sala)
+        public virtual ObjectResult<sp_BOLObtieneListaFecha_Result> sp_BOLObtieneListaFecha(Nullable<System.DateTime> fechaAcuerdo, Nullable<int> sala)
         {
             // A null date still needs a typed parameter so the procedure receives a database null
             // of the right type instead of a missing argument.
             var fechaAcuerdoParameter = fechaAcuerdo.HasValue ?
-                new System.Data.Entity.Core.Objects.ObjectParameter("FechaAcuerdo", fechaAcuerdo) :
-                new System.Data.Entity.Core.Objects.ObjectParameter("FechaAcuerdo", typeof(System.DateTime));
+                new ObjectParameter("FechaAcuerdo", fechaAcuerdo) :
+                new ObjectParameter("FechaAcuerdo", typeof(System.DateTime));
     
             var salaParameter = sala.HasValue ?
-                new System.Data.Entity.Core.Objects.ObjectParameter("Sala", sala) :
-                new System.Data.Entity.Core.Objects.ObjectParameter("Sala", typeof(int));
+                new ObjectParameter("Sala", sala) :
+                new ObjectParameter("Sala", typeof(int));
     
             // Results are streamed and can be enumerated only once; materialize them before
             // iterating twice or after the context is disposed.
-            return ((System.Data.Entity.Infrastructure.IObjectContextAdapter)this).ObjectContext.ExecuteFunction<sp_BOLObtieneListaFecha_Result>("sp_BOLObtieneListaFecha", fechaAcuerdoParameter, salaParameter);
+            return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<sp_BOLObtieneListaFecha_Result>("sp_BOLObtieneListaFecha", fechaAcuerdoParameter, salaParameter);
         }
     
         /// <summary>
         /// Same parameter rules as sp_BOLObtieneListaFecha: null date or chamber is passed to the
         /// procedure as a typed database null.
         /// </summary>
-        public virtual System.Data.Entity.Core.Objects.ObjectResult<csp_ObtieneListaBoletin_Result> csp_ObtieneListaBoletin(Nullable<System.DateTime> fechaAcuerdo, Nullable<int> sala)
+        public virtual ObjectResult<csp_ObtieneListaBoletin_Result> csp_ObtieneListaBoletin(Nullable<System.DateTime> fechaAcuerdo, Nullable<int> sala)
         {
             var fechaAcuerdoParameter = fechaAcuerdo.HasValue ?
-                new System.Data.Entity.Core.Objects.ObjectParameter("FechaAcuerdo", fechaAcuerdo) :
-                new System.Data.Entity.Core.Objects.ObjectParameter("FechaAcuerdo", typeof(System.DateTime));
+                new ObjectParameter("FechaAcuerdo", fechaAcuerdo) :
+                new ObjectParameter("FechaAcuerdo", typeof(System.DateTime));
     
             var salaParameter = sala.HasValue ?
-                new System.Data.Entity.Core.Objects.ObjectParameter("Sala", sala) :
-                new System.Data.Entity.Core.Objects.ObjectParameter("Sala", typeof(int));
+                new ObjectParameter("Sala", sala) :
+                new ObjectParameter("Sala", typeof(int));
     
-            return ((System.Data.Entity.Infrastructure.IObjectContextAdapter)this).ObjectContext.ExecuteFunction<csp_ObtieneListaBoletin_Result>("csp_ObtieneListaBoletin", fechaAcuerdoParameter, salaParameter);
+            return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<csp_ObtieneListaBoletin_Result>("csp_ObtieneListaBoletin", fechaAcuerdoParameter, salaParameter);
         }
     }
     #endregion
